@@ -1,0 +1,14 @@
+namespace Designer
+{
+    /// <summary>
+    /// Explicit values keep each mode's integer fixed if members are reordered.
+    /// </summary>
+    internal enum ZoomMode
+    {
+        ActualSize = 0,
+        FullPage = 1,
+        PageWidth = 2,
+        TwoPages = 3,
+        Custom = 4,
+    }
+}
