@@ -6,8 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using DalviVo.Models;
-using DalviVo.Utils;
+using QuateRen_Core.Models;
+using QuateRen_Core.Utils;
 using TaldenexGo_Libs;
 
 namespace Designer

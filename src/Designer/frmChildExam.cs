@@ -6,8 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Resources;
 using DalviVo;
-using DalviVo.Models;
-using DalviVo.Utils;
+using QuateRen_Core.Models;
+using QuateRen_Core.Utils;
 namespace Designer
 {
     public partial class frmChildExam : Form

@@ -4,16 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using QuateRen.Flag;
-using QuateRen.Utils;
-using DalviVo.Models;
-using DalviVo.Utils;
-using QuateRen.Objects;
-using DalviVo.Symbols;
+using QuateRen_Core.Models;
+using QuateRen_Core.Utils;
 using TaldenexGo_Libs.Entity;
 using TaldenexGo_Libs;
 using QuateRen;
-using MultipleChoiceQuestion = DalviVo.Models.MultipleChoiceQuestion;
+using MultipleChoiceQuestion = QuateRen_Core.Models.MultipleChoiceQuestion;
 
 namespace Designer
 {
@@ -41,7 +37,7 @@ namespace Designer
             frmMain.CheckedChangeDelegate CheckedChangeCallbackFn,
             frmMain.TextChangeDelegate TextChangeDelegateCallbackfn,
             frmMain.SelectionChangedDelegate SelectionChangedDelegateCallbackfn,
-            DalviVo.Models.Exam sampleDBFromMain,
+            QuateRen_Core.Models.Exam sampleDBFromMain,
             int parentIndex,
             int nodeIndex, SearchContext _searchContext, frmMain.DeleteChoiceDelegate DeleteChoiceDelegateFn, frmMain.AddChoiceDelegate AddChoiceDelegateFn)
         {
@@ -133,21 +129,21 @@ namespace Designer
         /// </summary>
         public string Replace(SearchContext _searchContext, string textReplace)
         {
-            if (_searchContext != null && _searchContext.Type == SearchTypeEnum.ReplaceText)
+            if (_searchContext != null && _searchContext.Type == SearchTypeEnum.MultipleChoice)
             {
                 switch (_searchContext.FindDetail)
                 {
-                    case FindDetailEnum.FindQuestion:
+                    case FindDetailEnum.Question:
                         rtbQuestion.SelectionColor = Color.Black;
                         rtbQuestion.SelectionBackColor = Color.White;
                         rtbQuestion.SelectedText = textReplace;
                         return rtbQuestion.Rtf;
-                    case FindDetailEnum.FindExplain:
+                    case FindDetailEnum.Explain:
                         rtbDescription.SelectionColor = Color.Black;
                         rtbDescription.SelectionBackColor = Color.White;
                         rtbDescription.SelectedText = textReplace;
                         return rtbDescription.Rtf;
-                    case FindDetailEnum.FindChoices:
+                    case FindDetailEnum.Choice:
                         foreach (Control questionContent in panelQuestionContent.Controls)
                         {
                             // Choice boxes are found by TabIndex, which equals the choice index
@@ -175,23 +171,23 @@ namespace Designer
         /// </summary>
         private void GenSearchContext()
         {
-            if (searchContext != null && searchContext.Type == SearchTypeEnum.ReplaceText)
+            if (searchContext != null && searchContext.Type == SearchTypeEnum.MultipleChoice)
             {
                 switch (searchContext.FindDetail)
                 {
-                    case FindDetailEnum.FindQuestion:
+                    case FindDetailEnum.Question:
                         rtbQuestion.SelectionStart = searchContext.CurrentPosition;
                         rtbQuestion.SelectionLength = searchContext.Length;
                         rtbQuestion.SelectionColor = Color.White;
                         rtbQuestion.SelectionBackColor = Color.FromArgb(0, 120, 215);
                         break;
-                    case FindDetailEnum.FindExplain:
+                    case FindDetailEnum.Explain:
                         rtbDescription.SelectionStart = searchContext.CurrentPosition;
                         rtbDescription.SelectionLength = searchContext.Length;
                         rtbDescription.SelectionColor = Color.White;
                         rtbDescription.SelectionBackColor = Color.FromArgb(0, 120, 215);
                         break;
-                    case FindDetailEnum.FindChoices:
+                    case FindDetailEnum.Choice:
                         foreach (Control questionContent in panelQuestionContent.Controls)
                         {
                             if (questionContent.TabIndex == searchContext.Index_Choice && questionContent is AutoHeightRichTextBox)

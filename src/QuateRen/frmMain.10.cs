@@ -1,5 +1,4 @@
 using Designer;
-using Helpers.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -13,8 +12,8 @@ using System.IO.Compression;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ValvaRel_Libs;
-using ValvaRel_Libs.Entity;
+using TaldenexGo_Libs;
+using TaldenexGo_Libs.Entity;
 using QuateRen_Core.Models;
 using QuateRen_Core.Utils;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Windows.Forms;
-using AeroWizard;
 using System.Diagnostics;
 using QuateRen_Core.Models;
 
@@ -195,7 +194,7 @@ namespace QuateRen
             {
                 // Any error while mirroring the selection is shown to the user and is not
                 // rethrown.
-                MessageBox.Show("Trouble in selectionChangedDelegate: " + ex.Message, ValvaRel_Libs.Constants.DesignerTitle, MessageBoxButtons.OK);
+                MessageBox.Show("Trouble in selectionChangedDelegate: " + ex.Message, TaldenexGo_Libs.Constants.DesignerTitle, MessageBoxButtons.OK);
             }
         }
         private string convertRtfTextSize(string rtf, float size)
@@ -328,17 +327,17 @@ namespace QuateRen
         /// Fills the plain-text fields of the entity for the item its Type and indexes point to.
         /// Types not listed leave the entity unchanged.
         /// </summary>
-        public void GetSearchEntity(ref ValvaRel_Libs.Entity.SearchEntity _searchEntity)
+        public void GetSearchEntity(ref TaldenexGo_Libs.Entity.SearchEntity _searchEntity)
         {
             switch (_searchEntity.Type)
             {
-                case ValvaRel_Libs.Entity.SearchTypeEnum.Description:
+                case TaldenexGo_Libs.Entity.SearchTypeEnum.Exam:
                     _searchEntity.Content = ConvertToText(exam.Description);
                     break;
-                case ValvaRel_Libs.Entity.SearchTypeEnum.GroupExam:
+                case TaldenexGo_Libs.Entity.SearchTypeEnum.CaseStudy:
                     _searchEntity.Content = ConvertToText(exam.ChildExams[_searchEntity.GroupExamIndex].Description);
                     break;
-                case ValvaRel_Libs.Entity.SearchTypeEnum.MultipleChoice:
+                case TaldenexGo_Libs.Entity.SearchTypeEnum.MultipleChoice:
                     {
                         // Index is 1-based here, while GroupExamIndex is used as 0-based.
                         BaseQuestion model = (BaseQuestion)exam.ChildExams[_searchEntity.GroupExamIndex].Questions[_searchEntity.Index - 1];
@@ -360,14 +359,14 @@ namespace QuateRen
                         }
                     }
                     break;
-                case ValvaRel_Libs.Entity.SearchTypeEnum.SelectAndPlace:
+                case TaldenexGo_Libs.Entity.SearchTypeEnum.SelectAndPlace:
                     {
                         BaseQuestion model = (BaseQuestion)exam.ChildExams[_searchEntity.GroupExamIndex].Questions[_searchEntity.Index - 1];
                         _searchEntity.Content = ConvertToText(model.Question);
                         _searchEntity.Explain = ConvertToText(model.ExplanationReference);
                     }
                     break;
-                case ValvaRel_Libs.Entity.SearchTypeEnum.HotAreaQuestion:
+                case TaldenexGo_Libs.Entity.SearchTypeEnum.HotArea:
                     {
                         BaseQuestion model = (BaseQuestion)exam.ChildExams[_searchEntity.GroupExamIndex].Questions[_searchEntity.Index - 1];
                         _searchEntity.Content = ConvertToText(model.Question);

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
@@ -6,29 +6,14 @@ using System.Windows.Forms;
 
 using Newtonsoft.Json;
 using TaldenexGo_Libs;
-using DalviVo.Models;
-using QuateRen.Questions;
-using DalviVo.Utils;
-using QuateRen.Property;
-using QuateRen.View;
+using QuateRen_Core.Models;
+using QuateRen_Core.Utils;
 using System.Xml.Serialization;
 using System.Drawing.Printing;
-using Apitron.PDF.Rasterizer;
-using Apitron.PDF.Rasterizer.Configuration;
-using QuateRen.Designer;
-using Apitron.PDF.Rasterizer.Caching;
-using QuateRen.Settings;
-using QuateRen.Preview;
-using Apitron.PDF.Controls;
-using QuateRen_Control;
-using QuateRen._1723;
+using Designer;
 using Newtonsoft.Json.Linq;
-using DalviVo.Models.API.Request;
-using DalviVo.Models.API.Response;
-using WebExam.Utils;
 using System.Net.NetworkInformation;
 using Newtonsoft.Json.Serialization;
-using TaldenexGo_Libs.Properties;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 
@@ -70,12 +55,11 @@ namespace QuateRen
         static int width_A4 = 794;
 
         /// <summary>
-        /// Handles a file dropped on the window. async void, so exceptions not caught here are not
-        /// returned to any caller.
+        /// Loads a file that was opened or dropped on the window. Callers do not await it, so
+        /// exceptions not caught here are not returned to any caller.
         /// </summary>
-        private async void frmMain_DragDrop(object sender, DragEventArgs e)
+        private async Task LoadExamAsync(string[] files)
         {
-            var files = (string[])e.Data.GetData(DataFormats.FileDrop);
             Console.WriteLine("Start: " + DateTime.Now.ToString());
             // The save prompt appears only when the tree holds nodes, that is, when an exam is
             // open.

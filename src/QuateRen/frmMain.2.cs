@@ -1,7 +1,5 @@
 #region
 
-using AeroWizard;
-using ConvertToPdf;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -12,15 +10,9 @@ using System.Linq;
 using System.Windows.Forms;
 using TaldenexGo_Libs;
 using TaldenexGo_Libs.Entity;
-using TaldenexGo_Libs.Entity.ApiModels.Input;
-using TaldenexGo_Libs.Entity.ApiModels.Output;
-using QuateRen.Common;
-using QuateRen.Designer;
-using QuateRen.Entities;
-using QuateRen.Resources.Languages;
+using Designer;
 using Font = System.Drawing.Font;
 using Image = System.Drawing.Image;
-using Pdf = ConvertToPdf.Pdf;
 using System.Runtime.Versioning;
 using System.Security.Policy;
 #endregion
@@ -52,7 +44,7 @@ namespace QuateRen
 
                     switch (searchContext.Type)
                     {
-                        case SearchTypeEnum.RICH_TEXT:
+                        case SearchTypeEnum.Exam:
                             if (formExam != null)
                                 formExam.Search(searchContext);
                             else
@@ -69,7 +61,7 @@ namespace QuateRen
                             indexOfGroupSearch = -1;
                             indexOfQuestionSearch = -1;
                             break;
-                        case SearchTypeEnum.CASE_STUDY:
+                        case SearchTypeEnum.CaseStudy:
                             // The case study is highlighted in place only when its text box exists
                             // and the last hit was in the same group and question. Otherwise the
                             // group node is selected.
@@ -86,7 +78,7 @@ namespace QuateRen
                             indexOfGroupSearch = searchContext.GroupExamIndex;
                             indexOfQuestionSearch = searchContext.Index;
                             break;
-                        case SearchTypeEnum.MULTIPLE_CHOICE:
+                        case SearchTypeEnum.MultipleChoice:
                             // The question form is reused only when it was last given this same
                             // group and question. Otherwise the question node is selected.
                             if (formSearchMultipleChoice != null && searchContext.GroupExamIndex == indexOfGroupSearch && searchContext.Index == indexOfQuestionSearch)
@@ -106,7 +98,7 @@ namespace QuateRen
                             indexOfGroupSearch = searchContext.GroupExamIndex;
                             indexOfQuestionSearch = searchContext.Index;
                             break;
-                        case SearchTypeEnum.MATCH_WORDS:
+                        case SearchTypeEnum.SelectAndPlace:
                             if (formSelectAndPlaceQuestion != null && searchContext.GroupExamIndex == indexOfGroupSearch && searchContext.Index == indexOfQuestionSearch)
                                 formSelectAndPlaceQuestion.Search(searchContext);
                             else
@@ -120,7 +112,7 @@ namespace QuateRen
                             indexOfGroupSearch = searchContext.GroupExamIndex;
                             indexOfQuestionSearch = searchContext.Index;
                             break;
-                        case SearchTypeEnum.HOT_AREAS:
+                        case SearchTypeEnum.HotArea:
                             if (formHotAreaQuestion != null && searchContext.GroupExamIndex == indexOfGroupSearch && searchContext.Index == indexOfQuestionSearch)
                                 formHotAreaQuestion.Search(searchContext);
                             else
@@ -141,8 +133,8 @@ namespace QuateRen
                     // Exam text and case studies have a single searchable field, so OTHER sends
                     // the next pass to the following entry. Question types keep CONTENT, CHOICE or
                     // ANSWER here so the resume rule below can continue inside the same question.
-                    if (searchContext.Type == SearchTypeEnum.RICH_TEXT || searchContext.Type == SearchTypeEnum.CASE_STUDY)
-                        searchContext.FindDetail = FindDetailEnum.OTHER;
+                    if (searchContext.Type == SearchTypeEnum.Exam || searchContext.Type == SearchTypeEnum.CaseStudy)
+                        searchContext.FindDetail = FindDetailEnum.None;
                 }
             }
             else
@@ -151,7 +143,7 @@ namespace QuateRen
                 // first entry and before the first choice.
                 searchContext = new SearchContext
                 {
-                    FindDetail = FindDetailEnum.OTHER,
+                    FindDetail = FindDetailEnum.None,
                     IndexOfListSearchEntity = -1,
                 };
                 // -1 for both values means the last place was the exam text or nothing at all. The
@@ -182,7 +174,7 @@ namespace QuateRen
                 // searched before the next entry. After an explanation hit (ANSWER) or with an
                 // OTHER context, the search moves on to the next entry with a fresh context.
                 if (searchContext.IndexOfListSearchEntity >= 0 &&
-                    (searchContext.FindDetail == FindDetailEnum.CONTENT || searchContext.FindDetail == FindDetailEnum.CHOICE))
+                    (searchContext.FindDetail == FindDetailEnum.Question || searchContext.FindDetail == FindDetailEnum.Choice))
                 {
                     _Start_IndexOfListSearchEntity = searchContext.IndexOfListSearchEntity;
                 }
@@ -192,7 +184,7 @@ namespace QuateRen
                     // where the loop begins.
                     searchContext = new SearchContext
                     {
-                        FindDetail = FindDetailEnum.OTHER,
+                        FindDetail = FindDetailEnum.None,
                         Index_Choice = -1,
                         IsChangeCondition = this.isChangeCondition
                     };
@@ -215,22 +207,22 @@ namespace QuateRen
                         this.oldIndex = k;
                         searchContext = new SearchContext
                         {
-                            FindDetail = FindDetailEnum.OTHER,
+                            FindDetail = FindDetailEnum.None,
                             Index_Choice = -1,
                             IsChangeCondition = this.isChangeCondition
                         };
                     }
                     switch (item.Type)
                     {
-                        case SearchTypeEnum.RICH_TEXT:
+                        case SearchTypeEnum.Exam:
                             // The match list, its first position and the phrase length are stored.
                             // Later calls step through the rest of this field's matches from this
                             // list without searching it again.
                             List<int> allIndexesOf_Content = Rtf2Html.AllIndexesOf(item.Content, text, rtbFindType);
                             if (allIndexesOf_Content != null && allIndexesOf_Content.Count > 0)
                             {
-                                searchContext.Type = SearchTypeEnum.RICH_TEXT;
-                                searchContext.FindDetail = FindDetailEnum.CONTENT;
+                                searchContext.Type = SearchTypeEnum.Exam;
+                                searchContext.FindDetail = FindDetailEnum.Question;
                                 searchContext.GroupExamIndex = item.GroupExamIndex;
                                 searchContext.Index = item.Index;
                                 searchContext.Index_Detail = 0;
@@ -252,12 +244,12 @@ namespace QuateRen
                             }
                             else break;
                             break;
-                        case SearchTypeEnum.CASE_STUDY:
+                        case SearchTypeEnum.CaseStudy:
                             List<int> allIndexesOf_CaseStudyContent = Rtf2Html.AllIndexesOf(item.Content, text, rtbFindType);
                             if (allIndexesOf_CaseStudyContent != null && allIndexesOf_CaseStudyContent.Count > 0)
                             {
-                                searchContext.Type = SearchTypeEnum.CASE_STUDY;
-                                searchContext.FindDetail = FindDetailEnum.CONTENT;
+                                searchContext.Type = SearchTypeEnum.CaseStudy;
+                                searchContext.FindDetail = FindDetailEnum.Question;
                                 searchContext.GroupExamIndex = item.GroupExamIndex;
                                 searchContext.Index = item.Index;
                                 searchContext.Index_Detail = 0;
@@ -285,17 +277,17 @@ namespace QuateRen
                             }
                             else break;
                             break;
-                        case SearchTypeEnum.MULTIPLE_CHOICE:
+                        case SearchTypeEnum.MultipleChoice:
                             // Question content is searched only on a fresh entry. After a content
                             // hit FindDetail is CONTENT, and the next call goes straight to the
                             // choices.
-                            if (searchContext.FindDetail == FindDetailEnum.OTHER)
+                            if (searchContext.FindDetail == FindDetailEnum.None)
                             {
                                 List<int> allIndexesOf_Content_MP1 = Rtf2Html.AllIndexesOf(item.Content, text, rtbFindType);
                                 if (allIndexesOf_Content_MP1 != null && allIndexesOf_Content_MP1.Count > 0)
                                 {
-                                    searchContext.Type = SearchTypeEnum.MULTIPLE_CHOICE;
-                                    searchContext.FindDetail = FindDetailEnum.CONTENT;
+                                    searchContext.Type = SearchTypeEnum.MultipleChoice;
+                                    searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = item.GroupExamIndex;
                                     searchContext.Index = item.Index;
                                     searchContext.Index_Detail = 0;
@@ -324,7 +316,7 @@ namespace QuateRen
                             // remains after Index_Choice. After the last choice, the search falls
                             // through to the explanation.
                             if (item.Choices != null && item.Choices.Count > 0 &&
-                                (searchContext.FindDetail == FindDetailEnum.OTHER || searchContext.FindDetail == FindDetailEnum.CONTENT || searchContext.Index_Choice < (item.Choices.Count - 1)))
+                                (searchContext.FindDetail == FindDetailEnum.None || searchContext.FindDetail == FindDetailEnum.Question || searchContext.Index_Choice < (item.Choices.Count - 1)))
                             {
                                 // Index_Choice is -1 on a fresh context, so a new search starts at
                                 // the first choice and a resumed one at the choice after the last
@@ -335,8 +327,8 @@ namespace QuateRen
                                     List<int> allIndexesOf_Content_MP2 = Rtf2Html.AllIndexesOf(choice, text, rtbFindType);
                                     if (allIndexesOf_Content_MP2 != null && allIndexesOf_Content_MP2.Count > 0)
                                     {
-                                        searchContext.Type = SearchTypeEnum.MULTIPLE_CHOICE;
-                                        searchContext.FindDetail = FindDetailEnum.CHOICE;
+                                        searchContext.Type = SearchTypeEnum.MultipleChoice;
+                                        searchContext.FindDetail = FindDetailEnum.Choice;
                                         searchContext.GroupExamIndex = item.GroupExamIndex;
                                         searchContext.Index = item.Index;
                                         searchContext.Index_Detail = 0;
@@ -379,8 +371,8 @@ namespace QuateRen
                             List<int> allIndexesOf_Content_MP3 = Rtf2Html.AllIndexesOf(item.Explain, text, rtbFindType);
                             if (allIndexesOf_Content_MP3 != null && allIndexesOf_Content_MP3.Count > 0)
                             {
-                                searchContext.Type = SearchTypeEnum.MULTIPLE_CHOICE;
-                                searchContext.FindDetail = FindDetailEnum.ANSWER;
+                                searchContext.Type = SearchTypeEnum.MultipleChoice;
+                                searchContext.FindDetail = FindDetailEnum.Explain;
                                 searchContext.GroupExamIndex = item.GroupExamIndex;
                                 searchContext.Index = item.Index;
                                 searchContext.Index_Detail = 0;
@@ -412,16 +404,16 @@ namespace QuateRen
                             }
                             // No field of this question matched. Returning to OTHER means the next
                             // entry is searched from its content.
-                            searchContext.FindDetail = FindDetailEnum.OTHER;
+                            searchContext.FindDetail = FindDetailEnum.None;
                             break;
-                        case SearchTypeEnum.MATCH_WORDS:
-                            if (searchContext.FindDetail == FindDetailEnum.OTHER)
+                        case SearchTypeEnum.SelectAndPlace:
+                            if (searchContext.FindDetail == FindDetailEnum.None)
                             {
                                 List<int> allIndexesOf_Content_MW1 = Rtf2Html.AllIndexesOf(item.Content, text, rtbFindType);
                                 if (allIndexesOf_Content_MW1 != null && allIndexesOf_Content_MW1.Count > 0)
                                 {
-                                    searchContext.Type = SearchTypeEnum.MATCH_WORDS;
-                                    searchContext.FindDetail = FindDetailEnum.CONTENT;
+                                    searchContext.Type = SearchTypeEnum.SelectAndPlace;
+                                    searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = item.GroupExamIndex;
                                     searchContext.Index = item.Index;
                                     searchContext.Index_Detail = 0;
@@ -450,8 +442,8 @@ namespace QuateRen
                             List<int> allIndexesOf_Content_MW2 = Rtf2Html.AllIndexesOf(item.Explain, text, rtbFindType);
                             if (allIndexesOf_Content_MW2 != null && allIndexesOf_Content_MW2.Count > 0)
                             {
-                                searchContext.Type = SearchTypeEnum.MATCH_WORDS;
-                                searchContext.FindDetail = FindDetailEnum.ANSWER;
+                                searchContext.Type = SearchTypeEnum.SelectAndPlace;
+                                searchContext.FindDetail = FindDetailEnum.Explain;
                                 searchContext.GroupExamIndex = item.GroupExamIndex;
                                 searchContext.Index = item.Index;
                                 searchContext.Index_Detail = 0;
@@ -479,16 +471,16 @@ namespace QuateRen
                                 indexOfQuestionSearch = item.Index;
                                 return;
                             }
-                            searchContext.FindDetail = FindDetailEnum.OTHER;
+                            searchContext.FindDetail = FindDetailEnum.None;
                             break;
-                        case SearchTypeEnum.HOT_AREAS:
-                            if (searchContext.FindDetail == FindDetailEnum.OTHER)
+                        case SearchTypeEnum.HotArea:
+                            if (searchContext.FindDetail == FindDetailEnum.None)
                             {
                                 List<int> allIndexesOf_Content_HA1 = Rtf2Html.AllIndexesOf(item.Content, text, rtbFindType);
                                 if (allIndexesOf_Content_HA1 != null && allIndexesOf_Content_HA1.Count > 0)
                                 {
-                                    searchContext.Type = SearchTypeEnum.HOT_AREAS;
-                                    searchContext.FindDetail = FindDetailEnum.CONTENT;
+                                    searchContext.Type = SearchTypeEnum.HotArea;
+                                    searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = item.GroupExamIndex;
                                     searchContext.Index = item.Index;
                                     searchContext.Index_Detail = 0;
@@ -517,8 +509,8 @@ namespace QuateRen
                             List<int> allIndexesOf_Content_HA2 = Rtf2Html.AllIndexesOf(item.Explain, text, rtbFindType);
                             if (allIndexesOf_Content_HA2 != null && allIndexesOf_Content_HA2.Count > 0)
                             {
-                                searchContext.Type = SearchTypeEnum.HOT_AREAS;
-                                searchContext.FindDetail = FindDetailEnum.ANSWER;
+                                searchContext.Type = SearchTypeEnum.HotArea;
+                                searchContext.FindDetail = FindDetailEnum.Explain;
                                 searchContext.GroupExamIndex = item.GroupExamIndex;
                                 searchContext.Index = item.Index;
                                 searchContext.Index_Detail = 0;
@@ -547,7 +539,7 @@ namespace QuateRen
                                 return;
                             }
 
-                            searchContext.FindDetail = FindDetailEnum.OTHER;
+                            searchContext.FindDetail = FindDetailEnum.None;
                             break;
                         default:
                             break;
@@ -592,7 +584,7 @@ namespace QuateRen
                         searchContext = new SearchContext
                         {
                             Type = findBy_GroupExamIndex_And_Index.Type,
-                            FindDetail = FindDetailEnum.OTHER,
+                            FindDetail = FindDetailEnum.None,
                             GroupExamIndex = findBy_GroupExamIndex_And_Index.GroupExamIndex,
                             Index = findBy_GroupExamIndex_And_Index.Index,
                             IndexOfListSearchEntity = this.listSearchEntiy.IndexOf(findBy_GroupExamIndex_And_Index) - 1,

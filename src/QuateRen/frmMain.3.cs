@@ -3,15 +3,11 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Linq;
 using System.Windows.Forms;
-using VplusGo_Libs;
-using Entity = VplusGo_Libs.Entity;
-using QuateRen.Designer;
-using QuateRen.Designer.Base;
-using QuateRen.Designer.Multimedia;
-using QuateRen.Designer.Table;
+using TaldenexGo_Libs;
+using Entity = TaldenexGo_Libs.Entity;
+using Designer;
 using Newtonsoft.Json;
-using AeroWizard;
-using VplusGo_Libs.Entity;
+using TaldenexGo_Libs.Entity;
 
 namespace QuateRen
 {
@@ -40,7 +36,7 @@ namespace QuateRen
                     searchContext.CurrentPosition = searchContext.ListIndex_AllFind[searchContext.Index_Detail];
                     switch (searchContext.Type)
                     {
-                        case Entity.SearchTypeEnum.EXAM:
+                        case Entity.SearchTypeEnum.Exam:
                             if (formExam != null)
                                 formExam.Search(searchContext);
                             else
@@ -56,7 +52,7 @@ namespace QuateRen
                             indexOfGroupSearch = -1;
                             indexOfQuestionSearch = -1;
                             break;
-                        case Entity.SearchTypeEnum.CASE_STUDY:
+                        case Entity.SearchTypeEnum.CaseStudy:
                             // The open editor is reused only if it shows the same group and item
                             // as the last navigation. Otherwise the tree node is selected.
                             if (rtbCaseStudy != null && searchContext.GroupExamIndex == indexOfGroupSearch && searchContext.Index == indexOfQuestionSearch)
@@ -72,7 +68,7 @@ namespace QuateRen
                             indexOfGroupSearch = searchContext.GroupExamIndex;
                             indexOfQuestionSearch = searchContext.Index;
                             break;
-                        case Entity.SearchTypeEnum.MULTIPLE_CHOICE:
+                        case Entity.SearchTypeEnum.MultipleChoice:
                             if (formSearchMultipleChoice != null && searchContext.GroupExamIndex == indexOfGroupSearch && searchContext.Index == indexOfQuestionSearch)
                                 formSearchMultipleChoice.Search(searchContext);
                             else
@@ -88,7 +84,7 @@ namespace QuateRen
                             indexOfGroupSearch = searchContext.GroupExamIndex;
                             indexOfQuestionSearch = searchContext.Index;
                             break;
-                        case Entity.SearchTypeEnum.SELECT_AND_PLACE:
+                        case Entity.SearchTypeEnum.SelectAndPlace:
                             if (formSelectAndPlaceQuestion != null && searchContext.GroupExamIndex == indexOfGroupSearch && searchContext.Index == indexOfQuestionSearch)
                                 formSelectAndPlaceQuestion.Search(searchContext);
                             else
@@ -102,7 +98,7 @@ namespace QuateRen
                             indexOfGroupSearch = searchContext.GroupExamIndex;
                             indexOfQuestionSearch = searchContext.Index;
                             break;
-                        case Entity.SearchTypeEnum.HOTAREA:
+                        case Entity.SearchTypeEnum.HotArea:
                             if (formHotAreaQuestion != null && searchContext.GroupExamIndex == indexOfGroupSearch && searchContext.Index == indexOfQuestionSearch)
                                 formHotAreaQuestion.Search(searchContext);
                             else
@@ -125,7 +121,7 @@ namespace QuateRen
             {
                 // First search since the context was cleared.
                 searchContext = new SearchContext();
-                searchContext.FindDetail = FindDetailEnum.TITLE;
+                searchContext.FindDetail = FindDetailEnum.None;
                 // Count means "after the last entity", so the scan begins at the last entity.
                 searchContext.IndexOfListSearchEntity = listSearchEntiy.Count;
 
@@ -154,14 +150,14 @@ namespace QuateRen
                 // remaining fields. A negative position (as the not-found path can store) goes to
                 // the else branch and gives stepFor < 0. The loop then never runs and the call
                 // reports not found.
-                if (searchContext.IndexOfListSearchEntity >= 0 && (searchContext.FindDetail == FindDetailEnum.EXPLAIN || searchContext.FindDetail == FindDetailEnum.CHOICE))
+                if (searchContext.IndexOfListSearchEntity >= 0 && (searchContext.FindDetail == FindDetailEnum.Explain || searchContext.FindDetail == FindDetailEnum.Choice))
                     stepFor = searchContext.IndexOfListSearchEntity;
                 else
                 {
                     // Any other state (title or content match, or first search) starts a fresh
                     // pass on the previous entity.
                     searchContext = new SearchContext();
-                    searchContext.FindDetail = FindDetailEnum.TITLE;
+                    searchContext.FindDetail = FindDetailEnum.None;
                     searchContext.Index_Choice = -1;
                     searchContext.IsChangeCondition = isChangeCondition;
                 }
@@ -181,7 +177,7 @@ namespace QuateRen
 
                         // A new entity always starts from TITLE, so all its fields are searched.
                         searchContext = new SearchContext();
-                        searchContext.FindDetail = FindDetailEnum.TITLE;
+                        searchContext.FindDetail = FindDetailEnum.None;
                         searchContext.Index_Choice = -1;
                         searchContext.IsChangeCondition = isChangeCondition;
                     }
@@ -191,13 +187,13 @@ namespace QuateRen
                     // check Explain first, then (multiple choice only) the choices, then Content.
                     switch (current.Type)
                     {
-                        case Entity.SearchTypeEnum.EXAM:
+                        case Entity.SearchTypeEnum.Exam:
                             {
                                 var resultTitle = Rtf2Html.AllIndexesOf(current.Content, text, rtbFindType); //Find title.
                                 if (resultTitle != null && resultTitle.Count > 0)
                                 {
-                                    searchContext.Type = Entity.SearchTypeEnum.EXAM;
-                                    searchContext.FindDetail = FindDetailEnum.CONTENT;
+                                    searchContext.Type = Entity.SearchTypeEnum.Exam;
+                                    searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = current.GroupExamIndex;
                                     searchContext.Index = current.Index;
                                     // Start at the last occurrence. With matches at [5, 40, 90],
@@ -226,13 +222,13 @@ namespace QuateRen
                                 }
                             }
                             break;
-                        case Entity.SearchTypeEnum.CASE_STUDY:
+                        case Entity.SearchTypeEnum.CaseStudy:
                             {
                                 var resultTitle = Rtf2Html.AllIndexesOf(current.Content, text, rtbFindType); //Find title.
                                 if (resultTitle != null && resultTitle.Count > 0)
                                 {
-                                    searchContext.Type = Entity.SearchTypeEnum.CASE_STUDY;
-                                    searchContext.FindDetail = FindDetailEnum.CONTENT;
+                                    searchContext.Type = Entity.SearchTypeEnum.CaseStudy;
+                                    searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = current.GroupExamIndex;
                                     searchContext.Index = current.Index;
                                     searchContext.Index_Detail = resultTitle.Count - 1;
@@ -260,19 +256,19 @@ namespace QuateRen
                                 }
                             }
                             break;
-                        case Entity.SearchTypeEnum.MULTIPLE_CHOICE:
+                        case Entity.SearchTypeEnum.MultipleChoice:
                             {
                                 // TITLE means this entity has not been searched yet, so Explain is
                                 // checked first.
-                                if (searchContext.FindDetail == FindDetailEnum.TITLE)
+                                if (searchContext.FindDetail == FindDetailEnum.None)
                                 {
                                     var result = Rtf2Html.AllIndexesOf(current.Explain, text, rtbFindType);
                                     if (result != null && result.Count > 0)
                                     {
-                                        searchContext.Type = Entity.SearchTypeEnum.MULTIPLE_CHOICE;
+                                        searchContext.Type = Entity.SearchTypeEnum.MultipleChoice;
                                         // EXPLAIN makes the next call rescan this entity past
                                         // Explain, starting with the choices.
-                                        searchContext.FindDetail = FindDetailEnum.EXPLAIN;
+                                        searchContext.FindDetail = FindDetailEnum.Explain;
                                         searchContext.GroupExamIndex = current.GroupExamIndex;
                                         searchContext.Index = current.Index;
                                         searchContext.Index_Detail = result.Count - 1;
@@ -301,7 +297,7 @@ namespace QuateRen
                                     // Choices are searched on a fresh entity, after an Explain
                                     // match, or when earlier choices remain. Index_Choice == 0
                                     // means every choice was done, so the scan goes on to Content.
-                                    if (searchContext.FindDetail == FindDetailEnum.TITLE || searchContext.FindDetail == FindDetailEnum.EXPLAIN || searchContext.Index_Choice > 0)
+                                    if (searchContext.FindDetail == FindDetailEnum.None || searchContext.FindDetail == FindDetailEnum.Explain || searchContext.Index_Choice > 0)
                                     {
                                         // -1 starts at the last choice. Otherwise it resumes at
                                         // the choice before the last match. With 4 choices, the
@@ -313,7 +309,7 @@ namespace QuateRen
                                             if (resultChoice != null && resultChoice.Count > 0)
                                             {
                                                 searchContext.Type = current.Type;
-                                                searchContext.FindDetail = FindDetailEnum.CHOICE;
+                                                searchContext.FindDetail = FindDetailEnum.Choice;
                                                 searchContext.GroupExamIndex = current.GroupExamIndex;
                                                 searchContext.Index = current.Index;
                                                 searchContext.Index_Detail = resultChoice.Count - 1;
@@ -354,8 +350,8 @@ namespace QuateRen
                                 // entity.
                                 if (resultQuestion != null && resultQuestion.Count > 0)
                                 {
-                                    searchContext.Type = Entity.SearchTypeEnum.MULTIPLE_CHOICE;
-                                    searchContext.FindDetail = FindDetailEnum.CONTENT;
+                                    searchContext.Type = Entity.SearchTypeEnum.MultipleChoice;
+                                    searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = current.GroupExamIndex;
                                     searchContext.Index = current.Index;
                                     searchContext.Index_Detail = resultQuestion.Count - 1;
@@ -387,20 +383,20 @@ namespace QuateRen
                                 else
                                 {
                                     // No match in this entity. Go on to the previous one.
-                                    searchContext.FindDetail = FindDetailEnum.TITLE;
+                                    searchContext.FindDetail = FindDetailEnum.None;
                                     continue;
                                 }
                             }
                             break;
-                        case Entity.SearchTypeEnum.SELECT_AND_PLACE:
+                        case Entity.SearchTypeEnum.SelectAndPlace:
                             {
-                                if (searchContext.FindDetail == FindDetailEnum.TITLE)
+                                if (searchContext.FindDetail == FindDetailEnum.None)
                                 {
                                     var result = Rtf2Html.AllIndexesOf(current.Explain, text, rtbFindType);
                                     if (result != null && result.Count > 0)
                                     {
-                                        searchContext.Type = Entity.SearchTypeEnum.SELECT_AND_PLACE;
-                                        searchContext.FindDetail = FindDetailEnum.EXPLAIN;
+                                        searchContext.Type = Entity.SearchTypeEnum.SelectAndPlace;
+                                        searchContext.FindDetail = FindDetailEnum.Explain;
                                         searchContext.GroupExamIndex = current.GroupExamIndex;
                                         searchContext.Index = current.Index;
                                         searchContext.Index_Detail = result.Count - 1;
@@ -427,8 +423,8 @@ namespace QuateRen
                                 var resultQuestion = Rtf2Html.AllIndexesOf(current.Content, text, rtbFindType);
                                 if (resultQuestion != null && resultQuestion.Count > 0)
                                 {
-                                    searchContext.Type = Entity.SearchTypeEnum.SELECT_AND_PLACE;
-                                    searchContext.FindDetail = FindDetailEnum.CONTENT;
+                                    searchContext.Type = Entity.SearchTypeEnum.SelectAndPlace;
+                                    searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = current.GroupExamIndex;
                                     searchContext.Index = current.Index;
                                     searchContext.Index_Detail = resultQuestion.Count - 1;
@@ -456,20 +452,20 @@ namespace QuateRen
                                 }
                                 else
                                 {
-                                    searchContext.FindDetail = FindDetailEnum.TITLE;
+                                    searchContext.FindDetail = FindDetailEnum.None;
                                     continue;
                                 }
                             }
                             break;
-                        case Entity.SearchTypeEnum.HOTAREA:
+                        case Entity.SearchTypeEnum.HotArea:
                             {
-                                if (searchContext.FindDetail == FindDetailEnum.TITLE)
+                                if (searchContext.FindDetail == FindDetailEnum.None)
                                 {
                                     var result = Rtf2Html.AllIndexesOf(current.Explain, text, rtbFindType);
                                     if (result != null && result.Count > 0)
                                     {
-                                        searchContext.Type = Entity.SearchTypeEnum.HOTAREA;
-                                        searchContext.FindDetail = FindDetailEnum.EXPLAIN;
+                                        searchContext.Type = Entity.SearchTypeEnum.HotArea;
+                                        searchContext.FindDetail = FindDetailEnum.Explain;
                                         searchContext.GroupExamIndex = current.GroupExamIndex;
                                         searchContext.Index = current.Index;
                                         searchContext.Index_Detail = result.Count - 1;
@@ -496,8 +492,8 @@ namespace QuateRen
                                 var resultQuestion = Rtf2Html.AllIndexesOf(current.Content, text, rtbFindType);
                                 if (resultQuestion != null && resultQuestion.Count > 0)
                                 {
-                                    searchContext.Type = Entity.SearchTypeEnum.HOTAREA;
-                                    searchContext.FindDetail = FindDetailEnum.CONTENT;
+                                    searchContext.Type = Entity.SearchTypeEnum.HotArea;
+                                    searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = current.GroupExamIndex;
                                     searchContext.Index = current.Index;
                                     searchContext.Index_Detail = resultQuestion.Count - 1;
@@ -525,7 +521,7 @@ namespace QuateRen
                                 }
                                 else
                                 {
-                                    searchContext.FindDetail = FindDetailEnum.TITLE;
+                                    searchContext.FindDetail = FindDetailEnum.None;
                                     continue;
                                 }
                             }
@@ -566,7 +562,7 @@ namespace QuateRen
                     {
                         searchContext = new SearchContext();
                         searchContext.Type = currentEntity.Type;
-                        searchContext.FindDetail = FindDetailEnum.TITLE;
+                        searchContext.FindDetail = FindDetailEnum.None;
                         searchContext.GroupExamIndex = currentEntity.GroupExamIndex;
                         searchContext.Index = currentEntity.Index;
                         // Reaching this line means currentEntity was found, so IndexOf is 0 or

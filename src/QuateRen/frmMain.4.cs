@@ -1,8 +1,3 @@
-using AeroWizard;
-using Apitron.PDF.Rasterizer;
-using Apitron.PDF.Rasterizer.Configuration;
-using Apitron.PDF.Rasterizer.Configuration.Fonts;
-using Apitron.PDF.Rasterizer.Configuration.Pages;
 using Designer;
 using Microsoft.Win32;
 using Newtonsoft.Json;
@@ -12,7 +7,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 using QuateRen_Core.Models;
-using QuateRen_Validator;
 using static QuateRen_Core.Models.BaseQuestion;
 using static TaldenexGo_Libs.Constants;
 

@@ -6,14 +6,10 @@ using System.Linq;
 using System.Windows.Forms;
 using QuateRen_Core;
 using QuateRen_Core.Models;
-using QuateRen.Designer;
-using VplusGo_Libs;
-using ZipFileExtractor;
+using Designer;
+using TaldenexGo_Libs;
 using System.Xml.Serialization;
-using System.Deployment.Application;
-using AeroWizard;
-using System.Web;
-using VplusGo_Libs.Entity;
+using TaldenexGo_Libs.Entity;
 using Newtonsoft.Json;
 
 namespace QuateRen
@@ -154,7 +150,7 @@ namespace QuateRen
                 exam.ChildExams[childExamIndex].Questions[questionIndex].Question = example.Rtf;
             }
             // Choices are left alone when the search started from the explanation.
-            if (currentQuestion.QuestionType == QuestionTypes.MultipleChoice && this.lastFindControl != "explain")
+            if (currentQuestion.QuestionType == BaseQuestion.QuestionTypeEnum.MultipleChoice && this.lastFindControl != "explain")
             {
                 int num = -1;
                 // An answer box named "txtAnswer-N" starts the choice scan at N. Otherwise num
@@ -432,7 +428,7 @@ namespace QuateRen
                     switch (x)
                     {
                         case SearchTypeEnum.Exam:
-                            var allIndexsExam = VplusGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsExam = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsExam != null && allIndexsExam.Count > 0)
                             {
                                 // Matches are replaced from the last position back to the first,
@@ -453,7 +449,7 @@ namespace QuateRen
                             }
                             break;
                         case SearchTypeEnum.CaseStudy:
-                            var allIndexsCaseStudy = VplusGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsCaseStudy = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsCaseStudy != null && allIndexsCaseStudy.Count > 0)
                             {
                                 for (int ii = allIndexsCaseStudy.Count - 1; ii >= 0; ii--)
@@ -464,7 +460,7 @@ namespace QuateRen
                             }
                             break;
                         case SearchTypeEnum.MultipleChoice:
-                            var allIndexsMultipleChoice = VplusGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsMultipleChoice = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsMultipleChoice != null && allIndexsMultipleChoice.Count > 0)
                             {
                                 for (int ii = allIndexsMultipleChoice.Count - 1; ii >= 0; ii--)
@@ -484,7 +480,7 @@ namespace QuateRen
                             {
                                 for (int ic = 0; ic < entity.Choices.Count; ic++)
                                 {
-                                    var allIndexsChoice = VplusGo_Libs.Rtf2Html.AllIndexesOf(entity.Choices[ic], text, rtbFindType);
+                                    var allIndexsChoice = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Choices[ic], text, rtbFindType);
                                     if (allIndexsChoice != null && allIndexsChoice.Count > 0)
                                     {
                                         for (int ii = allIndexsChoice.Count - 1; ii >= 0; ii--)
@@ -496,7 +492,7 @@ namespace QuateRen
                                 }
                             }
                             #endregion
-                            var allIndexesExplain = VplusGo_Libs.Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
+                            var allIndexesExplain = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
                             if (allIndexesExplain != null && allIndexesExplain.Count > 0)
                             {
                                 for (int ii = allIndexesExplain.Count - 1; ii >= 0; ii--)
@@ -507,7 +503,7 @@ namespace QuateRen
                             }
                             break;
                         case SearchTypeEnum.SelectAndPlace:
-                            var allIndexsSelectAndPlace = VplusGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsSelectAndPlace = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsSelectAndPlace != null && allIndexsSelectAndPlace.Count > 0)
                             {
                                 for (int ii = allIndexsSelectAndPlace.Count - 1; ii >= 0; ii--)
@@ -517,7 +513,7 @@ namespace QuateRen
                                 index_select = i;
                             }
 
-                            var allIndexesExplain_SuS = VplusGo_Libs.Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
+                            var allIndexesExplain_SuS = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
                             if (allIndexesExplain_SuS != null && allIndexesExplain_SuS.Count > 0)
                             {
                                 for (int ii = allIndexesExplain_SuS.Count - 1; ii >= 0; ii--)
@@ -528,7 +524,7 @@ namespace QuateRen
                             }
                             break;
                         case SearchTypeEnum.HotArea:
-                            var allIndexsHotArea = VplusGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsHotArea = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsHotArea != null && allIndexsHotArea.Count > 0)
                             {
                                 for (int ii = allIndexsHotArea.Count - 1; ii >= 0; ii--)
@@ -538,7 +534,7 @@ namespace QuateRen
                                 index_select = i;
                             }
 
-                            var allIndexesExplain_HoA = VplusGo_Libs.Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
+                            var allIndexesExplain_HoA = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
                             if (allIndexesExplain_HoA != null && allIndexesExplain_HoA.Count > 0)
                             {
                                 for (int ii = allIndexesExplain_HoA.Count - 1; ii >= 0; ii--)

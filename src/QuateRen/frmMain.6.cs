@@ -1,17 +1,14 @@
-namespace QuateRen {
+﻿namespace QuateRen {
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using Apitron.PDF.Rasterizer.Configuration;
     using Designer;
-    using Designer.Controls;
     using Newtonsoft.Json;
     using TaldenexGo_Libs;
     using TaldenexGo_Libs.Entity;
     using QuateRen_Core.Models;
-    using QuateRen.Controls;
 
     public partial class frmMain : Form {
         /// <summary>

@@ -1,6 +1,3 @@
-using AeroWizard;
-using Apitron.PDF.Rasterizer;
-using Apitron.PDF.Rasterizer.Configuration;
 using Designer;
 using Newtonsoft.Json;
 using System;
@@ -10,7 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using VplusGo_Libs;
+using TaldenexGo_Libs;
 using Application = System.Windows.Forms.Application;
 using Control = System.Windows.Forms.Control;
 using DataFormats = System.Windows.Forms.DataFormats;

@@ -499,7 +499,7 @@ namespace QuateRen
                         {
                             lstChoice.Add("");
                         }
-                        question_type_1.AnswerType = selectTypeDialog.isMultiple ? MultipleChoiceQuestion.AnswerTypeEnum.Multiple : MultipleChoiceQuestion.AnswerTypeEnum.Single;
+                        question_type_1.AnswerType = selectTypeDialog.isMultiple ? MultipleChoiceQuestion.AnswerTypeEnum.MultipleSelect : MultipleChoiceQuestion.AnswerTypeEnum.SingleSelect;
                         question_type_1.Choices = lstChoice;
                         question_type_1.QuestionType = (BaseQuestion.QuestionTypeEnum)Enum.Parse(typeof(BaseQuestion.QuestionTypeEnum), selectTypeDialog.questionType);
                         question_type_1.Complexity = 5;

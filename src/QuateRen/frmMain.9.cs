@@ -10,7 +10,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
-using QuateRen.Utils;
 using QuateRen_Core.Models;
 using QuateRen_Core.Utils;
 using TaldenexGo_Libs;
@@ -67,7 +66,7 @@ namespace QuateRen
                 // When the current search hit is in this group's description, it is shown as white
                 // text on a blue background, like a selection, so it stays visible after the
                 // rebuild.
-                if (this.searchContext != null && searchContext.Type == SearchTypeEnum.Exam && searchContext.FindDetail == FindDetailEnum.ExamGroupDescription)
+                if (this.searchContext != null && searchContext.Type == SearchTypeEnum.CaseStudy && searchContext.FindDetail == FindDetailEnum.Question)
                 {
                     rtbCaseStudy.SelectionStart = searchContext.CurrentPosition;
                     rtbCaseStudy.SelectionLength = searchContext.Length;
@@ -111,7 +110,7 @@ namespace QuateRen
                 rtbCaseStudy.SelectionColor = Color.Black;
                 rtbCaseStudy.SelectionBackColor = Color.White;
                 rtbCaseStudy.DeselectAll();
-                if (searchContext.FindDetail == FindDetailEnum.ExamGroupDescription)
+                if (searchContext.FindDetail == FindDetailEnum.Question)
                 {
                     rtbCaseStudy.SelectionStart = searchContext.CurrentPosition;
                     rtbCaseStudy.SelectionLength = searchContext.Length;
@@ -127,7 +126,7 @@ namespace QuateRen
         /// </summary>
         public string CaseStudyProcessReplace(SearchContext _searchContext, string textReplace)
         {
-            if (rtbCaseStudy != null && _searchContext != null && _searchContext.Type == SearchTypeEnum.Exam && _searchContext.FindDetail == FindDetailEnum.ExamGroupDescription)
+            if (rtbCaseStudy != null && _searchContext != null && _searchContext.Type == SearchTypeEnum.CaseStudy && _searchContext.FindDetail == FindDetailEnum.Question)
             {
                 // Colors are reset first so the inserted text takes black on white instead of the
                 // highlight colors.

@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using QuateRen.Designer;
-using QuateRen.UserControls;
-using QuateRen.Utils;
+using Designer;
 using QuateRen_Core.Models;
-using QuateRen_Core.Ultils;
+using RichTextBoxExtension;
 using QuateRen_Core.Utils;
 using TaldenexGo_Libs;
 using TaldenexGo_Libs.Entity;
-using TaldenexGo_Libs.UltisForData;
-using TaldenexGo_Libs.Utility;
 
 namespace QuateRen
 {
@@ -414,7 +410,7 @@ namespace QuateRen
                                                 // white and the copy is drawn at the new position.
                                                 // Any other drag type leaves the original in place
                                                 // and adds the copy.
-                                                if (q.DragType == DragType.MoveOriginal)
+                                                if (q.DragType == SelectAndPlaceQuestion.DragTypeEnum.MoveOriginal)
                                                 {
                                                     graphics.DrawImage(erase, oldPositionAnwser);
                                                 }

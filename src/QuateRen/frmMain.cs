@@ -1,4 +1,4 @@
-using DevExpress.Office.Utils;
+﻿using DevExpress.Office.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
@@ -8,13 +8,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
-using QuateRen.Designer;
+using Designer;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using QuateRen_Core.Entity;
 using QuateRen_Core.Models;
-using QuateRen_Core.Models.Common;
 using QuateRen_Core.Utils;
 using TaldenexGo_Libs;
 using TaldenexGo_Libs.Entity;
@@ -67,7 +65,6 @@ namespace QuateRen
         private bool hadSaved;
         private string configPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TaldenexGo\\converter\\config.txt");
         private ConverterConfig config = new ConverterConfig();
-        private static int width_A4;
         private int widthA4_A3 = width_A4 - (2 * (int)DevExpress.Office.Utils.Units.PixelsToDocumentsF(20, 96));
         private string htmlAll = string.Empty;
         private string page_a4 = " body {width: " + width_A4 + "px;} ";
@@ -107,6 +104,7 @@ namespace QuateRen
         private bool showImportWizard;
         private bool dragdropFileSuccess = true;
         private bool isSelect;
+        private Form mainFrm = new Form();
 
         #region controls
         private IContainer components;
@@ -523,7 +521,7 @@ namespace QuateRen
             searchContext = null;
             listSearchEntiy = new List<SearchEntity>();
             var entity = new SearchEntity();
-            entity.Type = SearchTypeEnum.ValidateExam;
+            entity.Type = SearchTypeEnum.Exam;
             entity.GroupExamIndex = -1;
             listSearchEntiy.Add(entity);
 
@@ -533,7 +531,7 @@ namespace QuateRen
                 if (groupExam.Questions != null)
                 {
                     entity = new SearchEntity();
-                    entity.Type = SearchTypeEnum.GroupName;
+                    entity.Type = SearchTypeEnum.CaseStudy;
                     entity.GroupExamIndex = i;
                     entity.Index = 0;
                     listSearchEntiy.Add(entity);

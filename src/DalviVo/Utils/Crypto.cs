@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using System.Security.Cryptography;
-using WebExam.Utils;
 
 namespace DalviVo.Utils
 {

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using QuateRen_Core.Models;
+using TaldenexGo_Libs.Entity;
+
+namespace Designer
+{
+    public partial class frmExamProperty : Form
+    {
+        public frmExamProperty(QuateRen.frmMain.SavePasswordDelegate savePasswordDelegate, Exam exam, string filePath)
+        {
+            InitializeComponent();
+        }
+    }
+}

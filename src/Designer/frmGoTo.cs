@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using QuateRen_Core.Models;
+using TaldenexGo_Libs.Entity;
+
+namespace Designer
+{
+    public partial class frmGoTo : Form
+    {
+        public frmGoTo(Exam exam)
+        {
+            InitializeComponent();
+        }
+
+        public int child;
+        public int question;
+    }
+}

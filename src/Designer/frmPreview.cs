@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using QuateRen_Core.Models;
+using TaldenexGo_Libs.Entity;
+
+namespace Designer
+{
+    public partial class frmPreview : Form
+    {
+        public frmPreview(Exam exam, ConverterConfig config, int type)
+        {
+            InitializeComponent();
+        }
+    }
+}
