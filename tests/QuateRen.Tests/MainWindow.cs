@@ -1,0 +1,52 @@
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace QuateRen.Tests
+{
+    /// <summary>
+    /// The program's main window as a test builds it. The licence check at its start awaits the
+    /// server and then waits for the message loop, which a test never pumps, so the test works
+    /// behind the check.
+    /// </summary>
+    internal sealed class MainWindow : IDisposable
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public readonly frmMain Form;
+
+        public MainWindow()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Form = new frmMain();
+        }
+
+        public object Call(string method, params object[] args)
+        {
+            try
+            {
+                return typeof(frmMain).GetMethod(method, Members).Invoke(Form, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        public T Get<T>(string field)
+        {
+            return (T)typeof(frmMain).GetField(field, Members).GetValue(Form);
+        }
+
+        public void Set(string field, object value)
+        {
+            typeof(frmMain).GetField(field, Members).SetValue(Form, value);
+        }
+
+        public void Dispose()
+        {
+            Form.Dispose();
+        }
+    }
+}
