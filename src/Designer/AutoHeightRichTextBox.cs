@@ -25,13 +25,26 @@ namespace Designer
             fitHeight();
         }
 
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            // Mono's SelectionAlignment throws while the caret sits on a wrapped line of the first
+            // paragraph; the event is held back there, so its handlers never meet that error.
+            try
+            {
+                _ = SelectionAlignment;
+            }
+            catch (NullReferenceException)
+            {
+                return;
+            }
+            base.OnSelectionChanged(e);
+        }
+
         private void fitHeight()
         {
-            int height = GetPositionFromCharIndex(TextLength).Y + Font.Height + 8;
-            if (TextLength > 0)
-            {
-                height = Math.Max(height, GetPositionFromCharIndex(TextLength - 1).Y + Font.Height + 8);
-            }
+            // Mono never raises ContentsResized, so the height is worked out from how far the end
+            // of the text sits below its start; both move alike when the box scrolls.
+            int height = GetPositionFromCharIndex(TextLength).Y - GetPositionFromCharIndex(0).Y + Font.Height + 8;
             height = Math.Max(height, MinimumSize.Height);
             if (Height != height)
             {
