@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Designer
@@ -11,6 +12,17 @@ namespace Designer
         public AutoHeightRichTextBox()
         {
             ScrollBars = RichTextBoxScrollBars.None;
+        }
+
+        /// <summary>
+        /// Mono writes one \par more than the text has line breaks and reads every \par back as a
+        /// line break, so each save and load would add an empty line; the last \par is left out
+        /// both ways.
+        /// </summary>
+        public new string Rtf
+        {
+            get { return withoutLastPar(base.Rtf); }
+            set { base.Rtf = withoutLastPar(value); }
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -40,8 +52,19 @@ namespace Designer
             base.OnSelectionChanged(e);
         }
 
+        private static string withoutLastPar(string rtf)
+        {
+            Match last = Regex.Match(rtf, @"\\par\s*\}\s*$");
+            return last.Success ? rtf.Remove(last.Index, 4) : rtf;
+        }
+
         private void fitHeight()
         {
+            // A box that fills its parent takes the parent's height.
+            if (Dock == DockStyle.Fill)
+            {
+                return;
+            }
             // Mono never raises ContentsResized, so the height is worked out from how far the end
             // of the text sits below its start; both move alike when the box scrolls.
             int height = GetPositionFromCharIndex(TextLength).Y - GetPositionFromCharIndex(0).Y + Font.Height + 8;
