@@ -435,7 +435,7 @@ namespace Designer
                         createAutoHeightRichTextBox(i, panelQuestionContent, NumberOfChoices, true);
                         createSelectType(typeAnswer, i, panelCheckBox, NumberOfChoices, true);
                         createLabel(i, panelPreviewQuestion, true, NumberOfChoices);
-                        createSelectType(typeAnswer, i, panelPreviewCheck, NumberOfChoices, false, false);
+                        createSelectType(typeAnswer, i, panelPreviewCheck, NumberOfChoices, false, true);
                     }
                 }
                 else
@@ -478,9 +478,22 @@ namespace Designer
                     for (int i = 0; i < numberOfChange; i++)
                     {
                         createSelectType(typeAnswer, i, panelCheckBox, 0, true);
-                        createSelectType(typeAnswer, i, panelPreviewCheck, 0, false, false);
+                        createSelectType(typeAnswer, i, panelPreviewCheck, 0, false, true);
+                    }
+                    // The controls now use newType, which the next reload compares against.
+                    OldChoiceType = newType;
+                }
+                // Switching to single select clears the answers, so the answer text is rebuilt
+                // from listAnswer.
+                string answerType = "";
+                if (listAnswer != null)
+                {
+                    foreach (int i in listAnswer)
+                    {
+                        answerType += Utils.convertNumberToTextName(i + 1);
                     }
                 }
+                lbAnswer.Text = "Answer: " + answerType;
             }
             createButtonAddChoice();
             panelChoice.ResumeLayout();

@@ -38,7 +38,7 @@ namespace QuateRen
                 {
                     if (name == "Complexity")
                     {
-                        exam.ChildExams[currentParent.Index].Questions[node.Index].Exhibits = e.ChangedItem.Value.ToString();
+                        exam.ChildExams[currentParent.Index].Questions[node.Index].Complexity = (int)e.ChangedItem.Value;
                     }                    
                     if (name == "Section")
                     {
@@ -50,7 +50,7 @@ namespace QuateRen
 
             if (name == "Complexity")
             {
-                exam.ChildExams[parentIndex].Questions[nodeIndex].Exhibits = e.ChangedItem.Value.ToString();
+                exam.ChildExams[parentIndex].Questions[nodeIndex].Complexity = (int)e.ChangedItem.Value;
             }
             if (exam.ChildExams[parentIndex].Questions[nodeIndex].QuestionType.ToString() == "MultipleChoice")
             {
@@ -136,6 +136,8 @@ namespace QuateRen
                         // Reassigning the selected object makes the grid read ppt again, so both
                         // the count and the letter show the new value.
                         propertyGrid1.SelectedObject = (object)ppt;
+                        // Mono ignores the same object set again; Refresh makes the grid read it.
+                        propertyGrid1.Refresh();
                     }
                 }
                 if (name == "AnswerType")

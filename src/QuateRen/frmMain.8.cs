@@ -96,6 +96,10 @@ namespace QuateRen
                             treeView1.SelectedNode = oldNode;
                             treeView1.Select();
                             currentParent = treeView1.SelectedNode.Parent;
+                            // The moved nodes have left the tree, so the selection becomes the
+                            // node shown after the move.
+                            listSelectedNode = new List<TreeNode>();
+                            listSelectedNode.Add(oldNode);
                         }
                     }
                 }
@@ -556,7 +560,12 @@ namespace QuateRen
         {
             string nodeType = "Exam";
 
-            // The wording comes from the selected node only. A root selection keeps "Exam".
+            // The root is the whole exam and is never deleted here.
+            if (treeView1.SelectedNode.Level == 0)
+            {
+                return;
+            }
+            // The wording comes from the selected node only.
             switch (treeView1.SelectedNode.Level)
             {
                 case 1:
@@ -863,6 +872,8 @@ namespace QuateRen
                 ppt.NumberOfChoices = mQuestion.NumberOfChoices;
                 ppt.LastChoiceLetter = mQuestion.LastChoiceLetter;
                 propertyGrid1.SelectedObject = ppt;
+                // Mono ignores the same object set again; Refresh makes the grid read it.
+                propertyGrid1.Refresh();
                 ((frmMultipleChoiceQuestion)f).NumberOfChoices = mQuestion.NumberOfChoices;
 
                 var lst = mQuestion.CorrectAnswers;
@@ -911,6 +922,8 @@ namespace QuateRen
             ppt.NumberOfChoices = mainQuestion.NumberOfChoices;
             ppt.LastChoiceLetter = mainQuestion.LastChoiceLetter;
             propertyGrid1.SelectedObject = ppt;
+            // Mono ignores the same object set again; Refresh makes the grid read it.
+            propertyGrid1.Refresh();
             ((frmMultipleChoiceQuestion)f).NumberOfChoices = mainQuestion.NumberOfChoices;
             hadSaved = false;
         }
