@@ -816,7 +816,8 @@ namespace QuateRen
             {
                 RichTextBox t = (RichTextBox)this.lastControl;
                 Clipboard.SetText(t.SelectedText);
-                t.Text = t.Text.Remove(t.SelectionStart, t.SelectionLength);
+                // Cut removes only the selection, so the rest of the text keeps its formatting.
+                t.Cut();
                 cloneNode = null;
             }
             else if (this.lastControl is AutoHeightTextBox)
