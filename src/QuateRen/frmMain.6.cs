@@ -202,6 +202,9 @@
                     break;
             }
             labelCurrentNode.Text = labelText;
+            // Mono gives the focus to a newly shown editor; the tree takes it back, so the arrow
+            // keys keep moving through the nodes.
+            treeView1.Focus();
         }
 
         private void newExamToolStripMenuItem1_Click(object sender, EventArgs e) {
@@ -326,11 +329,11 @@
                         break;
                 }
             } else {
-                // A right-click keeps the current multi-selection when the node is under the same
-                // parent, so the context menu acts on every selected node. Otherwise the selection
-                // becomes just the clicked node.
+                // A right-click on a selected node keeps the current multi-selection, so the context
+                // menu acts on every selected node. Otherwise the selection becomes just the clicked
+                // node.
                 if (e.Node.Parent != null) {
-                    if (currentParent == null || currentParent.Index != e.Node.Parent.Index || currentParent.Level != e.Node.Parent.Level) {
+                    if (currentParent == null || currentParent.Index != e.Node.Parent.Index || currentParent.Level != e.Node.Parent.Level || !listSelectedNode.Contains(e.Node)) {
                         listSelectedNode.Clear();
                         listSelectedNode.Add(e.Node);
                     }

@@ -157,10 +157,12 @@ namespace QuateRen
             treeView1.EndUpdate();
             if (needSelect)
             {
-                treeView1.SelectedNode = expectedSelectedNode;
-                if (expectedSelectedNode.Level == 1)
+                // The moved node itself stays in the tree; its clone is in no tree, and Mono
+                // would select that detached clone as if it were the root.
+                treeView1.SelectedNode = node;
+                if (node.Level == 1)
                 {
-                    expectedSelectedNode.Expand();
+                    node.Expand();
                 }
                 treeView1.Select();
             }
