@@ -130,7 +130,16 @@ namespace Designer
             // double-click on empty space therefore opens nothing.
             if (currentItem != null)
             {
-                DoubleClickShowQuestionCallback.Invoke(currentItem.Index);
+                // A column sort reorders the rows, so the question is found by its node text, as
+                // Move To does, and not by the row's position.
+                foreach (TreeNode node in treeView1.Nodes[0].Nodes[objectIndex].Nodes)
+                {
+                    if (node.Text == currentItem.Text)
+                    {
+                        DoubleClickShowQuestionCallback.Invoke(node.Index);
+                        break;
+                    }
+                }
             }
         }
 
