@@ -778,12 +778,15 @@ namespace QuateRen
 
         private void newQuestionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            createNewQuestion(treeView1.SelectedNode);
+            // As the toolbar's New Question: with a question selected, the new one goes to its
+            // group.
+            toolStripButton16_Click(sender, e);
         }
 
         private void newExamToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            createNewExamNode(treeView1.SelectedNode, 0, 0, "");
+            // Groups always go under the root, whichever node is selected.
+            createNewExamNode(treeView1.Nodes[0], 0, 0, "");
         }
 
         private void moveUpToolStripMenuItem_Click(object sender, EventArgs e)
