@@ -249,7 +249,7 @@ namespace QuateRen
             // && binds tighter than ||. The test reads as (clipboard text and a text box is
             // focused) or (a node is held for pasting and the tree is focused). The rich text and
             // picture box checks below can override this result.
-            if (Clipboard.ContainsText() && (this.lastControl is TextBox || this.lastControl is AutoHeightTextBox) || cloneNode != null && this.lastControl is System.Windows.Forms.TreeView)
+            if (Clipboard.ContainsText() && (this.lastControl is TextBox || this.lastControl is AutoHeightTextBox) || listCopyNode.Count > 0 && this.lastControl is System.Windows.Forms.TreeView)
             {
                 this.pasteToolStripMenuItem.Enabled = true;
                 this.toolStripButton7.Enabled = true;
