@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Designer
@@ -11,6 +12,33 @@ namespace Designer
         public AutoHeightRichTextBox()
         {
             ScrollBars = RichTextBoxScrollBars.None;
+            // Mono draws no SelectionBackColor, so a search hit, which is left selected, shows only
+            // as the selection, also while another control has the focus.
+            HideSelection = false;
+            // Mono applies a font or colour set before the handle exists to the whole text once the
+            // handle is made, which would drop the formatting of rich text loaded before the box is
+            // shown. Making the handle now applies it while the box is still empty.
+            CreateHandle();
+        }
+
+        /// <summary>
+        /// Under Mono, colouring an empty selection while the caret sits on an empty run (text loaded
+        /// from rich text often ends its lines with one) loses the caret, and the next caret update
+        /// throws. An empty selection has no text to colour, so it is left alone.
+        /// </summary>
+        public new Color SelectionColor
+        {
+            get
+            {
+                return base.SelectionColor;
+            }
+            set
+            {
+                if (SelectionLength > 0)
+                {
+                    base.SelectionColor = value;
+                }
+            }
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -27,6 +55,12 @@ namespace Designer
 
         private void fitHeight()
         {
+            // A box that fills its parent (the case study tab) takes the parent's height; setting
+            // it here would fight the docking without end.
+            if (Dock == DockStyle.Fill)
+            {
+                return;
+            }
             int height = GetPositionFromCharIndex(TextLength).Y + Font.Height + 8;
             if (TextLength > 0)
             {
