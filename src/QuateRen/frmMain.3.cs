@@ -147,9 +147,8 @@ namespace QuateRen
                 // By default the scan resumes at the entity before the last match.
                 int stepFor = searchContext.IndexOfListSearchEntity - 1;
                 // After an EXPLAIN or CHOICE match the same entity is scanned again to reach its
-                // remaining fields. A negative position (as the not-found path can store) goes to
-                // the else branch and gives stepFor < 0. The loop then never runs and the call
-                // reports not found.
+                // remaining fields. A negative position goes to the else branch and gives
+                // stepFor < 0. The loop then never runs and the call reports not found.
                 if (searchContext.IndexOfListSearchEntity >= 0 && (searchContext.FindDetail == FindDetailEnum.Explain || searchContext.FindDetail == FindDetailEnum.Choice))
                     stepFor = searchContext.IndexOfListSearchEntity;
                 else
@@ -565,10 +564,9 @@ namespace QuateRen
                         searchContext.FindDetail = FindDetailEnum.None;
                         searchContext.GroupExamIndex = currentEntity.GroupExamIndex;
                         searchContext.Index = currentEntity.Index;
-                        // Reaching this line means currentEntity was found, so IndexOf is 0 or
-                        // more. For the first entity this gives -1, and the next call then reports
-                        // not found at once.
-                        searchContext.IndexOfListSearchEntity = listSearchEntiy.IndexOf(currentEntity) - 1;
+                        // Plus one, as on the fresh path: the scan begins one before this
+                        // position, so the next call starts at the selected entity itself.
+                        searchContext.IndexOfListSearchEntity = listSearchEntiy.IndexOf(currentEntity) + 1;
 
                         // Index > 0 is a question node. Index 0 is the group node itself.
                         if (currentEntity.Index > 0)
