@@ -1171,6 +1171,9 @@ namespace QuateRen
         private void replace()
         {
             clickOutControl();
+            // As in find(): the rebuilt list holds unfilled entries, so the search must not take
+            // the entry it last stopped on as already loaded.
+            oldIndex = -1;
             LoadListSearchEntity();
             // Only one replace window is kept. An open frmReplace is brought to the front instead
             // of opening a second one.
