@@ -557,9 +557,13 @@ namespace QuateRen
                 var entity_select = listSearchEntiy[index_select];
                 if (entity_select != null)
                 {
-                    // Index 0 marks the group itself; higher values select question Index - 1
-                    // beneath it.
-                    if (entity_select.Index > 0)
+                    // The exam's own description (GroupExamIndex -1) belongs to the root. Index 0
+                    // marks the group itself; higher values select question Index - 1 beneath it.
+                    if (entity_select.GroupExamIndex < 0)
+                    {
+                        treeView1.SelectedNode = treeView1.Nodes[0];
+                    }
+                    else if (entity_select.Index > 0)
                     {
                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[entity_select.GroupExamIndex].Nodes[entity_select.Index - 1];
                     }
