@@ -1,30 +1,309 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using QuateRen;
 using QuateRen_Core.Models;
+using QuateRen_Core.Utils;
 using TaldenexGo_Libs.Entity;
 
 namespace Designer
 {
     public partial class frmHotAreaQuestion : Form
     {
-        public frmHotAreaQuestion(QuateRen.frmMain.FocusOnControlDelegate focusOnControlDelegate, QuateRen.frmMain.DrawChangeDelegate drawChangeDelegate, QuateRen.frmMain.TextChangeDelegate textChangeDelegate, QuateRen.frmMain.SelectionChangedDelegate selectionChangedDelegate, QuateRen.frmMain.SaveImageAfterDrawDelegate saveImageAfterDrawDelegate, Exam exam, int parentIndex, int nodeIndex, SearchContext searchContext)
+        public frmMain.FocusOnControlDelegate FocusOnControlCallback;
+        public frmMain.DrawChangeDelegate DrawChangeCallback;
+        public frmMain.TextChangeDelegate TextChangeDelegateCallback;
+        public frmMain.SelectionChangedDelegate SelectionChangedDelegateCallBack;
+        public frmMain.SaveImageAfterDrawDelegate SaveImageAfterDrawCallback;
+
+        public Exam databaseSample;
+        public int objectParentIndex;
+        public int objectIndex;
+        public SearchContext searchContext;
+
+        private Image backgroundImage;
+        // The areas in image pixels. A correct answer is an area that is also in correctAnswers.
+        private List<Rectangle> choices = new List<Rectangle>();
+        private List<Rectangle> correctAnswers = new List<Rectangle>();
+        private bool isDrawing;
+        private Point startPoint;
+        private Rectangle drawingRect;
+
+        /// <summary>
+        /// The callbacks let the main form track focus, selection and text, and take back the
+        /// areas and the pictures drawn from them. The exam and the two indexes identify the
+        /// question.
+        /// </summary>
+        public frmHotAreaQuestion(frmMain.FocusOnControlDelegate FocusOnControlCallbackFn,
+            frmMain.DrawChangeDelegate DrawChangeCallbackFn,
+            frmMain.TextChangeDelegate TextChangeDelegateCallbackfn,
+            frmMain.SelectionChangedDelegate SelectionChangedDelegateCallbackfn,
+            frmMain.SaveImageAfterDrawDelegate SaveImageAfterDrawCallbackFn,
+            Exam sampleDBFromMain, int parentIndex, int nodeIndex, SearchContext _searchContext)
         {
             InitializeComponent();
+            FocusOnControlCallback = FocusOnControlCallbackFn;
+            DrawChangeCallback = DrawChangeCallbackFn;
+            TextChangeDelegateCallback = TextChangeDelegateCallbackfn;
+            SelectionChangedDelegateCallBack = SelectionChangedDelegateCallbackfn;
+            SaveImageAfterDrawCallback = SaveImageAfterDrawCallbackFn;
+            AutoLoadQuestionSame(sampleDBFromMain, parentIndex, nodeIndex, _searchContext);
         }
 
-        public void AutoLoadQuestionSame(Exam exam, int parentIndex, int nodeIndex, SearchContext searchContext)
+        /// <summary>
+        /// Reuses this form for another hot-area question: texts, picture and areas are loaded
+        /// from the model.
+        /// </summary>
+        public void AutoLoadQuestionSame(Exam sampleDBFromMain, int parentIndex, int nodeIndex, SearchContext _searchContext)
         {
+            databaseSample = sampleDBFromMain;
+            this.objectParentIndex = parentIndex;
+            this.objectIndex = nodeIndex;
+            this.searchContext = _searchContext;
+            HotAreaQuestion question = (HotAreaQuestion)databaseSample.ChildExams[objectParentIndex].Questions[objectIndex];
+            rtbQuestion.Rtf = question.Question;
+            rtbQuestion.DeselectAll();
+            rtbDescription.Rtf = question.ExplanationReference;
+            rtbDescription.DeselectAll();
+            choices = toRectangles(question.Choices);
+            correctAnswers = toRectangles(question.CorrectAnswers);
+            isDrawing = false;
+            setImage(string.IsNullOrEmpty(question.BackgroundImage) ? null : ImageUtils.Base64ToImage(question.BackgroundImage), false);
         }
 
+        /// <summary>
+        /// Shows the picture the areas are drawn on. A new picture (isNew) starts with no areas,
+        /// and the emptied lists and pictures are handed back.
+        /// </summary>
         public void setImage(Image image, bool isNew)
         {
+            backgroundImage = image;
+            pictureBox1.Image = image;
+            if (isNew)
+            {
+                choices.Clear();
+                correctAnswers.Clear();
+                saveDraw();
+            }
         }
 
+        /// <summary>
+        /// Called before the tree loads another node: an area still being drawn is dropped.
+        /// </summary>
         public void ClickOutSideBeforeLoad()
         {
+            isDrawing = false;
+            pictureBox1.Invalidate();
         }
+
+        #region draw
+
+        /// <summary>
+        /// Hands the areas, the correct answers and the two pictures back to the main form: type 2
+        /// is the picture with every area outlined, type 1 also shades the correct ones.
+        /// </summary>
+        private void saveDraw()
+        {
+            pictureBox1.Invalidate();
+            DrawChangeCallback(toRectangleInfos(choices), 0, "HotArea");
+            DrawChangeCallback(toRectangleInfos(correctAnswers), 1, "HotArea");
+            SaveImageAfterDrawCallback(ImageUtils.ConvertImageToBase64(drawPicture(false)), 2);
+            SaveImageAfterDrawCallback(ImageUtils.ConvertImageToBase64(drawPicture(true)), 1);
+        }
+
+        private Bitmap drawPicture(bool withAnswers)
+        {
+            Bitmap picture = new Bitmap(backgroundImage);
+            using (Graphics g = Graphics.FromImage(picture))
+            {
+                drawAreas(g, withAnswers);
+            }
+            return picture;
+        }
+
+        private void drawAreas(Graphics g, bool withAnswers)
+        {
+            using (Brush answerBrush = new SolidBrush(Color.FromArgb(100, 0, 160, 0)))
+            using (Pen areaPen = new Pen(Color.Blue, 2))
+            {
+                foreach (Rectangle area in choices)
+                {
+                    if (withAnswers && correctAnswers.Contains(area))
+                    {
+                        g.FillRectangle(answerBrush, area);
+                    }
+                    g.DrawRectangle(areaPen, area);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The last drawn area under the point, or -1.
+        /// </summary>
+        private int findArea(Point point)
+        {
+            for (int i = choices.Count - 1; i >= 0; i--)
+            {
+                if (choices[i].Contains(point))
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        private static List<Rectangle> toRectangles(List<RectangleInfo> infos)
+        {
+            List<Rectangle> rectangles = new List<Rectangle>();
+            foreach (RectangleInfo info in infos)
+            {
+                rectangles.Add(new Rectangle(info.X, info.Y, info.Width, info.Height));
+            }
+            return rectangles;
+        }
+
+        private static List<RectangleInfo> toRectangleInfos(List<Rectangle> rectangles)
+        {
+            List<RectangleInfo> infos = new List<RectangleInfo>();
+            foreach (Rectangle rectangle in rectangles)
+            {
+                infos.Add(new RectangleInfo { X = rectangle.X, Y = rectangle.Y, Width = rectangle.Width, Height = rectangle.Height });
+            }
+            return infos;
+        }
+
+        #endregion
+
+        #region config events
+
+        private void rtbQuestion_TextChanged(object sender, EventArgs e)
+        {
+            TextChangeDelegateCallback(rtbQuestion.Rtf);
+        }
+
+        private void rtbQuestion_Enter(object sender, EventArgs e)
+        {
+            FocusOnControlCallback(true, rtbQuestion, "QuestionContent");
+        }
+
+        private void rtbQuestion_Leave(object sender, EventArgs e)
+        {
+            FocusOnControlCallback(false, rtbQuestion, "QuestionContent");
+        }
+
+        private void rtbQuestion_SelectionChanged(object sender, EventArgs e)
+        {
+            SelectionChangedDelegateCallBack(rtbQuestion);
+        }
+
+        private void rtbDescription_TextChanged(object sender, EventArgs e)
+        {
+            TextChangeDelegateCallback(rtbDescription.Rtf);
+        }
+
+        private void rtbDescription_Enter(object sender, EventArgs e)
+        {
+            FocusOnControlCallback(true, rtbDescription, "QuestionDescript");
+        }
+
+        private void rtbDescription_Leave(object sender, EventArgs e)
+        {
+            FocusOnControlCallback(false, rtbDescription, "QuestionDescript");
+        }
+
+        private void rtbDescription_SelectionChanged(object sender, EventArgs e)
+        {
+            SelectionChangedDelegateCallBack(rtbDescription);
+        }
+
+        /// <summary>
+        /// The picture becomes the target of Edit > Paste, so a pasted picture replaces it.
+        /// </summary>
+        private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
+        {
+            FocusOnControlCallback(true, pictureBox1, "HotAreaImage");
+            if (backgroundImage == null || e.Button != MouseButtons.Left)
+            {
+                return;
+            }
+            isDrawing = true;
+            startPoint = e.Location;
+            drawingRect = Rectangle.Empty;
+        }
+
+        private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (!isDrawing)
+            {
+                return;
+            }
+            Rectangle rectangle = Rectangle.FromLTRB(Math.Min(startPoint.X, e.X), Math.Min(startPoint.Y, e.Y), Math.Max(startPoint.X, e.X), Math.Max(startPoint.Y, e.Y));
+            drawingRect = Rectangle.Intersect(rectangle, new Rectangle(Point.Empty, backgroundImage.Size));
+            pictureBox1.Invalidate();
+        }
+
+        /// <summary>
+        /// A drag draws a new area. A click on an area marks it correct, or unmarks it. A right
+        /// click on an area deletes it.
+        /// </summary>
+        private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (backgroundImage == null)
+            {
+                return;
+            }
+            int index = findArea(e.Location);
+            if (e.Button == MouseButtons.Right)
+            {
+                if (index != -1)
+                {
+                    correctAnswers.Remove(choices[index]);
+                    choices.RemoveAt(index);
+                    saveDraw();
+                }
+                return;
+            }
+            if (!isDrawing)
+            {
+                return;
+            }
+            isDrawing = false;
+            // Anything smaller than 4 pixels across is a click, not an area.
+            if (drawingRect.Width > 3 && drawingRect.Height > 3)
+            {
+                choices.Add(drawingRect);
+            }
+            else if (index != -1)
+            {
+                if (!correctAnswers.Remove(choices[index]))
+                {
+                    correctAnswers.Add(choices[index]);
+                }
+            }
+            else
+            {
+                pictureBox1.Invalidate();
+                return;
+            }
+            saveDraw();
+        }
+
+        private void pictureBox1_Paint(object sender, PaintEventArgs e)
+        {
+            drawAreas(e.Graphics, true);
+            if (isDrawing)
+            {
+                using (Pen drawingPen = new Pen(Color.Blue, 1))
+                {
+                    drawingPen.DashStyle = DashStyle.Dash;
+                    e.Graphics.DrawRectangle(drawingPen, drawingRect);
+                }
+            }
+        }
+
+        #endregion
 
         public void Search(SearchContext searchContext)
         {
