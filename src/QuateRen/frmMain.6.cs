@@ -139,7 +139,7 @@
                             selectPpt.BackgroundImage = selectAndPlaceQuestion.BackgroundImage != null && !selectAndPlaceQuestion.BackgroundImage.ToString().Equals("") ? "(Image) " : "(Empty) ";
                             this.propertyGrid1.SelectedObject = this.selectPpt;
 
-                            if (f != null && f is frmSelectAndPlaceQuestion) {
+                            if (f != null && f is frmSelectAndPlaceQuestion && splitContainer1.Panel2.Controls.Contains(f)) {
                                 ((frmSelectAndPlaceQuestion)f).AutoLoadQuestionSame(sampleDB(), selectedNode.Parent.Index, selectedNode.Index, searchContext);
                                 if (formSelectAndPlaceQuestion == null) formSelectAndPlaceQuestion = (frmSelectAndPlaceQuestion)f;
                             } else {
@@ -167,7 +167,7 @@
                             hotAreaPpt.BackgroundImage = hotAreaQuestion.BackgroundImage != null && !hotAreaQuestion.BackgroundImage.ToString().Equals("") ? "(Image) " : "(Empty) ";
                             this.propertyGrid1.SelectedObject = this.hotAreaPpt;
 
-                            if (f != null && f is frmHotAreaQuestion) {
+                            if (f != null && f is frmHotAreaQuestion && splitContainer1.Panel2.Controls.Contains(f)) {
                                 ((frmHotAreaQuestion)f).AutoLoadQuestionSame(sampleDB(), selectedNode.Parent.Index, selectedNode.Index, searchContext);
                                 if (formHotAreaQuestion == null) formHotAreaQuestion = (frmHotAreaQuestion)f;
                             } else {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Designer;
@@ -138,6 +139,9 @@ namespace QuateRen.Tests
 
                 Select(main, 0);
                 Select(main, 1);
+                TreeView tree = main.Get<TreeView>("treeView1");
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Select(main, 1);
 
                 HotAreaQuestion question = Question<HotAreaQuestion>(main);
                 Assert.Equal(new[] { 10, 60, 110 }, question.Choices.ConvertAll(area => area.X));
@@ -145,6 +149,7 @@ namespace QuateRen.Tests
                 Assert.Equal(40, question.CorrectAnswers[0].Width);
                 editor = main.Get<Form>("f");
                 Assert.IsType<frmHotAreaQuestion>(editor);
+                Assert.Contains(editor, main.Get<SplitContainer>("splitContainer1").Panel2.Controls.Cast<Control>());
                 Assert.Equal(3, Field<List<Rectangle>>(editor, "choices").Count);
                 Assert.Equal(2, Field<List<Rectangle>>(editor, "correctAnswers").Count);
                 Assert.Equal(new Size(200, 100), Field<PictureBox>(editor, "pictureBox1").Image.Size);
