@@ -171,8 +171,9 @@ namespace Designer
         }
 
         /// <summary>
-        /// The server is asked for the file's key as AccessOpenFile asks; its refusal is shown and
-        /// the page stays.
+        /// The server is asked for the file's key as AccessOpenFile asks: after a refusal the user
+        /// may enter a new licence in frmActive and the server is asked again; a refusal is shown
+        /// and the page stays.
         /// </summary>
         private void openExamFile(string path)
         {
@@ -184,15 +185,19 @@ namespace Designer
             }
 
             ApiResult res = Helper.OpenFile(file);
+            if (res != null && !res.result && res.status != 99)
+            {
+                if (MessageBox.Show(getOpenFileErrorMessage(res) + "\n" + "Do you want to import a new License to continue using?", Constants.DesignerTitle, MessageBoxButtons.YesNo) != DialogResult.Yes
+                    || new frmActive().ShowDialog() == DialogResult.Cancel)
+                {
+                    return;
+                }
+                file.Lisence = Helper.GetLicenseString(Constants.Editor_Type);
+                res = Helper.OpenFile(file);
+            }
             if (res == null || !res.result)
             {
-                int status = res == null ? 99 : res.status;
-                string message = Utils.GetStatusLicenseOpenFileErrorName(status);
-                if (status == 3 || status == 4 || status == 5)
-                {
-                    message = string.Format(message, res.num_of_file);
-                }
-                MessageBox.Show(message, Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(getOpenFileErrorMessage(res), Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -203,6 +208,20 @@ namespace Designer
                 return;
             }
             loadGroups(fileExam);
+        }
+
+        private string getOpenFileErrorMessage(ApiResult res)
+        {
+            if (res == null)
+            {
+                return Utils.GetStatusLicenseOpenFileErrorName(99);
+            }
+            string message = Utils.GetStatusLicenseOpenFileErrorName(res.status);
+            if (res.status == 3 || res.status == 4 || res.status == 5)
+            {
+                message = string.Format(message, res.num_of_file);
+            }
+            return message;
         }
 
         #endregion
@@ -218,7 +237,7 @@ namespace Designer
             clbGroups.Items.Clear();
             foreach (ChildExam child in importExam.ChildExams)
             {
-                clbGroups.Items.Add(child.Name + " (" + child.Questions.Count + " questions)", true);
+                clbGroups.Items.Add(child.Name + " - " + child.Questions.Count + " question(s)", true);
             }
             pnSelectFile.Visible = false;
             pnSelectGroups.Visible = true;

@@ -125,7 +125,7 @@ namespace QuateRen.Tests
 
                 frmImportWizard wizard = OpenWizard(main);
                 CheckedListBox groups = LoadFile(wizard, path);
-                Assert.Equal(new[] { "Exam A (2 questions)", "Exam B (1 questions)", "Exam C (1 questions)" }, groups.Items.Cast<string>());
+                Assert.Equal(new[] { "Exam A - 2 question(s)", "Exam B - 1 question(s)", "Exam C - 1 question(s)" }, groups.Items.Cast<string>());
                 groups.SetItemChecked(1, false);
                 Call(wizard, "btnNext_Click", null, EventArgs.Empty);
 
