@@ -638,11 +638,15 @@ namespace QuateRen
                     {
                         case SearchTypeEnum.Exam:
                             string contentForExam = this.formExam.Replace(this.searchContext, replaceText);
-                            exam.Description = contentForExam;
+                            // An empty result means no hit was shown to replace, as after "not
+                            // found"; the text is then kept.
+                            if (contentForExam != string.Empty)
+                                exam.Description = contentForExam;
                             break;
                         case SearchTypeEnum.CaseStudy:
                             string contentForCaseStudy = this.CaseStudyProcessReplace(this.searchContext, replaceText);
-                            exam.ChildExams[context.GroupExamIndex].Description = contentForCaseStudy;
+                            if (contentForCaseStudy != string.Empty)
+                                exam.ChildExams[context.GroupExamIndex].Description = contentForCaseStudy;
                             break;
                         case SearchTypeEnum.MultipleChoice:
                             string contentForMultipleChoice = this.formSearchMultipleChoice.Replace(this.searchContext, replaceText);
