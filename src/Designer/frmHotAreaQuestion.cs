@@ -71,6 +71,7 @@ namespace Designer
             correctAnswers = toRectangles(question.CorrectAnswers);
             isDrawing = false;
             setImage(string.IsNullOrEmpty(question.BackgroundImage) ? null : ImageUtils.Base64ToImage(question.BackgroundImage), false);
+            GenSearchContext();
         }
 
         /// <summary>
@@ -305,17 +306,96 @@ namespace Designer
 
         #endregion
 
-        public void Search(SearchContext searchContext)
+        #region search
+
+        /// <summary>
+        /// Clears the previous highlight before showing the next match. When the search condition
+        /// changed, the whole text is reset; otherwise only the current selection, the last match.
+        /// </summary>
+        public void Search(SearchContext _searchContext)
         {
+            this.searchContext = _searchContext;
+            if (searchContext.IsChangeCondition)
+            {
+                rtbQuestion.SelectAll();
+                rtbDescription.SelectAll();
+            }
+            rtbQuestion.SelectionColor = Color.Black;
+            rtbQuestion.SelectionBackColor = Color.White;
+            rtbQuestion.DeselectAll();
+            rtbDescription.SelectionColor = Color.Black;
+            rtbDescription.SelectionBackColor = Color.White;
+            rtbDescription.DeselectAll();
+            GenSearchContext();
         }
 
+        /// <summary>
+        /// Selects the next match in the field ("question" or "explain") from start on, or with
+        /// Reverse the last match before start, and gives that field the focus.
+        /// </summary>
         public void find(string text, int start, RichTextBoxFinds options, string field)
         {
+            RichTextBox rtb = field == "question" ? rtbQuestion : rtbDescription;
+            int index = (options & RichTextBoxFinds.Reverse) == 0 ? rtb.Find(text, start, options) : rtb.Find(text, 0, start, options);
+            if (index != -1)
+            {
+                rtb.Focus();
+            }
         }
 
-        public string Replace(SearchContext searchContext, string replaceText)
+        /// <summary>
+        /// Replaces the match GenSearchContext left selected and returns the field's new RTF. It
+        /// returns an empty string when the context holds no match of this question.
+        /// </summary>
+        public string Replace(SearchContext _searchContext, string textReplace)
         {
-            return "";
+            if (_searchContext != null && _searchContext.Type == SearchTypeEnum.HotArea)
+            {
+                switch (_searchContext.FindDetail)
+                {
+                    case FindDetailEnum.Question:
+                        rtbQuestion.SelectionColor = Color.Black;
+                        rtbQuestion.SelectionBackColor = Color.White;
+                        rtbQuestion.SelectedText = textReplace;
+                        return rtbQuestion.Rtf;
+                    case FindDetailEnum.Explain:
+                        rtbDescription.SelectionColor = Color.Black;
+                        rtbDescription.SelectionBackColor = Color.White;
+                        rtbDescription.SelectedText = textReplace;
+                        return rtbDescription.Rtf;
+                }
+            }
+            return string.Empty;
         }
+
+        /// <summary>
+        /// Highlights the current match by selecting it and painting it white on blue. The
+        /// selection is left in place for Replace and the next Search.
+        /// </summary>
+        private void GenSearchContext()
+        {
+            if (searchContext != null && searchContext.Type == SearchTypeEnum.HotArea)
+            {
+                AutoHeightRichTextBox rtb = null;
+                switch (searchContext.FindDetail)
+                {
+                    case FindDetailEnum.Question:
+                        rtb = rtbQuestion;
+                        break;
+                    case FindDetailEnum.Explain:
+                        rtb = rtbDescription;
+                        break;
+                }
+                if (rtb != null)
+                {
+                    rtb.SelectionStart = searchContext.CurrentPosition;
+                    rtb.SelectionLength = searchContext.Length;
+                    rtb.SelectionColor = Color.White;
+                    rtb.SelectionBackColor = Color.FromArgb(0, 120, 215);
+                }
+            }
+        }
+
+        #endregion
     }
 }
