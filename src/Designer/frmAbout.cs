@@ -1,9 +1,6 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
-using QuateRen_Core.Models;
-using TaldenexGo_Libs.Entity;
+using TaldenexGo_Libs;
 
 namespace Designer
 {
@@ -12,6 +9,8 @@ namespace Designer
         public frmAbout()
         {
             InitializeComponent();
+            lblProduct.Text = Constants.DesignerTitle;
+            lblVersion.Text = "Version " + Assembly.GetExecutingAssembly().GetName().Version;
         }
     }
 }

@@ -1,17 +1,16 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
-using QuateRen_Core.Models;
-using TaldenexGo_Libs.Entity;
+using TaldenexGo_Libs;
 
 namespace Designer
 {
     public partial class frmLicenseInfomation : Form
     {
+        /// <param name="expired">The expiry date the licence check returned (ApiResult.expired_at).</param>
         public frmLicenseInfomation(string expired)
         {
             InitializeComponent();
+            lblProduct.Text = Constants.DesignerTitle;
+            lblExpired.Text = "License expires on: " + expired;
         }
     }
 }

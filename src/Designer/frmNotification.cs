@@ -1,9 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
-using QuateRen_Core.Models;
-using TaldenexGo_Libs.Entity;
+using QuateRen_Core.Utils;
 
 namespace Designer
 {
@@ -12,6 +8,7 @@ namespace Designer
         public frmNotification(int status)
         {
             InitializeComponent();
+            lblMessage.Text = Utils.GetStatusLicenseOpenFileErrorName(status);
         }
     }
 }
