@@ -213,9 +213,9 @@ namespace QuateRen.Tests
         /// <summary>
         /// The port of LicenseServerUrl in this project's App.config.
         /// </summary>
-        private const int StubPort = 18765;
+        internal const int StubPort = 18765;
 
-        private static Process StartStub(int port)
+        internal static Process StartStub(int port)
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "stubs", "licence-server", "server.py")))

@@ -1,4 +1,10 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Designer;
+using QuateRen_Core.Utils;
 using TaldenexGo_Libs;
 using Xunit;
 
@@ -17,5 +23,79 @@ namespace QuateRen.Tests
                 Assert.Empty(main.Get<TreeView>("treeView1").Nodes);
             }
         }
+
+        [Fact]
+        public void HelpMenu_AboutAndLicenseInformation_ShowNameVersionAndExpiry()
+        {
+            using (MainWindow main = new MainWindow())
+            {
+                main.Set("expired", "2031-07-15");
+                // As licenseInformationToolStripMenuItem_Click and aboutQuateRenDesignerToolStripMenuItem_Click build them.
+                using (frmLicenseInfomation info = new frmLicenseInfomation(main.Get<string>("expired")))
+                using (frmAbout about = new frmAbout())
+                {
+                    Assert.Equal(Constants.DesignerTitle, info.Controls["lblProduct"].Text);
+                    Assert.Contains("2031-07-15", info.Controls["lblExpired"].Text);
+                    Assert.Equal(Constants.DesignerTitle, about.Controls["lblProduct"].Text);
+                    Assert.Equal("Version " + typeof(frmMain).Assembly.GetName().Version, about.Controls["lblVersion"].Text);
+                }
+            }
+        }
+
+        #region Licence server
+
+        /// <summary>
+        /// Calls a dialog's handler as its button or Load would and waits until the server's answer is
+        /// shown in the label. Controls made on this thread install a WinForms context that a test never
+        /// pumps, so the handler continues on the thread pool instead.
+        /// </summary>
+        private static string Answer(Form form, string handler, string label)
+        {
+            SynchronizationContext.SetSynchronizationContext(null);
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            Control shown = form.Controls[label];
+            string before = shown.Text;
+            Assert.True(SpinWait.SpinUntil(() => shown.Text != before && shown.Text != string.Empty, TimeSpan.FromSeconds(30)), handler + " got no answer");
+            return shown.Text;
+        }
+
+        [Fact]
+        public void StandInRefusesKey_ActivationStaysOpenWithItsMessage_CancelEnds()
+        {
+            string storedLicense = Helper.GetLicenseString(Constants.Editor_Type);
+            Process stub = LibraryTests.StartStub(LibraryTests.StubPort);
+            try
+            {
+                using (frmActive active = new frmActive())
+                using (frmUpdateLicense update = new frmUpdateLicense())
+                using (frmCheckForUpdate check = new frmCheckForUpdate())
+                {
+                    active.Controls["txtLicenseKey"].Text = "TYPED-KEY-1";
+                    Assert.StartsWith("Refused by the stand-in licence server", Answer(active, "btnOK_Click", "lblMessage"));
+                    Assert.Equal(DialogResult.None, active.DialogResult);
+                    Assert.True(active.Controls["btnOK"].Enabled);
+                    Assert.Equal(DialogResult.Cancel, ((Button)active.CancelButton).DialogResult);
+
+                    update.Controls["txtLicenseKey"].Text = "NEW-KEY-1";
+                    Assert.StartsWith("Refused by the stand-in", Answer(update, "btnOK_Click", "lblMessage"));
+                    Assert.Equal(DialogResult.None, update.DialogResult);
+
+                    Assert.StartsWith("Refused by the stand-in", Answer(check, "frmCheckForUpdate_Load", "lblResult"));
+                }
+                Assert.Equal(storedLicense, Helper.GetLicenseString(Constants.Editor_Type));
+                // After an activation CheckLisence asks again and shows a refusal's status in frmNotification.
+                using (frmNotification notification = new frmNotification(1))
+                {
+                    Assert.Equal(Utils.GetStatusLicenseOpenFileErrorName(1), notification.Controls["lblMessage"].Text);
+                }
+            }
+            finally
+            {
+                stub.Kill();
+                stub.WaitForExit();
+            }
+        }
+
+        #endregion
     }
 }
