@@ -47,15 +47,19 @@ namespace QuateRen.Tests
         /// <summary>
         /// Calls a dialog's handler as its button or Load would and waits until the server's answer is
         /// shown in the label. Controls made on this thread install a WinForms context that a test never
-        /// pumps, so the handler continues on the thread pool instead.
+        /// pumps, so the handler continues on the thread pool instead; the wait blocks rather than spins,
+        /// as Mono adds no pool thread while the CPU is busy.
         /// </summary>
         private static string Answer(Form form, string handler, string label)
         {
             SynchronizationContext.SetSynchronizationContext(null);
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
             Control shown = form.Controls[label];
-            string before = shown.Text;
-            Assert.True(SpinWait.SpinUntil(() => shown.Text != before && shown.Text != string.Empty, TimeSpan.FromSeconds(30)), handler + " got no answer");
+            using (ManualResetEventSlim answered = new ManualResetEventSlim())
+            {
+                shown.TextChanged += (sender, e) => answered.Set();
+                form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.True(answered.Wait(TimeSpan.FromSeconds(30)), handler + " got no answer");
+            }
             return shown.Text;
         }
 
