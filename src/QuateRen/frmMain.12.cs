@@ -85,7 +85,6 @@ namespace QuateRen
                         }
                     }
                 }
-                treeView1.Nodes.Clear();
             }
             pnLoading.Visible = true;
             // Several files are refused; the loading panel is hidden again before the message
@@ -99,16 +98,31 @@ namespace QuateRen
             if (files != null)
             {
                 var status = 0;
+                string oldFilePath = filePath, oldSafeFileName = safeFileName;
                 // The file is read on a thread-pool thread so the UI stays responsive while the
                 // panel shows; status comes back via the closure.
                 await Task.Run(async () =>
                 {
-                    status = await OpenFileWhenDragDrop(files);
+                    try
+                    {
+                        status = await OpenFileWhenDragDrop(files);
+                    }
+                    catch (Exception)
+                    {
+                        // The last reader throws when no format fits: the file is refused below
+                        // and the open exam keeps its own file.
+                        dragdropFileSuccess = false;
+                        filePath = oldFilePath;
+                        safeFileName = oldSafeFileName;
+                        status = 1;
+                    }
                 });
 
                 // status is checked only when this flag is false.
                 if (dragdropFileSuccess == true)
                 {
+                    // Cleared only now, so a file of another format leaves the open exam as it was.
+                    treeView1.Nodes.Clear();
                     bool isOpen = AccessOpenFile();
                     if (!isOpen)
                     {
