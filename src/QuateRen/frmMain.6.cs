@@ -652,9 +652,11 @@
                 bindExamToView(exam);
                 return;
             }
-            // Outside an import, the callback swaps in the whole exam object.
+            // Outside an import, the callback swaps in the whole exam object, which the exam
+            // editor has changed.
             exam = newExam;
             isSelect = true;
+            hadSaved = false;
         }
 
         private void changeExamGroupCallbackFn(int index, string description) {

@@ -628,10 +628,10 @@ namespace QuateRen
         /// <summary>
         /// Find and Replace windows are closed first, walking OpenForms backwards because closing a
         /// form removes it from the collection. Errors there are swallowed so the save prompt below
-        /// is still reached. The close is never cancelled: No discards the changes, Yes saves and
-        /// then closes.
+        /// is still reached. No discards the changes; Yes holds the close until the save is done,
+        /// and closes only when the exam was saved.
         /// </summary>
-        private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
+        private async void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
@@ -661,7 +661,11 @@ namespace QuateRen
                     DesignerTitle,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
-                    saveExam();
+                    e.Cancel = true;
+                    if (await saveExam())
+                    {
+                        Close();
+                    }
                 }
                 return;
             }

@@ -408,7 +408,7 @@ namespace QuateRen
         #endregion
 
         #region createExam
-        private void createExam()
+        private async void createExam()
         {
             //if have tree view
             if (treeView1.Nodes.Count > 0)
@@ -431,7 +431,12 @@ namespace QuateRen
                 }
                 else if (result == DialogResult.Yes)
                 {
-                    this.saveExam(); //save and re new create
+                    // Awaited, so the new exam is not built while the save still runs, and a save
+                    // that did not succeed keeps the open exam.
+                    if (!await this.saveExam()) //save and re new create
+                    {
+                        return;
+                    }
                 }
                 treeView1.Nodes.Clear();
                 this.Text = generateExamName() + " - " + Constants.DesignerTitle;
@@ -680,8 +685,8 @@ namespace QuateRen
                     pnLoading.Visible = false;
                 });
                 pnLoading.Visible = false;
-                hadSaved = true;
-                return true;
+                // ProcessEncryptAndSaveExam marks the exam saved only when the file was written.
+                return saveFile;
             }
             else
             {
