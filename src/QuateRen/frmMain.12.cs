@@ -121,14 +121,18 @@ namespace QuateRen
                 // status is checked only when this flag is false.
                 if (dragdropFileSuccess == true)
                 {
-                    // Cleared only now, so a file of another format leaves the open exam as it was.
-                    treeView1.Nodes.Clear();
                     bool isOpen = AccessOpenFile();
                     if (!isOpen)
                     {
+                        // A refused file leaves the open exam as it was, with its own file.
                         pnLoading.Visible = false;
+                        filePath = oldFilePath;
+                        safeFileName = oldSafeFileName;
                         return;
                     }
+                    // Cleared only now, so a file of another format or a refused one leaves the
+                    // open exam as it was.
+                    treeView1.Nodes.Clear();
 
                     if (isExamEncrypt)
                     {
