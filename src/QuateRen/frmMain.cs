@@ -633,7 +633,6 @@ namespace QuateRen
                         var path = openFileDialog.FileName;
                         LoadExamAsync(new string[1] { path });
                     }
-                    hadSaved = true;
                 }
             }
             catch (Exception)
@@ -730,11 +729,7 @@ namespace QuateRen
                 }
                 return true;
             }
-            else
-            {
-                hadSaved = false;
-                filePath = "";
-            }
+            // Cancel keeps the exam's file and its saved state as they were.
             return false;
         }
 
