@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
@@ -28,33 +25,13 @@ namespace QuateRen.Tests
         private const string Key = "file-key-from-the-server";
         private readonly string dir = Path.Combine(Path.GetTempPath(), "quateren-file-tests-" + Guid.NewGuid().ToString("N"));
 
-        private readonly TcpListener silentServer;
-
-        /// <summary>
-        /// A refused connection can end the licence check before the window is built, and its
-        /// message box would then wait for a click. A server that takes the request and never
-        /// answers keeps the check waiting for the message loop, which a test does not pump.
-        /// </summary>
         public FileTests()
         {
             Directory.CreateDirectory(dir);
-            try
-            {
-                silentServer = new TcpListener(IPAddress.Loopback, new Uri(ConfigurationManager.AppSettings["LicenseServerUrl"]).Port);
-                silentServer.Start();
-            }
-            catch (SocketException)
-            {
-                silentServer = null;
-            }
         }
 
         public void Dispose()
         {
-            if (silentServer != null)
-            {
-                silentServer.Stop();
-            }
             Directory.Delete(dir, true);
         }
 

@@ -1,4 +1,7 @@
 using System;
+using System.Configuration;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -8,16 +11,27 @@ namespace QuateRen.Tests
     /// <summary>
     /// The program's main window as a test builds it. The licence check at its start awaits the
     /// server and then waits for the message loop, which a test never pumps, so the test works
-    /// behind the check.
+    /// behind the check. A refused connection could end the check before the window is built, so
+    /// a server that takes the request and never answers stands at the configured address.
     /// </summary>
     internal sealed class MainWindow : IDisposable
     {
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         public readonly frmMain Form;
+        private readonly TcpListener silentServer;
 
         public MainWindow()
         {
+            try
+            {
+                silentServer = new TcpListener(IPAddress.Loopback, new Uri(ConfigurationManager.AppSettings["LicenseServerUrl"]).Port);
+                silentServer.Start();
+            }
+            catch (SocketException)
+            {
+                silentServer = null;
+            }
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Form = new frmMain();
         }
@@ -47,6 +61,10 @@ namespace QuateRen.Tests
         public void Dispose()
         {
             Form.Dispose();
+            if (silentServer != null)
+            {
+                silentServer.Stop();
+            }
         }
     }
 }
