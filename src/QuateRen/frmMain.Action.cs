@@ -139,6 +139,7 @@ namespace QuateRen
                     // The loading panel stays visible until DocumentCompleted fires. That handler
                     // hides it and opens the print preview dialog.
                     webPrintPreview.DocumentText = htmlAll;
+                    webPrintPreview.DocumentCompleted -= webBrowser_DocumentCompleted;
                     webPrintPreview.DocumentCompleted += webBrowser_DocumentCompleted;
                 }
             }
