@@ -10,9 +10,9 @@ namespace QuateRen.Tests
 {
     /// <summary>
     /// The program's main window as a test builds it. The licence check at its start awaits the
-    /// server and then waits for the message loop, which a test never pumps, so the test works
-    /// behind the check. A refused connection could end the check before the window is built, so
-    /// a server that takes the request and never answers stands at the configured address.
+    /// server; what it would do after the answer is held back for good, so the test works behind
+    /// the check. A refused connection could end the check before the window is built, so a
+    /// server that takes the request and never answers stands at the configured address meanwhile.
     /// </summary>
     internal sealed class MainWindow : IDisposable
     {
@@ -32,8 +32,18 @@ namespace QuateRen.Tests
             {
                 silentServer = null;
             }
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new HeldBack());
             Form = new frmMain();
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        }
+
+        private sealed class HeldBack : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state)
+            {
+            }
         }
 
         public object Call(string method, params object[] args)
