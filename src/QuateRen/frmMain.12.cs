@@ -85,7 +85,6 @@ namespace QuateRen
                         }
                     }
                 }
-                treeView1.Nodes.Clear();
             }
             pnLoading.Visible = true;
             // Several files are refused; the loading panel is hidden again before the message
@@ -99,11 +98,24 @@ namespace QuateRen
             if (files != null)
             {
                 var status = 0;
+                string oldFilePath = filePath, oldSafeFileName = safeFileName;
                 // The file is read on a thread-pool thread so the UI stays responsive while the
                 // panel shows; status comes back via the closure.
                 await Task.Run(async () =>
                 {
-                    status = await OpenFileWhenDragDrop(files);
+                    try
+                    {
+                        status = await OpenFileWhenDragDrop(files);
+                    }
+                    catch (Exception)
+                    {
+                        // The last reader throws when no format fits: the file is refused below
+                        // and the open exam keeps its own file.
+                        dragdropFileSuccess = false;
+                        filePath = oldFilePath;
+                        safeFileName = oldSafeFileName;
+                        status = 1;
+                    }
                 });
 
                 // status is checked only when this flag is false.
@@ -112,9 +124,15 @@ namespace QuateRen
                     bool isOpen = AccessOpenFile();
                     if (!isOpen)
                     {
+                        // A refused file leaves the open exam as it was, with its own file.
                         pnLoading.Visible = false;
+                        filePath = oldFilePath;
+                        safeFileName = oldSafeFileName;
                         return;
                     }
+                    // Cleared only now, so a file of another format or a refused one leaves the
+                    // open exam as it was.
+                    treeView1.Nodes.Clear();
 
                     if (isExamEncrypt)
                     {
