@@ -229,6 +229,7 @@ namespace Designer
             this.rtbExamDescription.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
+            this.rtbExamDescription.HideSelection = false;
             this.rtbExamDescription.Location = new System.Drawing.Point(12, 282);
             this.rtbExamDescription.Name = "rtbExamDescription";
             this.rtbExamDescription.Size = new System.Drawing.Size(768, 306);

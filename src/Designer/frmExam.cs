@@ -16,6 +16,7 @@ namespace Designer
         public frmMain.SelectionChangedDelegate SelectionChangedDelegateCallBack;
 
         public Exam databaseSample;
+        public SearchContext searchContext;
         private bool isLoading;
 
         /// <summary>
@@ -29,7 +30,13 @@ namespace Designer
             ChangeExamCallback = changeExamCallbackFn;
             SelectionChangedDelegateCallBack = selectionChangedDelegate;
             databaseSample = exam;
+            this.searchContext = searchContext;
+            // Under Mono, a font set before the handle exists is applied to the whole text once the
+            // handle is made; making it now (reading it makes it) keeps the formatting of the
+            // description loaded below.
+            IntPtr descriptionHandle = rtbExamDescription.Handle;
             configLayout();
+            GenSearchContext();
         }
 
         #region config layout
@@ -122,22 +129,83 @@ namespace Designer
 
         #endregion
 
-        public void Search(SearchContext searchContext)
+        #region search
+
+        /// <summary>
+        /// Clears the previous highlight before showing the next match. When the search condition
+        /// changed, the whole description is reset; otherwise only the current selection.
+        /// </summary>
+        public void Search(SearchContext _searchContext)
         {
+            this.searchContext = _searchContext;
+            if (searchContext.IsChangeCondition)
+            {
+                rtbExamDescription.SelectAll();
+            }
+            ClearSelection();
+            GenSearchContext();
         }
 
+        /// <summary>
+        /// Selects the next match in the description from start on, or with Reverse the last match
+        /// before start (-1: the whole text), gives the description the focus and returns where the
+        /// match starts, or -1.
+        /// </summary>
         public int find(string text, int start, RichTextBoxFinds options)
         {
-            return -1;
+            int index = (options & RichTextBoxFinds.Reverse) == 0 ? rtbExamDescription.Find(text, start, options) : rtbExamDescription.Find(text, 0, start, options);
+            if (index != -1)
+            {
+                rtbExamDescription.Focus();
+            }
+            return index;
         }
 
-        public string Replace(SearchContext searchContext, string replaceText)
+        /// <summary>
+        /// Replaces the match GenSearchContext left selected and returns the description's new RTF.
+        /// It returns an empty string when the context holds no match in the description.
+        /// </summary>
+        public string Replace(SearchContext _searchContext, string replaceText)
         {
-            return "";
+            if (_searchContext != null && _searchContext.Type == SearchTypeEnum.Exam && _searchContext.FindDetail == FindDetailEnum.Question)
+            {
+                rtbExamDescription.SelectionColor = Color.Black;
+                rtbExamDescription.SelectionBackColor = Color.White;
+                rtbExamDescription.SelectedText = replaceText;
+                return rtbExamDescription.Rtf;
+            }
+            return string.Empty;
         }
 
+        /// <summary>
+        /// Paints the highlighted match back to black on white and deselects it. Under Mono,
+        /// colouring an empty selection can lose the caret, so that is left alone.
+        /// </summary>
         public void ClearSelection()
         {
+            if (rtbExamDescription.SelectionLength > 0)
+            {
+                rtbExamDescription.SelectionColor = Color.Black;
+                rtbExamDescription.SelectionBackColor = Color.White;
+            }
+            rtbExamDescription.DeselectAll();
         }
+
+        /// <summary>
+        /// Highlights the current match by selecting it and painting it white on blue. The
+        /// selection is left in place for Replace and the next Search.
+        /// </summary>
+        private void GenSearchContext()
+        {
+            if (searchContext != null && searchContext.Type == SearchTypeEnum.Exam && searchContext.FindDetail == FindDetailEnum.Question)
+            {
+                rtbExamDescription.SelectionStart = searchContext.CurrentPosition;
+                rtbExamDescription.SelectionLength = searchContext.Length;
+                rtbExamDescription.SelectionColor = Color.White;
+                rtbExamDescription.SelectionBackColor = Color.FromArgb(0, 120, 215);
+            }
+        }
+
+        #endregion
     }
 }
