@@ -557,6 +557,9 @@ namespace QuateRen
                 var entity_select = listSearchEntiy[index_select];
                 if (entity_select != null)
                 {
+                    // Clearing first makes the next assignment a change even if the same node is
+                    // chosen again, so its editor is loaded again with the replaced text.
+                    treeView1.SelectedNode = null;
                     // The exam's own description (GroupExamIndex -1) belongs to the root. Index 0
                     // marks the group itself; higher values select question Index - 1 beneath it.
                     if (entity_select.GroupExamIndex < 0)
