@@ -115,7 +115,7 @@ namespace QuateRen.Tests
                 case SearchTypeEnum.SelectAndPlace:
                     return Field<RichTextBox>(main.Get<Form>("formSelectAndPlaceQuestion"), context.FindDetail == FindDetailEnum.Question ? "rtbQuestion" : "rtbDescription").SelectedText;
             }
-            return main.Get<TreeView>("treeView1").SelectedNode.Text;
+            return Field<RichTextBox>(main.Get<Form>("formExam"), "rtbExamDescription").SelectedText;
         }
 
         #endregion
@@ -133,7 +133,7 @@ namespace QuateRen.Tests
                     Find(main, "cable");
                     hits.Add(Hit(main) + ": " + Highlighted(main));
                 }
-                Assert.Equal(new[] { "Exam: Untitled Exam", "CaseStudy: Cable", "MultipleChoice Question: cable", "MultipleChoice Choice 0: cable", "MultipleChoice Explain: cable" }, hits);
+                Assert.Equal(new[] { "Exam: cable", "CaseStudy: Cable", "MultipleChoice Question: cable", "MultipleChoice Choice 0: cable", "MultipleChoice Explain: cable" }, hits);
             }
         }
 
@@ -153,7 +153,7 @@ namespace QuateRen.Tests
                     hits.Add(Hit(main) + ": " + Highlighted(main));
                 }
                 // Turning round starts again at the last hit's question, from its explanation.
-                Assert.Equal(new[] { "MultipleChoice Explain: cable", "MultipleChoice Choice 0: cable", "MultipleChoice Question: cable", "CaseStudy: Cable", "Exam: Untitled Exam" }, hits);
+                Assert.Equal(new[] { "MultipleChoice Explain: cable", "MultipleChoice Choice 0: cable", "MultipleChoice Question: cable", "CaseStudy: Cable", "Exam: cable" }, hits);
             }
         }
 
@@ -163,22 +163,21 @@ namespace QuateRen.Tests
             using (MainWindow main = Open())
             {
                 Find(main, "cable");
-                Find(main, "cable");
                 main.Call("replaceDelegate", "cable", "wire", RichTextBoxFinds.None, false);
 
                 Exam exam = Exam(main);
+                Assert.Equal("This exam covers the network wire.", Text(exam.Description));
+                Assert.Contains(@"\b network\b0", exam.Description);
+                Assert.Equal("The office has one Cable per desk.", Text(exam.ChildExams[1].Description));
+                Assert.Equal("CaseStudy: Cable", Hit(main) + ": " + Highlighted(main));
+
+                main.Call("replaceDelegate", "cable", "wire", RichTextBoxFinds.None, false);
+                exam = Exam(main);
                 MultipleChoiceQuestion question = (MultipleChoiceQuestion)exam.ChildExams[1].Questions[0];
                 Assert.Equal("The office has one wire per desk.", Text(exam.ChildExams[1].Description));
                 Assert.Contains(@"\i office\i0", exam.ChildExams[1].Description);
-                Assert.Equal("This exam covers the network cable.", Text(exam.Description));
                 Assert.Equal("Which cable type is best?", Text(question.Question));
                 Assert.Equal("MultipleChoice Question: cable", Hit(main) + ": " + Highlighted(main));
-
-                main.Call("replaceDelegate", "cable", "wire", RichTextBoxFinds.None, false);
-                question = (MultipleChoiceQuestion)Exam(main).ChildExams[1].Questions[0];
-                Assert.Equal("Which wire type is best?", Text(question.Question));
-                Assert.Contains(@"\ul best", question.Question);
-                Assert.Equal("Twisted pair cables", Text(question.Choices[0]));
             }
         }
 
@@ -313,6 +312,8 @@ namespace QuateRen.Tests
 
                 Assert.Equal("This exam spans the network cable.", Text(Exam(main).Description));
                 Assert.Equal(0, main.Get<TreeView>("treeView1").SelectedNode.Level);
+                // The root was selected already; its editor is loaded again with the new text.
+                Assert.StartsWith("This exam spans", Field<RichTextBox>(main.Get<Form>("formExam"), "rtbExamDescription").Text);
             }
         }
 
