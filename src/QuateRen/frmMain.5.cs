@@ -557,9 +557,16 @@ namespace QuateRen
                 var entity_select = listSearchEntiy[index_select];
                 if (entity_select != null)
                 {
-                    // Index 0 marks the group itself; higher values select question Index - 1
-                    // beneath it.
-                    if (entity_select.Index > 0)
+                    // Clearing first makes the next assignment a change even if the same node is
+                    // chosen again, so its editor is loaded again with the replaced text.
+                    treeView1.SelectedNode = null;
+                    // The exam's own description (GroupExamIndex -1) belongs to the root. Index 0
+                    // marks the group itself; higher values select question Index - 1 beneath it.
+                    if (entity_select.GroupExamIndex < 0)
+                    {
+                        treeView1.SelectedNode = treeView1.Nodes[0];
+                    }
+                    else if (entity_select.Index > 0)
                     {
                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[entity_select.GroupExamIndex].Nodes[entity_select.Index - 1];
                     }
@@ -634,11 +641,15 @@ namespace QuateRen
                     {
                         case SearchTypeEnum.Exam:
                             string contentForExam = this.formExam.Replace(this.searchContext, replaceText);
-                            exam.Description = contentForExam;
+                            // An empty result means no hit was shown to replace, as after "not
+                            // found"; the text is then kept.
+                            if (contentForExam != string.Empty)
+                                exam.Description = contentForExam;
                             break;
                         case SearchTypeEnum.CaseStudy:
                             string contentForCaseStudy = this.CaseStudyProcessReplace(this.searchContext, replaceText);
-                            exam.ChildExams[context.GroupExamIndex].Description = contentForCaseStudy;
+                            if (contentForCaseStudy != string.Empty)
+                                exam.ChildExams[context.GroupExamIndex].Description = contentForCaseStudy;
                             break;
                         case SearchTypeEnum.MultipleChoice:
                             string contentForMultipleChoice = this.formSearchMultipleChoice.Replace(this.searchContext, replaceText);
