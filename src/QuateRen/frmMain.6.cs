@@ -203,8 +203,9 @@
             }
             labelCurrentNode.Text = labelText;
             // Mono gives the focus to a newly shown editor; the tree takes it back, so the arrow
-            // keys keep moving through the nodes.
+            // keys keep moving through the nodes and the edit commands act on the tree.
             treeView1.Focus();
+            lastControl = treeView1;
         }
 
         private void newExamToolStripMenuItem1_Click(object sender, EventArgs e) {

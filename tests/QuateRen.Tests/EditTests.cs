@@ -212,7 +212,6 @@ namespace QuateRen.Tests
             using (MainWindow main = Open())
             {
                 Select(main);
-                main.Set("lastControl", main.Get<TreeView>("treeView1"));
                 main.Call("delete");
                 Assert.Equal(2, ExamOf(main).ChildExams.Count);
                 Assert.Equal(2, Node(main).Nodes.Count);
