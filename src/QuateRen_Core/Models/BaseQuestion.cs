@@ -20,8 +20,6 @@ namespace QuateRen_Core.Models
         public string Question { get; set; } = "";
         [Browsable(false)]
         public string ExplanationReference { get; set; } = "";
-        [Browsable(false)]
-        public string Exhibits { get; set; }
         /// <summary>
         /// The exam's sections, offered by the grid for Section.
         /// </summary>
