@@ -11,7 +11,6 @@ namespace Designer
         public AutoHeightTextBox()
         {
             Multiline = true;
-            WordWrap = true;
         }
 
         protected override void OnTextChanged(EventArgs e)

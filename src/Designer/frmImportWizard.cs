@@ -11,8 +11,7 @@ namespace Designer
 {
     /// <summary>
     /// File > Import. The first page picks an exam file, read and opened with its licence check as
-    /// Open does (frmMain.10.cs OpenFileWhenDragDrop and AccessOpenFile, frmMain.12.cs
-    /// LoadExamAsync); the second picks its groups. Finish hands an exam holding those groups to
+    /// Open does; the second picks its groups. Finish hands an exam holding those groups to
     /// changeExamCallbackFn; Cancel hands nothing.
     /// </summary>
     public partial class frmImportWizard : Form

@@ -1,4 +1,4 @@
-﻿namespace QuateRen {
+namespace QuateRen {
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

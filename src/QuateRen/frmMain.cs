@@ -1,4 +1,4 @@
-﻿using DevExpress.Office.Utils;
+using DevExpress.Office.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
