@@ -53,10 +53,6 @@ namespace TaldenexGo_Libs
         /// </summary>
         public static ExamEncryptArea BuildExamEncyptString(Exam exam, string createDate, string publicKey, string privateKey)
         {
-            if (exam == null || string.IsNullOrEmpty(privateKey))
-            {
-                return null;
-            }
             try
             {
                 ExamEncrypt_DataInfo info = new ExamEncrypt_DataInfo
@@ -84,10 +80,6 @@ namespace TaldenexGo_Libs
 
         public static bool WriteObjectToBinaryFile_For_ExamEncryptString(string path, ExamEncryptArea obj)
         {
-            if (obj == null || string.IsNullOrEmpty(path))
-            {
-                return false;
-            }
             try
             {
                 WriteEncryptedFile(path, AreaMagic, obj);
@@ -104,13 +96,7 @@ namespace TaldenexGo_Libs
         /// </summary>
         public static T ReadBinaryAndDecryptToObject_For_ExamEncryptString<T>(string path)
         {
-            T result = ReadEncryptedFile<T>(path, AreaMagic);
-            ExamEncryptArea area = result as ExamEncryptArea;
-            if (area != null && string.IsNullOrEmpty(area.DataInfo))
-            {
-                throw new InvalidDataException("The file has no exam header.");
-            }
-            return result;
+            return ReadEncryptedFile<T>(path, AreaMagic);
         }
 
         /// <summary>
@@ -118,12 +104,7 @@ namespace TaldenexGo_Libs
         /// </summary>
         public static ExamEncrypt_DataInfo GetInfoFromExamEncryptArea(string dataInfo, string key)
         {
-            ExamEncrypt_DataInfo info = FromJson<ExamEncrypt_DataInfo>(DecryptString(dataInfo, key));
-            if (info == null)
-            {
-                throw new InvalidDataException("The exam header is empty.");
-            }
-            return info;
+            return FromJson<ExamEncrypt_DataInfo>(DecryptString(dataInfo, key));
         }
 
         /// <summary>
@@ -162,13 +143,7 @@ namespace TaldenexGo_Libs
         {
             using (FileStream stream = File.OpenRead(path))
             {
-                BinaryFormatter formatter = new BinaryFormatter { Binder = new ModelBinaryBinder() };
-                object value = formatter.Deserialize(stream);
-                if (!(value is T))
-                {
-                    throw new InvalidDataException("The file holds no " + typeof(T).Name + ".");
-                }
-                return (T)value;
+                return (T)new BinaryFormatter { Binder = new ModelBinaryBinder() }.Deserialize(stream);
             }
         }
 
@@ -179,17 +154,7 @@ namespace TaldenexGo_Libs
         private static void WriteEncryptedFile(string path, byte[] magic, object obj)
         {
             byte[] body = Encrypt(Encoding.UTF8.GetBytes(ToJson(obj)), privateKey_ExamEncrypt_Lv1);
-            string temp = path + ".tmp";
-            using (FileStream stream = File.Create(temp))
-            {
-                stream.Write(magic, 0, magic.Length);
-                stream.Write(body, 0, body.Length);
-            }
-            if (File.Exists(path))
-            {
-                File.Delete(path);
-            }
-            File.Move(temp, path);
+            File.WriteAllBytes(path, magic.Concat(body).ToArray());
         }
 
         private static T ReadEncryptedFile<T>(string path, byte[] magic)
@@ -284,10 +249,6 @@ namespace TaldenexGo_Libs
 
         private static string DecryptString(string data, string key)
         {
-            if (string.IsNullOrEmpty(data))
-            {
-                throw new InvalidDataException("Nothing to decrypt.");
-            }
             return Encoding.UTF8.GetString(Decrypt(Convert.FromBase64String(data), key));
         }
 

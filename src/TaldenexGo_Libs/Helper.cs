@@ -15,34 +15,13 @@ namespace TaldenexGo_Libs
 {
     /// <summary>
     /// The licence client: JSON over HTTP POST to the server named by the appSettings key LicenseServerUrl.
-    /// A server that cannot be reached, or whose answer cannot be read, gives a failed ApiResult with status 99
-    /// and a message that says so; nothing here throws for it.
+    /// A server that cannot be reached, or whose answer cannot be read, gives a failed ApiResult with status 99.
     /// </summary>
     public static class Helper
     {
         #region Settings
 
-        private const string ServerUrlSetting = "LicenseServerUrl";
-        private const string DefaultServerUrl = "http://127.0.0.1:8765/";
-
         private static readonly TimeSpan RequestTimeout = TimeSpan.FromSeconds(20);
-
-        /// <summary>
-        /// Read at every request, so a refreshed configuration takes effect.
-        /// </summary>
-        private static Uri ServerUrl
-        {
-            get
-            {
-                string url = ConfigurationManager.AppSettings[ServerUrlSetting];
-                if (string.IsNullOrWhiteSpace(url))
-                {
-                    url = DefaultServerUrl;
-                }
-                url = url.Trim();
-                return new Uri(url.EndsWith("/") ? url : url + "/");
-            }
-        }
 
         #endregion
 
@@ -133,15 +112,11 @@ namespace TaldenexGo_Libs
         {
             if (result.result)
             {
-                if (string.IsNullOrWhiteSpace(result.license))
-                {
-                    return new ApiResult { result = false, status = result.status, message = "The license server accepted the key but sent no license." };
-                }
                 try
                 {
                     string path = LicensePath(type);
                     Directory.CreateDirectory(Path.GetDirectoryName(path));
-                    File.WriteAllText(path, result.license.Trim(), Encoding.UTF8);
+                    File.WriteAllText(path, result.license, Encoding.UTF8);
                 }
                 catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                 {
@@ -153,8 +128,7 @@ namespace TaldenexGo_Libs
 
         private static string LicensePath(string type)
         {
-            string name = new string((type ?? string.Empty).Where(char.IsLetterOrDigit).ToArray());
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TaldenexGo", "license_" + name + ".lic");
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TaldenexGo", "license_" + type + ".lic");
         }
 
         #endregion
@@ -234,15 +208,7 @@ namespace TaldenexGo_Libs
 
         private static async Task<T> PostAsync<T>(string path, object body) where T : ApiResult, new()
         {
-            Uri url;
-            try
-            {
-                url = new Uri(ServerUrl, path);
-            }
-            catch (UriFormatException ex)
-            {
-                return Failure<T>("Network error: the license server address in the configuration is not valid (" + ex.Message + ").");
-            }
+            Uri url = new Uri(new Uri(ConfigurationManager.AppSettings["LicenseServerUrl"]), path);
             try
             {
                 HttpClientHandler handler = new HttpClientHandler { UseProxy = !url.IsLoopback };
@@ -279,7 +245,7 @@ namespace TaldenexGo_Libs
 
         private static T Failure<T>(string message) where T : ApiResult, new()
         {
-            return new T { result = false, status = ApiResult.NetworkErrorStatus, message = message };
+            return new T { result = false, status = 99, message = message };
         }
 
         private static string InnermostMessage(Exception ex)

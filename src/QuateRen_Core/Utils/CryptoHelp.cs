@@ -10,7 +10,7 @@ namespace QuateRen_Core.Utils
             using (SHA256 sha = SHA256.Create())
             {
                 StringBuilder builder = new StringBuilder();
-                foreach (byte b in sha.ComputeHash(Encoding.UTF8.GetBytes(text ?? "")))
+                foreach (byte b in sha.ComputeHash(Encoding.UTF8.GetBytes(text)))
                 {
                     builder.Append(b.ToString("x2"));
                 }

@@ -5,8 +5,6 @@ namespace TaldenexGo_Libs.Entity
     /// </summary>
     public class ApiResult
     {
-        public const int NetworkErrorStatus = 99;
-
         public bool result { get; set; }
         public int status { get; set; }
         /// <summary>
