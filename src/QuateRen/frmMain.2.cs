@@ -37,10 +37,10 @@ namespace QuateRen
                 {
                     searchContext.Index_Detail += 1;
                     // The offset grows by difference_text_length for every match before this one,
-                    // so later matches shift further. A negative difference counts as zero.
+                    // so later matches shift further, to the left when the difference is negative.
                     // Example: with matches at 5, 20 and 40 and a difference of 3, the third match
                     // is placed at 40 + 2 * 3 = 46.
-                    searchContext.CurrentPosition = searchContext.ListIndex_AllFind[searchContext.Index_Detail] + searchContext.Index_Detail * (difference_text_length > 0 ? difference_text_length : 0);
+                    searchContext.CurrentPosition = searchContext.ListIndex_AllFind[searchContext.Index_Detail] + searchContext.Index_Detail * difference_text_length;
 
                     switch (searchContext.Type)
                     {

@@ -618,7 +618,7 @@ namespace QuateRen
         private void replaceDelegate(string text, string replaceText, RichTextBoxFinds rtbFindType, bool isReplaceAll)
         {
             // Length change per replacement, e.g. "cat" to "horse" gives 2. It is held only while
-            // Replace All runs and is set back to -1 afterwards.
+            // Replace All runs and is set back to 0 afterwards.
             difference_text_length = replaceText.Length - text.Length;
             if (isReplaceAll)
             {
@@ -627,7 +627,7 @@ namespace QuateRen
                 // A new topmost form as owner keeps the message box in front of other windows.
                 System.Windows.Forms.MessageBox.Show(new System.Windows.Forms.Form(){ TopMost = true }, "Replace All Success", Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                difference_text_length = -1;
+                difference_text_length = 0;
             }
             else
             {

@@ -740,8 +740,8 @@ namespace QuateRen
                 {
                     findUp_New(text, rtbFindType);
                 }
-                // difference_text_length is reset to -1 after every completed search.
-                difference_text_length = -1;
+                // difference_text_length is reset to 0 after every completed search.
+                difference_text_length = 0;
                 isCreateNewQuestion = false;
                 if (fFind != null)
                 {

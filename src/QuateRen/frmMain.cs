@@ -92,7 +92,7 @@ namespace QuateRen
         private string lastFindControl = "";
         private int lastQuestionFound = -1;
         private bool replaceDone;
-        private int difference_text_length = -1;
+        private int difference_text_length = 0;
         private bool isSelectedNode = true;
         private bool editGroupName;
         private frmMoveTo frmMove = new frmMoveTo();

@@ -182,6 +182,36 @@ namespace QuateRen.Tests
         }
 
         [Fact]
+        public void FindNext_And_ReplaceWithAShorterText_MeetEachHitOfAField()
+        {
+            using (MainWindow main = Open())
+            {
+                Exam(main).Description = Rtf("This exam covers the network patch lead. Every patch lead is tested; patch leads come later.");
+                main.Call("bindExamToView", Exam(main));
+                main.Call("LoadListSearchEntity");
+                List<string> hits = new List<string>();
+                for (int i = 0; i < 3; i++)
+                {
+                    Find(main, "patch lead");
+                    hits.Add(Highlighted(main));
+                }
+                Assert.Equal(new[] { "patch lead", "patch lead", "patch lead" }, hits);
+            }
+            using (MainWindow main = Open())
+            {
+                Exam(main).Description = Rtf("This exam covers the network patch lead. Every patch lead is tested; patch leads come later.");
+                Exam(main).ChildExams[1].Description = Rtf("The office has one patch lead per desk.");
+                main.Call("bindExamToView", Exam(main));
+                main.Call("LoadListSearchEntity");
+                for (int i = 0; i < 4; i++)
+                {
+                    main.Call("replaceDelegate", "patch lead", "cord", RichTextBoxFinds.None, false);
+                }
+                Assert.Equal("This exam covers the network cord. Every cord is tested; cords come later.", Text(Exam(main).Description));
+            }
+        }
+
+        [Fact]
         public void ReplaceAll_ChangesEveryHit_KeepingTheFormattingOfTheRest()
         {
             using (MainWindow main = Open())
