@@ -147,6 +147,7 @@ namespace QuateRen
                 var selectedQuestion = exam.ChildExams[parent.Index].Questions[selectedIndex];
                 exam.ChildExams[parent.Index].Questions.RemoveAt(selectedIndex);
                 exam.ChildExams[parent.Index].Questions.Insert(expectedSwitchIndex, selectedQuestion);
+                renameQuestionAfterDeleteAChild(parent);
             }
             else
             {

@@ -247,6 +247,18 @@ namespace QuateRen.Tests
         }
 
         [Fact]
+        public void QuestionMovedUp_IsRenumbered_SoTheGroupsListNumbersItsRowsInOrder()
+        {
+            using (MainWindow main = Open())
+            {
+                main.Call("moveNode", Select(main, 0, 1), 0, true);
+                Select(main, 0);
+                ListView list = Field<ListView>(main.Get<Form>("mainFrm"), "listView1");
+                Assert.Equal(new[] { "Question 1", "Question 2" }, list.Items.Cast<ListViewItem>().Select(item => item.Text));
+            }
+        }
+
+        [Fact]
         public void NextAndPreviousItem_WalkTheTreeInOrder()
         {
             using (MainWindow main = Open())
