@@ -554,14 +554,14 @@ namespace QuateRen
 
         /// <summary>
         /// lastControl must be a RichTextBox or the cast throws. The menu and toolbar states come
-        /// from CanUndo and CanRedo as read before Undo runs.
+        /// from CanUndo and CanRedo as read after Undo runs.
         /// </summary>
         private void undo()
         {
             clickOutControl();
+            ((RichTextBox)lastControl).Undo();
             bool undoStatus = ((RichTextBox)lastControl).CanUndo;
             bool redoStatus = ((RichTextBox)lastControl).CanRedo;
-            ((RichTextBox)lastControl).Undo();
             undoToolStripMenuItem.Enabled = undoStatus;
             toolStripButton8.Enabled = undoStatus;
             redoToolStripMenuItem.Enabled = redoStatus;
@@ -577,14 +577,14 @@ namespace QuateRen
             redo();
         }
         /// <summary>
-        /// Same precondition as undo. The states are read before Redo runs.
+        /// Same precondition as undo. The states are read after Redo runs.
         /// </summary>
         private void redo()
         {
             clickOutControl();
+            ((RichTextBox)lastControl).Redo();
             bool redoStatus = ((RichTextBox)lastControl).CanRedo;
             bool undoStatus = ((RichTextBox)lastControl).CanUndo;
-            ((RichTextBox)lastControl).Redo();
             undoToolStripMenuItem.Enabled = undoStatus;
             toolStripButton8.Enabled = undoStatus;
             redoToolStripMenuItem.Enabled = redoStatus;
