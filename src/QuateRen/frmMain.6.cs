@@ -29,7 +29,9 @@ namespace QuateRen {
             rightAlignToolStripButton.Checked = false;
             centerAlignToolStripButton.Checked = false;
             findToolStripMenuItem.Enabled = true;
+            toolStripButton10.Enabled = true;
             replaceToolStripMenuItem.Enabled = true;
+            toolStripButton11.Enabled = true;
             isSelect = true;
             lastFindControl = "";
             string labelText = string.Empty;

@@ -241,8 +241,8 @@ namespace QuateRen
         }
 
         /// <summary>
-        /// Enables paste, copy and delete according to the last focused control and the clipboard
-        /// contents. toolStripButton7 always follows the paste item's state.
+        /// Enables paste, cut, copy and delete according to the last focused control and the
+        /// clipboard contents. toolStripButton7 always follows the paste item's state.
         /// </summary>
         private void editToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
@@ -317,6 +317,7 @@ namespace QuateRen
                 copyToolStripMenuItem.Enabled = false;
                 deleteToolStripMenuItem.Enabled = false;
             }
+            cutToolStripMenuItem.Enabled = copyToolStripMenuItem.Enabled;
         }
 
         /// <summary>
