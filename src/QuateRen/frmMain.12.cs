@@ -98,7 +98,8 @@ namespace QuateRen
             if (files != null)
             {
                 var status = 0;
-                string oldFilePath = filePath, oldSafeFileName = safeFileName;
+                string oldFilePath = filePath, oldSafeFileName = safeFileName, oldPrivateKey = privateKey_ExamEncrypt, oldCreateDate = create_date_admin;
+                Exam oldExam = exam;
                 // The file is read on a thread-pool thread so the UI stays responsive while the
                 // panel shows; status comes back via the closure.
                 await Task.Run(async () =>
@@ -114,6 +115,9 @@ namespace QuateRen
                         dragdropFileSuccess = false;
                         filePath = oldFilePath;
                         safeFileName = oldSafeFileName;
+                        exam = oldExam;
+                        privateKey_ExamEncrypt = oldPrivateKey;
+                        create_date_admin = oldCreateDate;
                         status = 1;
                     }
                 });
@@ -128,6 +132,9 @@ namespace QuateRen
                         pnLoading.Visible = false;
                         filePath = oldFilePath;
                         safeFileName = oldSafeFileName;
+                        exam = oldExam;
+                        privateKey_ExamEncrypt = oldPrivateKey;
+                        create_date_admin = oldCreateDate;
                         return;
                     }
                     // Cleared only now, so a file of another format or a refused one leaves the

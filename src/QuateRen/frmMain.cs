@@ -684,7 +684,6 @@ namespace QuateRen
                     pnLoading.Visible = false;
                 });
                 pnLoading.Visible = false;
-                // ProcessEncryptAndSaveExam marks the exam saved only when the file was written.
                 return saveFile;
             }
             else
