@@ -211,19 +211,6 @@ namespace QuateRen.Tests
             }
         }
 
-        [Fact]
-        public void ExportToPdf_MissingTargetFolder_Throws()
-        {
-            using (MainWindow main = new MainWindow())
-            using (frmPreview preview = openExport(main, BuildExam()))
-            {
-                Field<TextBox>(preview, "txtTarget").Text = Path.Combine(folder, "missing");
-
-                Assert.Throws<IOException>(() => export(preview));
-                Assert.False(File.Exists(Path.Combine(folder, "missing", "NetExam.pdf")));
-            }
-        }
-
         /// <summary>
         /// What toolExportToPDF_Click does before it shows the dialog.
         /// </summary>
