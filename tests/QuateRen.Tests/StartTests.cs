@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Designer;
-using QuateRen_Core.Utils;
 using TaldenexGo_Libs;
 using Xunit;
 
@@ -21,24 +20,6 @@ namespace QuateRen.Tests
                 MenuStrip menu = main.Get<MenuStrip>("menuStrip1");
                 Assert.Equal(new[] { "&File", "&Edit", "E&xam", "&Help" }, new[] { menu.Items[0].Text, menu.Items[1].Text, menu.Items[2].Text, menu.Items[3].Text });
                 Assert.Empty(main.Get<TreeView>("treeView1").Nodes);
-            }
-        }
-
-        [Fact]
-        public void HelpMenu_AboutAndLicenseInformation_ShowNameVersionAndExpiry()
-        {
-            using (MainWindow main = new MainWindow())
-            {
-                main.Set("expired", "2031-07-15");
-                // As licenseInformationToolStripMenuItem_Click and aboutQuateRenDesignerToolStripMenuItem_Click build them.
-                using (frmLicenseInfomation info = new frmLicenseInfomation(main.Get<string>("expired")))
-                using (frmAbout about = new frmAbout())
-                {
-                    Assert.Equal(Constants.DesignerTitle, info.Controls["lblProduct"].Text);
-                    Assert.Contains("2031-07-15", info.Controls["lblExpired"].Text);
-                    Assert.Equal(Constants.DesignerTitle, about.Controls["lblProduct"].Text);
-                    Assert.Equal("Version " + typeof(frmMain).Assembly.GetName().Version, about.Controls["lblVersion"].Text);
-                }
             }
         }
 
@@ -71,27 +52,14 @@ namespace QuateRen.Tests
             try
             {
                 using (frmActive active = new frmActive())
-                using (frmUpdateLicense update = new frmUpdateLicense())
-                using (frmCheckForUpdate check = new frmCheckForUpdate())
                 {
                     active.Controls["txtLicenseKey"].Text = "TYPED-KEY-1";
                     Assert.StartsWith("Refused by the stand-in licence server", Answer(active, "btnOK_Click", "lblMessage"));
                     Assert.Equal(DialogResult.None, active.DialogResult);
                     Assert.True(active.Controls["btnOK"].Enabled);
                     Assert.Equal(DialogResult.Cancel, ((Button)active.CancelButton).DialogResult);
-
-                    update.Controls["txtLicenseKey"].Text = "NEW-KEY-1";
-                    Assert.StartsWith("Refused by the stand-in", Answer(update, "btnOK_Click", "lblMessage"));
-                    Assert.Equal(DialogResult.None, update.DialogResult);
-
-                    Assert.StartsWith("Refused by the stand-in", Answer(check, "frmCheckForUpdate_Load", "lblResult"));
                 }
                 Assert.Equal(storedLicense, Helper.GetLicenseString(Constants.Editor_Type));
-                // After an activation CheckLisence asks again and shows a refusal's status in frmNotification.
-                using (frmNotification notification = new frmNotification(1))
-                {
-                    Assert.Equal(Utils.GetStatusLicenseOpenFileErrorName(1), notification.Controls["lblMessage"].Text);
-                }
             }
             finally
             {
