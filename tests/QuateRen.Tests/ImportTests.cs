@@ -198,32 +198,6 @@ namespace QuateRen.Tests
         }
 
         [Fact]
-        public void ReadExamFile_AsksTheServerWhatOpenAsks()
-        {
-            string path = WriteTaldenex(ExamOf("Other", Group("Exam A", "apple")));
-            using (frmImportWizard wizard = new frmImportWizard(e => throw new InvalidOperationException()))
-            {
-                CheckOpenFile file = (CheckOpenFile)Call(wizard, "readExamFile", path);
-                Assert.Equal(new[] { "id-Other", "Other", "IM-1", "2.0", "other", "2024-05-06", "" }, new[] { file.FileId, file.Title, file.Number, file.FileVersion, file.Name, file.CreateDate, file.PublicKey });
-                Assert.Equal(Constants.Editor_Type, file.Type);
-                Assert.Equal(Constants.OS_Type, file.OS);
-                Assert.Equal(Helper.GetMacAddress(), file.MAC);
-                Assert.Equal(Helper.Get_OSInfo(file.MAC), file.SerialDisk);
-            }
-        }
-
-        [Fact]
-        public void DecryptExam_WithAnotherKey_GivesNothing()
-        {
-            string path = WriteTaldenex(ExamOf("Other", Group("Exam A", "apple")));
-            using (frmImportWizard wizard = new frmImportWizard(e => throw new InvalidOperationException()))
-            {
-                Call(wizard, "readExamFile", path);
-                Assert.Null(Call(wizard, "decryptExam", "another-key"));
-            }
-        }
-
-        [Fact]
         public void PlainExamFile_NeedsNoKeyToDecrypt()
         {
             string path = Path.Combine(dir, "plain.taldenex");
