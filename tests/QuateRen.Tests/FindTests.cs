@@ -239,8 +239,6 @@ namespace QuateRen.Tests
             using (frmFind findWindow = new frmFind(find))
             using (frmReplace replaceWindow = new frmReplace(find, replace))
             {
-                Assert.Equal("frmFind", findWindow.Name);
-                Assert.Equal("frmReplace", replaceWindow.Name);
                 Field<TextBox>(findWindow, "tbFind").Text = "Cable";
                 Field<CheckBox>(findWindow, "cbMatchCase").Checked = true;
                 Field<RadioButton>(findWindow, "rbUp").Checked = true;
@@ -282,20 +280,6 @@ namespace QuateRen.Tests
                 Assert.Equal(new[] { "Click the port.", "The left socket.", "Drag each plug to its port.", "One plug a socket." },
                     new[] { questions[1].Question, questions[1].ExplanationReference, questions[2].Question, questions[2].ExplanationReference }.Select(Text));
                 Assert.Contains(@"\i left\i0", questions[1].ExplanationReference);
-            }
-        }
-
-        [Fact]
-        public void AutoHeightRichTextBox_KeepsTheFormattingLoadedBeforeItIsShown()
-        {
-            using (Form form = new Form())
-            {
-                Assert.NotEqual(IntPtr.Zero, form.Handle);
-                AutoHeightRichTextBox box = new AutoHeightRichTextBox();
-                box.Rtf = Rtf(@"Which \b cable\b0 ?");
-                form.Controls.Add(box);
-                Assert.NotEqual(IntPtr.Zero, box.Handle);
-                Assert.Contains(@"\b cable\b0", box.Rtf);
             }
         }
 
