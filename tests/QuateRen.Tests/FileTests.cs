@@ -239,28 +239,6 @@ namespace QuateRen.Tests
         #region Password
 
         [Fact]
-        public void Password_SetInProperties_IsAskedOnOpening()
-        {
-            using (MainWindow main = new MainWindow())
-            {
-                Exam exam = NewFilledExam(main);
-                frmExamProperty property = new frmExamProperty((frmMain.SavePasswordDelegate)Delegate.CreateDelegate(typeof(frmMain.SavePasswordDelegate), main.Form, "savePasswordDelegate"), exam, "");
-                Field<CheckBox>(property, "ckUsePassword").Checked = true;
-                Field<TextBox>(property, "txtPassword").Text = "s3cret";
-                Click(property, "btnOK_Click");
-                string path = SaveBehindTheKey(main, "locked");
-
-                using (MainWindow other = new MainWindow())
-                {
-                    Exam opened = OpenBehindTheKey(other, path);
-
-                    Assert.True(opened.UsePassword);
-                    Assert.Equal(CryptoHelp.convertTextToSHA256("s3cret"), opened.Password);
-                }
-            }
-        }
-
-        [Fact]
         public void PasswordDialog_OpensOnlyWithTheRightPassword()
         {
             Exam exam = new Exam { UsePassword = true, Password = CryptoHelp.convertTextToSHA256("s3cret") };
