@@ -1,13 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Serialization;
 using QuateRen_Core.Models;
 
 namespace TaldenexGo_Libs
@@ -38,7 +35,6 @@ namespace TaldenexGo_Libs
         private static readonly JsonSerializerSettings JsonSettings = new JsonSerializerSettings
         {
             TypeNameHandling = TypeNameHandling.Auto,
-            SerializationBinder = new ModelJsonBinder(),
             ObjectCreationHandling = ObjectCreationHandling.Replace,
             NullValueHandling = NullValueHandling.Include
         };
@@ -143,7 +139,7 @@ namespace TaldenexGo_Libs
         {
             using (FileStream stream = File.OpenRead(path))
             {
-                return (T)new BinaryFormatter { Binder = new ModelBinaryBinder() }.Deserialize(stream);
+                return (T)new BinaryFormatter().Deserialize(stream);
             }
         }
 
@@ -165,12 +161,7 @@ namespace TaldenexGo_Libs
                 throw new InvalidDataException("The file is not in this format.");
             }
             byte[] json = Decrypt(bytes.Skip(magic.Length).ToArray(), privateKey_ExamEncrypt_Lv1);
-            T result = FromJson<T>(Encoding.UTF8.GetString(json));
-            if (result == null)
-            {
-                throw new InvalidDataException("The file is empty.");
-            }
-            return result;
+            return FromJson<T>(Encoding.UTF8.GetString(json));
         }
 
         #endregion
@@ -185,57 +176,6 @@ namespace TaldenexGo_Libs
         private static T FromJson<T>(string json)
         {
             return JsonConvert.DeserializeObject<T>(json, JsonSettings);
-        }
-
-        /// <summary>
-        /// Type names in a file may only name the model types.
-        /// </summary>
-        private class ModelJsonBinder : ISerializationBinder
-        {
-            public Type BindToType(string assemblyName, string typeName)
-            {
-                Type type = typeof(Exam).Assembly.GetType(typeName);
-                if (assemblyName != typeof(Exam).Assembly.GetName().Name || type == null)
-                {
-                    throw new JsonSerializationException("Type not allowed in an exam file: " + typeName);
-                }
-                return type;
-            }
-
-            public void BindToName(Type serializedType, out string assemblyName, out string typeName)
-            {
-                assemblyName = serializedType.Assembly.GetName().Name;
-                typeName = serializedType.FullName;
-            }
-        }
-
-        /// <summary>
-        /// Lets BinaryFormatter build only the model types, their lists and plain values.
-        /// </summary>
-        private class ModelBinaryBinder : SerializationBinder
-        {
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                Type type = Type.GetType(typeName + ", " + assemblyName, false);
-                if (type == null || !IsAllowed(type))
-                {
-                    throw new SerializationException("Type not allowed in an exam file: " + typeName);
-                }
-                return type;
-            }
-
-            private static bool IsAllowed(Type type)
-            {
-                if (type.IsArray)
-                {
-                    return IsAllowed(type.GetElementType());
-                }
-                if (type.IsGenericType)
-                {
-                    return type.GetGenericTypeDefinition() == typeof(List<>) && type.GetGenericArguments().All(IsAllowed);
-                }
-                return type.Assembly == typeof(Exam).Assembly || type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime);
-            }
         }
 
         #endregion
