@@ -97,31 +97,17 @@ namespace TaldenexGo_Libs
         /// </summary>
         public static string GetLicenseString(string type)
         {
-            try
-            {
-                string path = LicensePath(type);
-                return File.Exists(path) ? File.ReadAllText(path, Encoding.UTF8).Trim() : string.Empty;
-            }
-            catch (Exception)
-            {
-                return string.Empty;
-            }
+            string path = LicensePath(type);
+            return File.Exists(path) ? File.ReadAllText(path, Encoding.UTF8).Trim() : string.Empty;
         }
 
         private static ApiResult StoreIssuedLicense(string type, ApiResult result)
         {
             if (result.result)
             {
-                try
-                {
-                    string path = LicensePath(type);
-                    Directory.CreateDirectory(Path.GetDirectoryName(path));
-                    File.WriteAllText(path, result.license, Encoding.UTF8);
-                }
-                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
-                {
-                    return new ApiResult { result = false, status = result.status, message = "The license could not be stored: " + ex.Message };
-                }
+                string path = LicensePath(type);
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllText(path, result.license, Encoding.UTF8);
             }
             return result;
         }
@@ -227,7 +213,7 @@ namespace TaldenexGo_Libs
             }
             catch (Exception ex) when (ex is HttpRequestException || ex is WebException || ex is TaskCanceledException || ex is IOException)
             {
-                return Failure<T>("Network error: cannot reach the license server at " + url.GetLeftPart(UriPartial.Authority) + " (" + InnermostMessage(ex) + ").");
+                return Failure<T>("Network error: cannot reach the license server at " + url.GetLeftPart(UriPartial.Authority) + ".");
             }
         }
 
@@ -246,15 +232,6 @@ namespace TaldenexGo_Libs
         private static T Failure<T>(string message) where T : ApiResult, new()
         {
             return new T { result = false, status = 99, message = message };
-        }
-
-        private static string InnermostMessage(Exception ex)
-        {
-            while (ex.InnerException != null)
-            {
-                ex = ex.InnerException;
-            }
-            return ex.Message;
         }
 
         #endregion
