@@ -27,19 +27,9 @@ namespace QuateRen_Core.Models
         public bool UsePassword { get; set; }
         public string Password { get; set; }
 
-        /// <summary>
-        /// Deep copy; null when the copy cannot be made.
-        /// </summary>
         public object Clone()
         {
-            try
-            {
-                return DeepCopy.Of(this);
-            }
-            catch (Exception)
-            {
-                return null;
-            }
+            return DeepCopy.Of(this);
         }
     }
 
