@@ -142,11 +142,7 @@ namespace TaldenexGo_Libs
         /// </summary>
         private static readonly HashSet<string> SkippedDestinations = new HashSet<string>
         {
-            "fonttbl", "colortbl", "stylesheet", "info", "listtable", "listoverridetable", "revtbl", "rsidtbl",
-            "generator", "xmlnstbl", "themedata", "colorschememapping", "latentstyles", "datastore", "filetbl",
-            "header", "headerl", "headerr", "headerf", "footer", "footerl", "footerr", "footerf",
-            "footnote", "annotation", "fldinst", "object", "objdata", "nonshppict", "bkmkstart", "bkmkend",
-            "pgdsctbl", "mmathPr", "userprops", "docvar", "template", "pntxta", "pntxtb", "falt", "panose"
+            "fonttbl", "colortbl"
         };
 
         private class RtfParser
@@ -156,7 +152,7 @@ namespace TaldenexGo_Libs
             private readonly Stack<GroupState> stack = new Stack<GroupState>();
             private GroupState state = new GroupState();
             private readonly HtmlBuilder html = new HtmlBuilder();
-            private Encoding encoding = Latin1();
+            private Encoding encoding = Encoding.GetEncoding(1252);
             private int skipChars;
             private readonly List<byte> pendingBytes = new List<byte>();
             private string documentAlign;
@@ -328,7 +324,7 @@ namespace TaldenexGo_Libs
                 switch (word)
                 {
                     case "ansicpg":
-                        encoding = GetEncoding(param ?? 1252);
+                        encoding = Encoding.GetEncoding(param.Value);
                         break;
                     case "pict":
                         state.Picture = new Picture();
@@ -386,12 +382,6 @@ namespace TaldenexGo_Libs
                         state.Format.Italic = param != 0;
                         break;
                     case "ul":
-                    case "uld":
-                    case "uldb":
-                    case "uldash":
-                    case "ulth":
-                    case "ulw":
-                    case "ulwave":
                         state.Format.Underline = param != 0;
                         break;
                     case "ulnone":
@@ -447,11 +437,6 @@ namespace TaldenexGo_Libs
                     case "picscaley":
                         picture.ScaleY = param ?? 100;
                         break;
-                    case "bin":
-                        // Raw binary data follows; a string of RTF cannot carry it faithfully, so it is stepped over.
-                        pos = Math.Min(rtf.Length, pos + Math.Max(0, param ?? 0));
-                        picture.Mime = null;
-                        break;
                 }
             }
 
@@ -503,30 +488,6 @@ namespace TaldenexGo_Libs
             private static bool IsAsciiLetter(char c)
             {
                 return (c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z');
-            }
-
-            private static Encoding GetEncoding(int codePage)
-            {
-                try
-                {
-                    return Encoding.GetEncoding(codePage);
-                }
-                catch (Exception)
-                {
-                    return Latin1();
-                }
-            }
-
-            private static Encoding Latin1()
-            {
-                try
-                {
-                    return Encoding.GetEncoding(1252);
-                }
-                catch (Exception)
-                {
-                    return Encoding.GetEncoding(28591);
-                }
             }
         }
 
