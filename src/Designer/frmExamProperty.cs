@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using QuateRen_Core.Models;
-using TaldenexGo_Libs.Entity;
 
 namespace Designer
 {

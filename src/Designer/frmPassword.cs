@@ -1,11 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using QuateRen_Core.Models;
 using QuateRen_Core.Utils;
-using TaldenexGo_Libs.Entity;
 
 namespace Designer
 {
