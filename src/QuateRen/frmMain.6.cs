@@ -469,11 +469,6 @@ namespace QuateRen {
                     }
                 }
             }
-            // Mono paints the selected node of an unfocused tree on the tree's own white, so its
-            // text stays black to remain readable.
-            if (treeView1.SelectedNode != null) {
-                treeView1.SelectedNode.ForeColor = Color.Black;
-            }
         }
 
         /// <summary>
