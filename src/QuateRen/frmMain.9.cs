@@ -236,6 +236,7 @@ namespace QuateRen
                 var node = treeView1.Nodes[0].Nodes[selectedIndex].Nodes[nodeIndexs[i]];
                 moveNode(node, actionType, false);
             }
+            callChildExamForm();
         }
 
         /// <summary>

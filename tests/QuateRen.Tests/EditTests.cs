@@ -259,6 +259,22 @@ namespace QuateRen.Tests
         }
 
         [Fact]
+        public void QuestionMovedDownInTheGroupsList_TheListIsRebuiltInTheModelsOrder()
+        {
+            using (MainWindow main = Open())
+            {
+                Select(main, 0);
+                Form list = main.Get<Form>("mainFrm");
+                IntPtr handle = Field<ListView>(list, "listView1").Handle;
+                Field<ListView>(list, "listView1").Items[0].Selected = true;
+                Invoke(list, "moveDownStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal("Second", Text(QuestionOf(main, 0, 0).Question));
+                ListView rows = Field<ListView>(main.Get<Form>("mainFrm"), "listView1");
+                Assert.Equal(new[] { "Question 1", "Question 2" }, rows.Items.Cast<ListViewItem>().Select(item => item.Text));
+            }
+        }
+
+        [Fact]
         public void NextAndPreviousItem_WalkTheTreeInOrder()
         {
             using (MainWindow main = Open())
