@@ -376,7 +376,7 @@ namespace QuateRen
                 toolStripMenuItem7.Enabled = true;
                 toolStripButton5.Enabled = true;
                 toolStripMenuItem4.Enabled = true;
-                moveToToolStripMenuItem.Enabled = true;
+                moveToToolStripMenuItem.Enabled = listSelectedNode.TrueForAll(node => node.Level == 2);
                 // Paste needs both a selection and something in listCopyNode.
                 if (listCopyNode.Count > 0)
                 {

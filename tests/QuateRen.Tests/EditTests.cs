@@ -275,6 +275,20 @@ namespace QuateRen.Tests
         }
 
         [Fact]
+        public void ExamMenu_OffersMoveToForQuestionsOnly()
+        {
+            using (MainWindow main = Open())
+            {
+                Select(main, 0);
+                main.Call("examToolStripMenuItem_DropDownOpening", null, EventArgs.Empty);
+                Assert.False(main.Get<ToolStripMenuItem>("moveToToolStripMenuItem").Enabled);
+                Select(main, 0, 1);
+                main.Call("examToolStripMenuItem_DropDownOpening", null, EventArgs.Empty);
+                Assert.True(main.Get<ToolStripMenuItem>("moveToToolStripMenuItem").Enabled);
+            }
+        }
+
+        [Fact]
         public void NextAndPreviousItem_WalkTheTreeInOrder()
         {
             using (MainWindow main = Open())
