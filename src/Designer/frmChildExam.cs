@@ -93,6 +93,8 @@ namespace Designer
                         item.Text = treeView1.Nodes[0].Nodes[objectIndex].Nodes[i].Text;
                         item.SubItems.Add(generateName(databaseSample.ChildExams[objectIndex].Questions[i].QuestionType.ToString()));
                         item.SubItems.Add(section);
+                        // The row keeps its question's index, which a column sort does not change.
+                        item.Tag = i;
                         listView1.Items.Add(item);
                     }
                 }
@@ -158,16 +160,18 @@ namespace Designer
                 for (int i = 0; i < n; i++)
                 {
                     ListViewItem item = listView1.SelectedItems[i];
-                    int index = item.Index;
-                    listIndex.Add(item.Index);
-                    listView1.Items.RemoveAt(index);
-                    // Each row goes to index - 1, so a row at index 0 would give -1. The Opening
-                    // handler keeps this item disabled when the top row is selected.
+                    int index = (int)item.Tag;
+                    listIndex.Add(index);
+                    listView1.Items.RemoveAt(item.Index);
+                    // Each row goes to its question's index - 1, so the first question would give
+                    // -1. The Opening handler keeps this item disabled when it is selected.
                     listView1.Items.Insert(index - 1, item);
                 }
 
                 // The second argument gives the direction: 0 for up, 1 for down. The list holds
-                // the positions from before the move.
+                // the questions' indexes from before the move, first question first, also when a
+                // column sort shows the rows in another order.
+                listIndex.Sort();
                 MoveNodeCallback.Invoke(listIndex, 0);
             }
         }
@@ -185,14 +189,15 @@ namespace Designer
                     // selected, row 3 moves to 4 before row 2 moves to 3, so a moved row never
                     // lands on a selected row that has not moved yet.
                     ListViewItem item = listView1.SelectedItems[n - 1 - i];
-                    int index = item.Index;
-                    listIndex.Add(item.Index);
-                    listView1.Items.RemoveAt(index);
+                    int index = (int)item.Tag;
+                    listIndex.Add(index);
+                    listView1.Items.RemoveAt(item.Index);
                     listView1.Items.Insert(index + 1, item);
                 }
 
-                // The positions are collected bottom-first, in the reverse of the order used for
-                // moving up.
+                // The questions' indexes go last question first, in the reverse of the order used
+                // for moving up.
+                listIndex = listIndex.OrderByDescending(x => x).ToList();
                 MoveNodeCallback.Invoke(listIndex, 1);
             }
         }
@@ -288,18 +293,18 @@ namespace Designer
 
                         if (i == 0)
                         {
-                            min = item.Index;
-                            max = item.Index;
+                            min = (int)item.Tag;
+                            max = (int)item.Tag;
                         }
                         else
                         {
-                            if (min > item.Index)
+                            if (min > (int)item.Tag)
                             {
-                                min = item.Index;
+                                min = (int)item.Tag;
                             }
-                            if (item.Index > max)
+                            if ((int)item.Tag > max)
                             {
-                                max = item.Index;
+                                max = (int)item.Tag;
                             }
                         }
                         // min and max are updated inside the loop, so the final check uses the
@@ -312,8 +317,9 @@ namespace Designer
                         {
                             moveDownStripMenuItem.Enabled = false;
                         }
-                        // Move Up is offered when the topmost selected row is below the first row.
-                        // A single selection qualifies once it is anywhere past index 0.
+                        // Move Up is offered when the first selected question is below the group's
+                        // first question. A single selection qualifies once it is anywhere past
+                        // index 0.
                         if (min > 0 || (n == 1 && max > 0))
                         {
                             moveupStripMenuItem.Enabled = true;

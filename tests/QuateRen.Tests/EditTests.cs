@@ -319,6 +319,30 @@ namespace QuateRen.Tests
         }
 
         [Fact]
+        public void QuestionListSortedBySection_MovesTheSelectedRowsQuestion()
+        {
+            using (MainWindow main = Open())
+            {
+                Exam exam = ExamOf(main);
+                exam.ChildExams[0].Questions.Add(Question("Third", false));
+                exam.ChildExams[0].Questions[0].Section = "Networking";
+                exam.ChildExams[0].Questions[1].Section = "Security";
+                main.Call("bindExamToView", exam);
+                Select(main, 0);
+                Form list = main.Get<Form>("mainFrm");
+                ListView rows = Field<ListView>(list, "listView1");
+                IntPtr handle = rows.Handle;
+                Invoke(list, "listView1_ColumnClick", null, new ColumnClickEventArgs(2));
+                Assert.Equal("Question 1", rows.Items[1].Text);
+                rows.Items[1].Selected = true;
+                Invoke(list, "itemQuestionStrip1_Opening", null, new CancelEventArgs());
+                Assert.False(Field<ToolStripMenuItem>(list, "moveupStripMenuItem").Enabled);
+                Invoke(list, "moveDownStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Second", "First", "Third" }, exam.ChildExams[0].Questions.Select(question => Text(question.Question)));
+            }
+        }
+
+        [Fact]
         public void MoveToDialog_ListsTheGroupsGivenAndReturnsTheOneChosen()
         {
             using (frmMoveTo dialog = new frmMoveTo())
