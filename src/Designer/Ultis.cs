@@ -615,11 +615,12 @@ namespace Designer
                             for (int j = 0; j < matchCollection_src.Count; j++)
                             {
                                 // Without a width attribute the embedded data is resized instead.
-                                // Only a prefix of "data:image/jpeg;base64," is stripped, and the
-                                // result is written back under that same jpeg prefix.
-                                string imageBase64 = matchCollection_src[j].Value.Replace("src=\"data:image/jpeg;base64,", "").Replace("\"", "").Trim();
+                                // The data URI's own prefix, e.g. "data:image/png;base64,", is
+                                // stripped, and the result is written back under that same prefix.
+                                string prefix = matchCollection_src[j].Value.Substring(0, matchCollection_src[j].Value.IndexOf(',') + 1);
+                                string imageBase64 = matchCollection_src[j].Value.Substring(prefix.Length).Replace("\"", "").Trim();
                                 string newBase64 = base64String_ResizeImage(imageBase64, widthA4_A3);
-                                string newHtml = "src=\"data:image/jpeg;base64," + newBase64 + "\" ";
+                                string newHtml = prefix + newBase64 + "\" ";
 
                                 string imgHtmlNewreplace = imgHtml.Replace(matchCollection_src[j].Value, newHtml);
 

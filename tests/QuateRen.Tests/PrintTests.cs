@@ -132,6 +132,18 @@ namespace QuateRen.Tests
             }
         }
 
+        [Fact]
+        public void PreviewPicture_PngWithoutWidth_IsScaledToThePageWidth()
+        {
+            string html = Ultis.process_Image_Question_Explanation("<img src=\"data:image/png;base64," + Picture(Color.LightBlue) + "\" alt=\"cable\" />", 200);
+
+            string data = html.Split(new[] { "src=\"data:image/png;base64," }, StringSplitOptions.None)[1].Split('"')[0];
+            using (Image image = ImageUtils.Base64ToImage(data))
+            {
+                Assert.Equal(200, image.Width);
+            }
+        }
+
         #endregion
 
         #region Export to PDF
