@@ -263,6 +263,9 @@ namespace Designer
             }
             catch
             {
+                // The reused form shows no text rather than the previous question's.
+                rtbQuestion.Clear();
+                lbQuestionContent.Clear();
             }
 
             rtbDescription.Rtf = databaseSample.ChildExams[objectParentIndex].Questions[objectIndex].ExplanationReference;
