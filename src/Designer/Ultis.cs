@@ -166,7 +166,7 @@ namespace Designer
                     if (childExam.Type == 1)
                     {
                         // Only groups whose Type is 1 print their description.
-                        stringBuilder.Append("<div style='margin-top:20px;'>" + Rtf2Html.ToHtml(childExam.Description) + "</div><div class='appendix'></div></div> ");
+                        stringBuilder.Append("<div style='margin-top:20px;'>" + Rtf2Html.ToHtml(childExam.Description) + "</div><div class='appendix'></div> ");
                     }
 
                     if (childExam.Questions != null)
@@ -457,7 +457,10 @@ namespace Designer
 
                             // This closes the div opened for the question text, which is only
                             // written when ckQuestionValue is set.
-                            stringBuilder.Append("</div>");
+                            if (ckQuestionValue)
+                            {
+                                stringBuilder.Append("</div>");
+                            }
                         }
                     }
                 }
