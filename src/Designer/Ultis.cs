@@ -293,7 +293,9 @@ namespace Designer
                                         // only when no stored answer image exists. Both lists are
                                         // created empty here, so the drawing loops below never run
                                         // and the plain background is encoded.
-                                        Bitmap bmBackground = new Bitmap(ImageUtils.Base64ToImage(selectAndPlaceQuestion.BackgroundImage));
+                                        Image imageBackground = ImageUtils.Base64ToImage(selectAndPlaceQuestion.BackgroundImage);
+                                        Bitmap bmBackground = new Bitmap(imageBackground);
+                                        imageBackground.Dispose();
 
                                         List<RectangleInfo> listSources = new List<RectangleInfo>();
                                         List<System.Drawing.Rectangle> listTargets = new List<System.Drawing.Rectangle>();
@@ -345,6 +347,7 @@ namespace Designer
                                         // ImageConverter writes the bitmap in its own format, yet
                                         // the data URI declares PNG.
                                         string strBase = System.Convert.ToBase64String((byte[])bmToBaseConverter.ConvertTo(bmBackground, typeof(byte[])));
+                                        bmBackground.Dispose();
                                         stringBuilder.Append("<img id='base64ImageForDisplay' alt='Correct Answer' src='data:image/png;base64," + base64String_ResizeImage(strBase, widthA4_A3) + "' style='max-width:100%'>");
                                     }
                                     stringBuilder.Append("</div>");
@@ -405,7 +408,9 @@ namespace Designer
                                         // Answer boxes are drawn as outlines, and correct boxes
                                         // are also filled with a translucent grey (alpha 100 of
                                         // 255).
-                                        Bitmap bmBackground = new Bitmap(ImageUtils.Base64ToImage(hotAreaQuestion.BackgroundImage));
+                                        Image imageBackground = ImageUtils.Base64ToImage(hotAreaQuestion.BackgroundImage);
+                                        Bitmap bmBackground = new Bitmap(imageBackground);
+                                        imageBackground.Dispose();
 
                                         List<System.Drawing.Rectangle> listWrongAnswer = new List<Rectangle>();
                                         List<System.Drawing.Rectangle> listAnswer = new List<Rectangle>();
@@ -429,6 +434,8 @@ namespace Designer
 
                                         var bmToBaseConverter = new ImageConverter();
                                         string strBase = System.Convert.ToBase64String((byte[])bmToBaseConverter.ConvertTo(bmBackground, typeof(byte[])));
+                                        bmBackground.Dispose();
+                                        drawBrush.Dispose();
                                         stringBuilder.Append("<img id='base64ImageForDisplay' alt='Answer Arear' src='data:image/png;base64," + base64String_ResizeImage(strBase, widthA4_A3) + "' style='max-width:100%'>");
                                     }
                                     stringBuilder.Append("</div>");
@@ -502,12 +509,15 @@ namespace Designer
         /// </summary>
         public static string base64String_ResizeImage(string inputBase64, int width)
         {
-            Bitmap newBitmap = new Bitmap(ImageUtils.Base64ToImage(inputBase64));
+            Image image = ImageUtils.Base64ToImage(inputBase64);
+            Bitmap newBitmap = new Bitmap(image);
+            image.Dispose();
             if (newBitmap != null)
             {
                 int wi = (int)newBitmap.Width;
                 if (wi <= width)
                 {
+                    newBitmap.Dispose();
                     return inputBase64;
                 }
 
@@ -516,9 +526,9 @@ namespace Designer
 
                 float newHeight = newBitmap.Height * wp;
 
-                // The height is truncated, so a very flat image can reach 0 and make the Bitmap
-                // constructor throw.
-                Bitmap bitmapSource = new Bitmap(width, (int)newHeight);
+                // The height is truncated, but kept at least 1 pixel, so a very flat image does not
+                // make the Bitmap constructor throw.
+                Bitmap bitmapSource = new Bitmap(width, Math.Max(1, (int)newHeight));
                 using (Graphics g = Graphics.FromImage(bitmapSource))
                 {
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -527,8 +537,11 @@ namespace Designer
                     g.CompositingQuality = CompositingQuality.HighQuality;
                     g.DrawImage(newBitmap, 0f, 0f, (float)width, newHeight);
                 }
+                newBitmap.Dispose();
                 var bmToBaseConverter = new ImageConverter();
-                return System.Convert.ToBase64String((byte[])bmToBaseConverter.ConvertTo(bitmapSource, typeof(byte[])));
+                string result = System.Convert.ToBase64String((byte[])bmToBaseConverter.ConvertTo(bitmapSource, typeof(byte[])));
+                bitmapSource.Dispose();
+                return result;
             }
             return string.Empty;
         }
