@@ -27,8 +27,9 @@ namespace QuateRen
                 // including the catch at the end.
                 isCreateNewQuestion = true;
                 // Drops the box left in rtbShift by the previous step before new boxes are
-                // assigned below.
-                rtbShift.Dispose();
+                // assigned below. An editor of the open form (it has a parent) stays.
+                if (rtbShift.Parent == null)
+                    rtbShift.Dispose();
                 // Changing direction clears isNotFound, so a search that ran out one way can still
                 // run the other way.
                 if (oldOption != rtbFindType)

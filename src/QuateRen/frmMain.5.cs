@@ -625,7 +625,10 @@ namespace QuateRen
                 findDown_ReplaceAll(text, replaceText, rtbFindType);
 
                 // A new topmost form as owner keeps the message box in front of other windows.
-                System.Windows.Forms.MessageBox.Show(new System.Windows.Forms.Form(){ TopMost = true }, "Replace All Success", Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                using (System.Windows.Forms.Form owner = new System.Windows.Forms.Form(){ TopMost = true })
+                {
+                    System.Windows.Forms.MessageBox.Show(owner, "Replace All Success", Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
 
                 difference_text_length = 0;
             }

@@ -683,8 +683,13 @@ namespace QuateRen
         private void showNotFoundMessage(string text)
         {
             string message = "Cannot find \"" + text + "\"";
-            MessageBox.Show(new Form { TopMost = true }, message, Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
-            rtbShift.Dispose();
+            using (Form owner = new Form { TopMost = true })
+            {
+                MessageBox.Show(owner, message, Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            // The search's scratch box goes; an editor of the open form (it has a parent) stays.
+            if (rtbShift.Parent == null)
+                rtbShift.Dispose();
             isNotFound = true;
         }
         private void findAction(string text, RichTextBoxFinds rtbFindType, bool isFindDown)
