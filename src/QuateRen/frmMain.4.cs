@@ -471,7 +471,7 @@ namespace QuateRen
             {
                 // The tree selection and the form are only updated when the hit is in another
                 // question, or f is named frmChildExam.
-                if (selectedNode.Index != questionIndex || f.Name == "frmChildExam")
+                if (selectedNode.Index != questionIndex || selectedNode.Parent.Index != childExamIndex || f.Name == "frmChildExam")
                 {
                     treeView1.SelectedNode = treeView1.Nodes[0].Nodes[childExamIndex].Nodes[questionIndex];
                     listSelectedNode.Clear();
@@ -584,7 +584,7 @@ namespace QuateRen
                     // For the open question the hit was already highlighted by the form's find
                     // above, so the tree and the form are only updated when another question
                     // matched.
-                    if (selectedNode.Index != questionIndex || f.Name == "frmChildExam")
+                    if (selectedNode.Index != questionIndex || selectedNode.Parent.Index != childExamIndex || f.Name == "frmChildExam")
                     {
                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[childExamIndex].Nodes[questionIndex];
                         listSelectedNode.Clear();
