@@ -203,12 +203,15 @@ namespace QuateRen
 
                             }
 
-                            if (index < 0 || lastFindIndex == 0)
+                            if (index < 0)
                             {
                                 getText(text, 0, 0, rtbFindType, isFindDown);
                             }
                             else
                             {
+                                // The exam editor shows the hit; the next forward search starts
+                                // after it.
+                                lastFindIndex = (f as frmExam).find(text, lastFindIndex, rtbFindType) + text.Length;
                                 rtbShift.Focus();
                             }
                         }
