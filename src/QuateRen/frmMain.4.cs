@@ -856,6 +856,8 @@ namespace QuateRen
                     {
                         isFound = true;
                         lastFindControl = "question";
+                        // The hit's offset; the text length is added once the hit is shown.
+                        lastFindIndex = index;
                     }
 
 
@@ -1015,7 +1017,9 @@ namespace QuateRen
                         showHideButton(treeView1.SelectedNode);
                         drawColor();
                         configButtonNode();
-                        (f as frmMultipleChoiceQuestion).find(text, rtbTextStartLength, rtbFindType, "choice", choiceIndex);
+                        // The loop's offset already counts the hit's length; it starts again from
+                        // the hit as the form's editor finds it.
+                        lastFindIndex = (f as frmMultipleChoiceQuestion).find(text, rtbTextStartLength, rtbFindType, "choice", choiceIndex);
                         lastFindIndex += text.Length;
                     }
                     return;
@@ -1069,7 +1073,8 @@ namespace QuateRen
             {
                 isFound = false;
             }
-            else if (index3 != -1 && (rtbTextStartLength - text.Length) != 0)
+            // As for the choices, a hit that ends exactly at the start offset is the previous match.
+            else if (index3 != -1 && index3 != (rtbTextStartLength - text.Length))
             {
                 lastFindControl = "explain";
                 // Next forward search starts at the end of this hit.
