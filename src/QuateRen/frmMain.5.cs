@@ -58,8 +58,8 @@ namespace QuateRen
                 }
                 if (cNodeLevel == 1)
                 {
-                    // When the child exam is missing, the search skips ahead to the following
-                    // child exams that hold questions.
+                    // When the child exam is missing, the search skips ahead to the first
+                    // following child exam that holds questions, and walks on from there.
                     if (exam.ChildExams[cNodeIndex] == null)
                     {
                         if (cNodeIndex + 1 >= exam.ChildExams.Count)
@@ -74,6 +74,7 @@ namespace QuateRen
                             {
                                 lastExamFound = i;
                                 this.findDownForAll(text, replaceText, i, 0, rtbFindType);
+                                break;
                             }
                         }
                     }
@@ -94,6 +95,7 @@ namespace QuateRen
                                 {
                                     lastExamFound = i;
                                     this.findDownForAll(text, replaceText, i, 0, rtbFindType);
+                                    break;
                                 }
                             }
                         }
@@ -116,19 +118,16 @@ namespace QuateRen
         /// </summary>
         private void findDownForAll(string text, string replaceText, int childExamIndex, int questionIndex, RichTextBoxFinds rtbFindType)
         {
-            if (exam.ChildExams[childExamIndex] == null || exam.ChildExams[childExamIndex].Questions == null)
+            // A child exam without questions is passed over: the walk goes on at the next one.
+            if (exam.ChildExams[childExamIndex] == null || exam.ChildExams[childExamIndex].Questions == null || exam.ChildExams[childExamIndex].Questions.Count == 0)
             {
-                if (questionIndex + 1 >= exam.ChildExams[childExamIndex].Questions.Count)
-                {
-                    replaceDone = true;
-                    return;
-                }
                 if (childExamIndex + 1 >= exam.ChildExams.Count)
                 {
                     replaceDone = true;
                     return;
                 }
-                this.findDownForAll(text, replaceText, childExamIndex, questionIndex + 1, rtbFindType);
+                this.findDownForAll(text, replaceText, childExamIndex + 1, 0, rtbFindType);
+                return;
             }
             BaseQuestion currentQuestion = exam.ChildExams[childExamIndex].Questions[questionIndex];
             if (exam.ChildExams[childExamIndex].Questions[questionIndex].Question != null)
