@@ -53,6 +53,7 @@ namespace QuateRen
                     example.Rtf = exam.Description;
                     example.Text = example.Text.Replace(text, replaceText);
                     exam.Description = example.Rtf;
+                    example.Dispose();
                     this.findDownForAll(text, replaceText, 0, 0, rtbFindType);
                     return;
                 }
@@ -147,6 +148,7 @@ namespace QuateRen
                 }
                 example.Text = example.Text.Replace(text, replaceText);
                 exam.ChildExams[childExamIndex].Questions[questionIndex].Question = example.Rtf;
+                example.Dispose();
             }
             // Choices are left alone when the search started from the explanation.
             if (currentQuestion.QuestionType == BaseQuestion.QuestionTypeEnum.MultipleChoice && this.lastFindControl != "explain")
@@ -185,6 +187,7 @@ namespace QuateRen
                                 richTextBox.Text = richTextBox.Text.Replace(text, replaceText);
                                 ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[num2] = richTextBox.Rtf;
                             }
+                            richTextBox.Dispose();
                         }
                     }
                 }
@@ -204,6 +207,7 @@ namespace QuateRen
                 }
                 example.Text = example.Text.Replace(text, replaceText);
                 exam.ChildExams[childExamIndex].Questions[questionIndex].ExplanationReference = example.Rtf;
+                example.Dispose();
             }
             if (questionIndex + 1 >= exam.ChildExams[childExamIndex].Questions.Count)
             {
@@ -858,6 +862,7 @@ namespace QuateRen
                 listSelectedNode.Add(treeView1.SelectedNode);
                 this.currentParent = treeView1.SelectedNode.Parent;
             }
+            frmGoTo.Dispose();
         }
 
         private void textFormatButton(bool isShow)
