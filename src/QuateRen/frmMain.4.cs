@@ -29,7 +29,9 @@ namespace QuateRen
                 // Drops the box left in rtbShift by the previous step before new boxes are
                 // assigned below. An editor of the open form (it has a parent) stays.
                 if (rtbShift.Parent == null)
+                {
                     rtbShift.Dispose();
+                }
                 // Changing direction clears isNotFound, so a search that ran out one way can still
                 // run the other way.
                 if (oldOption != rtbFindType)

@@ -689,7 +689,9 @@ namespace QuateRen
             }
             // The search's scratch box goes; an editor of the open form (it has a parent) stays.
             if (rtbShift.Parent == null)
+            {
                 rtbShift.Dispose();
+            }
             isNotFound = true;
         }
         private void findAction(string text, RichTextBoxFinds rtbFindType, bool isFindDown)
