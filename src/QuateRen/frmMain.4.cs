@@ -27,8 +27,11 @@ namespace QuateRen
                 // including the catch at the end.
                 isCreateNewQuestion = true;
                 // Drops the box left in rtbShift by the previous step before new boxes are
-                // assigned below.
-                rtbShift.Dispose();
+                // assigned below. An editor of the open form (it has a parent) stays.
+                if (rtbShift.Parent == null)
+                {
+                    rtbShift.Dispose();
+                }
                 // Changing direction clears isNotFound, so a search that ran out one way can still
                 // run the other way.
                 if (oldOption != rtbFindType)
@@ -202,12 +205,15 @@ namespace QuateRen
 
                             }
 
-                            if (index < 0 || lastFindIndex == 0)
+                            if (index < 0)
                             {
                                 getText(text, 0, 0, rtbFindType, isFindDown);
                             }
                             else
                             {
+                                // The exam editor shows the hit; the next forward search starts
+                                // after it.
+                                lastFindIndex = (f as frmExam).find(text, lastFindIndex, rtbFindType) + text.Length;
                                 rtbShift.Focus();
                             }
                         }
@@ -470,7 +476,7 @@ namespace QuateRen
             {
                 // The tree selection and the form are only updated when the hit is in another
                 // question, or f is named frmChildExam.
-                if (selectedNode.Index != questionIndex || f.Name == "frmChildExam")
+                if (selectedNode.Index != questionIndex || selectedNode.Parent.Index != childExamIndex || f.Name == "frmChildExam")
                 {
                     treeView1.SelectedNode = treeView1.Nodes[0].Nodes[childExamIndex].Nodes[questionIndex];
                     listSelectedNode.Clear();
@@ -583,7 +589,7 @@ namespace QuateRen
                     // For the open question the hit was already highlighted by the form's find
                     // above, so the tree and the form are only updated when another question
                     // matched.
-                    if (selectedNode.Index != questionIndex || f.Name == "frmChildExam")
+                    if (selectedNode.Index != questionIndex || selectedNode.Parent.Index != childExamIndex || f.Name == "frmChildExam")
                     {
                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[childExamIndex].Nodes[questionIndex];
                         listSelectedNode.Clear();
@@ -852,6 +858,8 @@ namespace QuateRen
                     {
                         isFound = true;
                         lastFindControl = "question";
+                        // The hit's offset; the text length is added once the hit is shown.
+                        lastFindIndex = index;
                     }
 
 
@@ -1011,7 +1019,9 @@ namespace QuateRen
                         showHideButton(treeView1.SelectedNode);
                         drawColor();
                         configButtonNode();
-                        (f as frmMultipleChoiceQuestion).find(text, rtbTextStartLength, rtbFindType, "choice", choiceIndex);
+                        // The loop's offset already counts the hit's length; it starts again from
+                        // the hit as the form's editor finds it.
+                        lastFindIndex = (f as frmMultipleChoiceQuestion).find(text, rtbTextStartLength, rtbFindType, "choice", choiceIndex);
                         lastFindIndex += text.Length;
                     }
                     return;
@@ -1065,7 +1075,8 @@ namespace QuateRen
             {
                 isFound = false;
             }
-            else if (index3 != -1 && (rtbTextStartLength - text.Length) != 0)
+            // As for the choices, a hit that ends exactly at the start offset is the previous match.
+            else if (index3 != -1 && index3 != (rtbTextStartLength - text.Length))
             {
                 lastFindControl = "explain";
                 // Next forward search starts at the end of this hit.

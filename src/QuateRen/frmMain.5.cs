@@ -53,13 +53,14 @@ namespace QuateRen
                     example.Rtf = exam.Description;
                     example.Text = example.Text.Replace(text, replaceText);
                     exam.Description = example.Rtf;
+                    example.Dispose();
                     this.findDownForAll(text, replaceText, 0, 0, rtbFindType);
                     return;
                 }
                 if (cNodeLevel == 1)
                 {
-                    // When the child exam is missing, the search skips ahead to the following
-                    // child exams that hold questions.
+                    // When the child exam is missing, the search skips ahead to the first
+                    // following child exam that holds questions, and walks on from there.
                     if (exam.ChildExams[cNodeIndex] == null)
                     {
                         if (cNodeIndex + 1 >= exam.ChildExams.Count)
@@ -74,6 +75,7 @@ namespace QuateRen
                             {
                                 lastExamFound = i;
                                 this.findDownForAll(text, replaceText, i, 0, rtbFindType);
+                                break;
                             }
                         }
                     }
@@ -94,6 +96,7 @@ namespace QuateRen
                                 {
                                     lastExamFound = i;
                                     this.findDownForAll(text, replaceText, i, 0, rtbFindType);
+                                    break;
                                 }
                             }
                         }
@@ -116,19 +119,16 @@ namespace QuateRen
         /// </summary>
         private void findDownForAll(string text, string replaceText, int childExamIndex, int questionIndex, RichTextBoxFinds rtbFindType)
         {
-            if (exam.ChildExams[childExamIndex] == null || exam.ChildExams[childExamIndex].Questions == null)
+            // A child exam without questions is passed over: the walk goes on at the next one.
+            if (exam.ChildExams[childExamIndex] == null || exam.ChildExams[childExamIndex].Questions == null || exam.ChildExams[childExamIndex].Questions.Count == 0)
             {
-                if (questionIndex + 1 >= exam.ChildExams[childExamIndex].Questions.Count)
-                {
-                    replaceDone = true;
-                    return;
-                }
                 if (childExamIndex + 1 >= exam.ChildExams.Count)
                 {
                     replaceDone = true;
                     return;
                 }
-                this.findDownForAll(text, replaceText, childExamIndex, questionIndex + 1, rtbFindType);
+                this.findDownForAll(text, replaceText, childExamIndex + 1, 0, rtbFindType);
+                return;
             }
             BaseQuestion currentQuestion = exam.ChildExams[childExamIndex].Questions[questionIndex];
             if (exam.ChildExams[childExamIndex].Questions[questionIndex].Question != null)
@@ -148,6 +148,7 @@ namespace QuateRen
                 }
                 example.Text = example.Text.Replace(text, replaceText);
                 exam.ChildExams[childExamIndex].Questions[questionIndex].Question = example.Rtf;
+                example.Dispose();
             }
             // Choices are left alone when the search started from the explanation.
             if (currentQuestion.QuestionType == BaseQuestion.QuestionTypeEnum.MultipleChoice && this.lastFindControl != "explain")
@@ -186,6 +187,7 @@ namespace QuateRen
                                 richTextBox.Text = richTextBox.Text.Replace(text, replaceText);
                                 ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[num2] = richTextBox.Rtf;
                             }
+                            richTextBox.Dispose();
                         }
                     }
                 }
@@ -205,6 +207,7 @@ namespace QuateRen
                 }
                 example.Text = example.Text.Replace(text, replaceText);
                 exam.ChildExams[childExamIndex].Questions[questionIndex].ExplanationReference = example.Rtf;
+                example.Dispose();
             }
             if (questionIndex + 1 >= exam.ChildExams[childExamIndex].Questions.Count)
             {
@@ -625,7 +628,10 @@ namespace QuateRen
                 findDown_ReplaceAll(text, replaceText, rtbFindType);
 
                 // A new topmost form as owner keeps the message box in front of other windows.
-                System.Windows.Forms.MessageBox.Show(new System.Windows.Forms.Form(){ TopMost = true }, "Replace All Success", Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                using (System.Windows.Forms.Form owner = new System.Windows.Forms.Form(){ TopMost = true })
+                {
+                    System.Windows.Forms.MessageBox.Show(owner, "Replace All Success", Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
 
                 difference_text_length = 0;
             }
@@ -856,6 +862,7 @@ namespace QuateRen
                 listSelectedNode.Add(treeView1.SelectedNode);
                 this.currentParent = treeView1.SelectedNode.Parent;
             }
+            frmGoTo.Dispose();
         }
 
         private void textFormatButton(bool isShow)
