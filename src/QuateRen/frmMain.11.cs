@@ -269,7 +269,7 @@ namespace QuateRen
             // The f1 font-table entry is dropped, so text that used the second font must be moved
             // off it as well.
             rtf = System.Text.RegularExpressions.Regex.Replace(rtf, @"{\\f1\\fnil\\fcharset0[a-zA-Z ]+;}", "");
-            rtf = System.Text.RegularExpressions.Regex.Replace(rtf, @"\\f1\\", "");
+            rtf = System.Text.RegularExpressions.Regex.Replace(rtf, @"\\f1\\", @"\");
             return rtf;
 
 

@@ -433,6 +433,27 @@ namespace QuateRen.Tests
         }
 
         [Fact]
+        public void BoldWordToMonospaceAndBackToOrdinary_KeepsTheText()
+        {
+            using (MainWindow main = Open())
+            {
+                Select(main, 1, 0);
+                AutoHeightRichTextBox box = QuestionBox(main);
+                ToolStripComboBox fonts = main.Get<ToolStripComboBox>("toolStripComboBox1");
+                box.Select(10, 6);
+                main.Call("boldStripButton_Click", null, EventArgs.Empty);
+                box.Select(10, 6);
+                main.Call("toolStripComboBox1_Click", null, EventArgs.Empty);
+                fonts.SelectedIndex = 1;
+                box.Select(10, 6);
+                main.Call("toolStripComboBox1_Click", null, EventArgs.Empty);
+                fonts.SelectedIndex = 0;
+                Assert.Equal("Which are cables?", box.Text.TrimEnd('\n'));
+                Assert.Equal("Which are cables?", Text(QuestionOf(main, 1, 0).Question));
+            }
+        }
+
+        [Fact]
         public void CutAndUndo_ChangeOnlyTheTextConcerned()
         {
             using (MainWindow main = Open())
