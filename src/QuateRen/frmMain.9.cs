@@ -561,7 +561,7 @@ namespace QuateRen
                     {
                         if (currentParent.Nodes[selectedNode.Index - 1].Nodes.Count > 0)
                             treeView1.SelectedNode = currentParent.Nodes[selectedNode.Index - 1].Nodes[currentParent.Nodes[selectedNode.Index - 1].Nodes.Count - 1];
-                        else treeView1.SelectedNode = currentParent.PrevNode;
+                        else treeView1.SelectedNode = selectedNode.PrevNode;
                     }
                     break;
                 case 1:
@@ -581,7 +581,7 @@ namespace QuateRen
         /// <summary>
         /// Steps forward in display order. From the root it goes to the first group. From a group
         /// it goes to its first question, or else to the next group. From the last question of a
-        /// group it goes to the next group.
+        /// group it goes to the next group, and from the last question of the last group it stays.
         /// </summary>
         private void nextItem()
         {
@@ -606,7 +606,7 @@ namespace QuateRen
                         if ((currentParent.Nodes.Count - 1) > selectedNode.Index) { treeView1.SelectedNode = currentParent.Nodes[selectedNode.Index + 1]; }
                         else
                             if ((currentParent.Nodes.Count - 1) == selectedNode.Index)
-                        { treeView1.SelectedNode = currentParent.NextNode; }
+                        { treeView1.SelectedNode = currentParent.NextNode ?? selectedNode; }
                         break;
                     default:
                         break;

@@ -302,6 +302,24 @@ namespace QuateRen.Tests
         }
 
         [Fact]
+        public void NextItemStopsAtTheLastQuestion_PreviousItemReachesAnEmptyGroup()
+        {
+            using (MainWindow main = Open())
+            {
+                Select(main, 1, 0);
+                main.Call("nextItem");
+                Assert.Same(Node(main, 1, 0), main.Get<TreeView>("treeView1").SelectedNode);
+                Select(main);
+                main.Call("creatNewNode", 0);
+                Select(main);
+                main.Call("creatNewNode", 0);
+                Select(main, 3);
+                main.Call("previousItem");
+                Assert.Same(Node(main, 2), main.Get<TreeView>("treeView1").SelectedNode);
+            }
+        }
+
+        [Fact]
         public void QuestionListSortedByItem_OpensTheDoubleClickedRowsQuestion()
         {
             using (MainWindow main = Open())
