@@ -905,6 +905,7 @@ namespace QuateRen
                 {
                     convertCorrectData += QuateRen_Core.Utils.Utils.convertNumberToTextName(item + 1);
                 }
+                hadSaved = false;
                 return convertCorrectData;
             }
             hadSaved = false;

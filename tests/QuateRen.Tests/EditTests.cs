@@ -385,7 +385,9 @@ namespace QuateRen.Tests
             {
                 Select(main, 1, 0);
                 QuestionOf(main, 1, 0).CorrectAnswers = new List<int> { 1, 3 };
+                main.Set("hadSaved", true);
                 Assert.Equal("BC", main.Call("deleteChoiceDelegate", 2));
+                Assert.False(main.Get<bool>("hadSaved"));
                 Assert.Equal(3, QuestionOf(main, 1, 0).Choices.Count);
                 Assert.Equal(new[] { 1, 2 }, QuestionOf(main, 1, 0).CorrectAnswers);
                 MultipleChoiceQuestion proxy = (MultipleChoiceQuestion)main.Get<PropertyGrid>("propertyGrid1").SelectedObject;
