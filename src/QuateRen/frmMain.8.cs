@@ -340,7 +340,7 @@ namespace QuateRen
 
                             // Question nodes of a pasted exam are numbered from 1.
                             int i = 1;
-                            foreach (var question in node.Questions)
+                            foreach (var question in node.Questions ?? new List<BaseQuestion>())
                             {
                                 var qType = question.QuestionType.ToString();
                                 var newNode = new TreeNode();
