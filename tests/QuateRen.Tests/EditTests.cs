@@ -421,6 +421,18 @@ namespace QuateRen.Tests
             }
         }
 
+        [Fact]
+        public void GridComplexity_WithTwoQuestionsSelected_ReachesBoth()
+        {
+            using (MainWindow main = Open())
+            {
+                Select(main, 0, 0);
+                main.Set("listSelectedNode", new List<TreeNode> { Node(main, 0, 0), Node(main, 0, 1) });
+                EditGrid(main, "Complexity", 2);
+                Assert.Equal(new[] { 2, 2 }, ExamOf(main).ChildExams[0].Questions.Select(q => q.Complexity));
+            }
+        }
+
         #endregion
 
         #region Text commands
