@@ -587,7 +587,7 @@ namespace QuateRen {
             TreeNode theNode = this.treeView1.SelectedNode;
             // Root nodes cannot be renamed. While the label is being edited, copy, paste and
             // delete are disabled so the selection cannot change underneath the edit.
-            if (theNode.Parent != null) {
+            if (theNode != null && theNode.Parent != null) {
                 treeView1.LabelEdit = true;
                 if (!theNode.IsEditing) {
                     theNode.BeginEdit();
