@@ -731,7 +731,10 @@ namespace QuateRen
                 {
                     return;
                 }
-                image = new Bitmap(Image.FromFile(files[0]));
+                using (Image source = Image.FromFile(files[0]))
+                {
+                    image = new Bitmap(source);
+                }
                 Clipboard.SetDataObject(image, true);
                 var currentFormatter = DataFormats.GetFormat(DataFormats.Bitmap);
                 if (rtb.CanPaste(currentFormatter))

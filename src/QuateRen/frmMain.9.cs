@@ -221,6 +221,7 @@ namespace QuateRen
             var frm = new frmImportWizard(changeExamCallbackFn);
             frm.FormClosed += ImportWizardForm_Closed;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void ImportWizardForm_Closed(object sender, FormClosedEventArgs e)
@@ -507,6 +508,7 @@ namespace QuateRen
         {
             var frm = new frmExamProperty(savePasswordDelegate, exam, filePath);
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void propertyGrid1_Click(object sender, EventArgs e)
@@ -624,6 +626,7 @@ namespace QuateRen
             clickOutControl();
             var frm = new frmExamProperty(savePasswordDelegate, exam, filePath);
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         /// <summary>
