@@ -302,6 +302,24 @@ namespace QuateRen.Tests
         }
 
         [Fact]
+        public void NextItemStopsAtTheLastQuestion_PreviousItemReachesAnEmptyGroup()
+        {
+            using (MainWindow main = Open())
+            {
+                Select(main, 1, 0);
+                main.Call("nextItem");
+                Assert.Same(Node(main, 1, 0), main.Get<TreeView>("treeView1").SelectedNode);
+                Select(main);
+                main.Call("creatNewNode", 0);
+                Select(main);
+                main.Call("creatNewNode", 0);
+                Select(main, 3);
+                main.Call("previousItem");
+                Assert.Same(Node(main, 2), main.Get<TreeView>("treeView1").SelectedNode);
+            }
+        }
+
+        [Fact]
         public void QuestionListSortedByItem_OpensTheDoubleClickedRowsQuestion()
         {
             using (MainWindow main = Open())
@@ -391,7 +409,9 @@ namespace QuateRen.Tests
             {
                 Select(main, 1, 0);
                 QuestionOf(main, 1, 0).CorrectAnswers = new List<int> { 1, 3 };
+                main.Set("hadSaved", true);
                 Assert.Equal("BC", main.Call("deleteChoiceDelegate", 2));
+                Assert.False(main.Get<bool>("hadSaved"));
                 Assert.Equal(3, QuestionOf(main, 1, 0).Choices.Count);
                 Assert.Equal(new[] { 1, 2 }, QuestionOf(main, 1, 0).CorrectAnswers);
                 MultipleChoiceQuestion proxy = (MultipleChoiceQuestion)main.Get<PropertyGrid>("propertyGrid1").SelectedObject;
@@ -425,6 +445,18 @@ namespace QuateRen.Tests
             }
         }
 
+        [Fact]
+        public void GridComplexity_WithTwoQuestionsSelected_ReachesBoth()
+        {
+            using (MainWindow main = Open())
+            {
+                Select(main, 0, 0);
+                main.Set("listSelectedNode", new List<TreeNode> { Node(main, 0, 0), Node(main, 0, 1) });
+                EditGrid(main, "Complexity", 2);
+                Assert.Equal(new[] { 2, 2 }, ExamOf(main).ChildExams[0].Questions.Select(q => q.Complexity));
+            }
+        }
+
         #endregion
 
         #region Text commands
@@ -453,6 +485,27 @@ namespace QuateRen.Tests
                 Assert.True(box.SelectionFont.Bold);
                 box.Select(0, 5);
                 Assert.False(box.SelectionFont.Bold);
+            }
+        }
+
+        [Fact]
+        public void BoldWordToMonospaceAndBackToOrdinary_KeepsTheText()
+        {
+            using (MainWindow main = Open())
+            {
+                Select(main, 1, 0);
+                AutoHeightRichTextBox box = QuestionBox(main);
+                ToolStripComboBox fonts = main.Get<ToolStripComboBox>("toolStripComboBox1");
+                box.Select(10, 6);
+                main.Call("boldStripButton_Click", null, EventArgs.Empty);
+                box.Select(10, 6);
+                main.Call("toolStripComboBox1_Click", null, EventArgs.Empty);
+                fonts.SelectedIndex = 1;
+                box.Select(10, 6);
+                main.Call("toolStripComboBox1_Click", null, EventArgs.Empty);
+                fonts.SelectedIndex = 0;
+                Assert.Equal("Which are cables?", box.Text.TrimEnd('\n'));
+                Assert.Equal("Which are cables?", Text(QuestionOf(main, 1, 0).Question));
             }
         }
 
