@@ -676,13 +676,9 @@ namespace QuateRen
                 exam.Id = Guid.NewGuid().ToString();
                 exam.MAC = OSInfo;
                 exam.SerialDisk = Helper.Get_OSInfo(OSInfo);
-                bool saveFile = false;
-                await Task.Run(async () =>
-                {
-                    saveFile = await ProcessEncryptAndSaveExam(exam.Name, false);
-
-                    pnLoading.Visible = false;
-                });
+                // On the window's thread: the save sets the tree, the title and the loading panel,
+                // and may show a message.
+                bool saveFile = await ProcessEncryptAndSaveExam(exam.Name, false);
                 pnLoading.Visible = false;
                 return saveFile;
             }
@@ -697,39 +693,35 @@ namespace QuateRen
         /// </summary>
         private async Task<bool> OpenSaveDialog()
         {
-            SaveFileDialog sfd = new SaveFileDialog();
-
-            sfd.Filter = "TaldeNexGo V File|*.taldenex"; //return TALDENEX file
-            sfd.Title = "Save TaldeNexGo File";
-            sfd.FileName = exam.Name;
-            if (sfd.ShowDialog() != DialogResult.Cancel)
+            using (SaveFileDialog sfd = new SaveFileDialog())
             {
-                if (sfd.FileName != "")
+                sfd.Filter = "TaldeNexGo V File|*.taldenex"; //return TALDENEX file
+                sfd.Title = "Save TaldeNexGo File";
+                sfd.FileName = exam.Name;
+                if (sfd.ShowDialog() != DialogResult.Cancel)
                 {
-                    string fileName = Path.GetFileNameWithoutExtension(sfd.FileName);
-                    exam.Created = DateTime.Now.ToString();
-                    exam.Modified = DateTime.Now.ToString();
-                    filePath = sfd.FileName;
-                    exam.Name = fileName;
-                    bool saveFile = false;
-                    await Task.Run(async () =>
+                    if (sfd.FileName != "")
                     {
-                        saveFile = await ProcessEncryptAndSaveExam(fileName, true);
-
+                        string fileName = Path.GetFileNameWithoutExtension(sfd.FileName);
+                        exam.Created = DateTime.Now.ToString();
+                        exam.Modified = DateTime.Now.ToString();
+                        filePath = sfd.FileName;
+                        exam.Name = fileName;
+                        // On the window's thread, as in saveExam.
+                        bool saveFile = await ProcessEncryptAndSaveExam(fileName, true);
                         pnLoading.Visible = false;
-                    });
-                    pnLoading.Visible = false;
-                    return saveFile;
+                        return saveFile;
+                    }
+                    else
+                    {
+                        hadSaved = false;
+                        filePath = "";
+                    }
+                    return true;
                 }
-                else
-                {
-                    hadSaved = false;
-                    filePath = "";
-                }
-                return true;
+                // Cancel keeps the exam's file and its saved state as they were.
+                return false;
             }
-            // Cancel keeps the exam's file and its saved state as they were.
-            return false;
         }
 
         #endregion

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Designer;
@@ -202,6 +203,27 @@ namespace QuateRen.Tests
                 Assert.Equal(new[] { "Rollover", "Straight-through", "Console", "Fibre patch" }, question.Choices.ConvertAll(PlainText));
                 Assert.Equal(MultipleChoiceQuestion.AnswerTypeEnum.MultipleSelect, question.AnswerType);
                 Assert.Equal(new[] { 1, 3 }, question.CorrectAnswers);
+            }
+        }
+
+        [Fact]
+        public void Save_OfAnExamWithAFile_SetsTheTitleOnTheWindowsThread()
+        {
+            using (MainWindow main = new MainWindow())
+            {
+                NewFilledExam(main);
+                main.Set("filePath", Path.Combine(dir, "network.taldenex"));
+                main.Set("privateKey_ExamEncrypt", Key);
+                main.Set("create_date_admin", "2026-12-10");
+                main.Form.Text = "";
+                int titleThread = 0;
+                main.Form.TextChanged += delegate { titleThread = Thread.CurrentThread.ManagedThreadId; };
+
+                Task<bool> save = (Task<bool>)main.Call("saveExam");
+
+                SpinWait.SpinUntil(() => titleThread != 0, 5000);
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, titleThread);
+                Assert.True(save.Result);
             }
         }
 
