@@ -20,7 +20,7 @@ namespace QuateRen
         /// and writes it to the filePath field. The fileName argument is used only for the tree
         /// root text and the window title. Returns false after showing a message when licence
         /// status is 99, when the key or creation date is missing, or when the payload cannot be
-        /// built.
+        /// built or written.
         /// </summary>
         private async Task<bool> ProcessEncryptAndSaveExam(string fileName, bool isSaveAS = false)
         {
@@ -80,6 +80,13 @@ namespace QuateRen
             if (FileHelper.WriteObjectToBinaryFile_For_ExamEncryptString(filePath, examCryptArea))
             {
                 pnLoading.Visible = false;
+            }
+            else
+            {
+                // The file could not be written (a missing folder, no rights, a full disk): the
+                // exam stays unsaved.
+                MessageBox.Show("The exam could not be saved to " + filePath + ".", Constants.DesignerTitle, MessageBoxButtons.OK);
+                return false;
             }
             pnLoading.Visible = false;
             hadSaved = true;
