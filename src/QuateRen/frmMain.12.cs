@@ -155,6 +155,7 @@ namespace QuateRen
                             }
                             catch (Exception)
                             {
+                                pnLoading.Visible = false;
                                 MessageBox.Show(Utils.GetStatusLicenseOpenFileErrorName(8), Constants.DesignerTitle, MessageBoxButtons.OK);
                                 return;
                             }
@@ -166,6 +167,7 @@ namespace QuateRen
                             FileHelper.CopyExam(data, privateKey_ExamEncrypt, ref exam);
                             if (exam == null)
                             {
+                                pnLoading.Visible = false;
                                 MessageBox.Show(Utils.GetStatusLicenseOpenFileErrorName(8), Constants.DesignerTitle, MessageBoxButtons.OK);
                                 return;
                             }
