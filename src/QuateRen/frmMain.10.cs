@@ -491,6 +491,7 @@ namespace QuateRen
                         rtb.SaveFile(sv.FileName);
                 }
             }
+            rtb.Dispose();
         }
 
         #endregion
@@ -528,6 +529,7 @@ namespace QuateRen
                 {
                     MessageBox.Show("No tree node selected or selected node is a root node.\n" + "Editing of root nodes is not allowed.",
                     "Invalid selection");
+                    e.CancelEdit = true;
                 }
             }
         }
@@ -1037,6 +1039,7 @@ namespace QuateRen
             }
             catch (Exception ex)
             {
+                MessageBox.Show("Error when exporting to PDF: " + ex.Message, Constants.DesignerTitle, MessageBoxButtons.OK);
             }
         }
     }
