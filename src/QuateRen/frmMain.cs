@@ -693,35 +693,34 @@ namespace QuateRen
         /// </summary>
         private async Task<bool> OpenSaveDialog()
         {
-            using (SaveFileDialog sfd = new SaveFileDialog())
+            SaveFileDialog sfd = new SaveFileDialog();
+
+            sfd.Filter = "TaldeNexGo V File|*.taldenex"; //return TALDENEX file
+            sfd.Title = "Save TaldeNexGo File";
+            sfd.FileName = exam.Name;
+            if (sfd.ShowDialog() != DialogResult.Cancel)
             {
-                sfd.Filter = "TaldeNexGo V File|*.taldenex"; //return TALDENEX file
-                sfd.Title = "Save TaldeNexGo File";
-                sfd.FileName = exam.Name;
-                if (sfd.ShowDialog() != DialogResult.Cancel)
+                if (sfd.FileName != "")
                 {
-                    if (sfd.FileName != "")
-                    {
-                        string fileName = Path.GetFileNameWithoutExtension(sfd.FileName);
-                        exam.Created = DateTime.Now.ToString();
-                        exam.Modified = DateTime.Now.ToString();
-                        filePath = sfd.FileName;
-                        exam.Name = fileName;
-                        // On the window's thread, as in saveExam.
-                        bool saveFile = await ProcessEncryptAndSaveExam(fileName, true);
-                        pnLoading.Visible = false;
-                        return saveFile;
-                    }
-                    else
-                    {
-                        hadSaved = false;
-                        filePath = "";
-                    }
-                    return true;
+                    string fileName = Path.GetFileNameWithoutExtension(sfd.FileName);
+                    exam.Created = DateTime.Now.ToString();
+                    exam.Modified = DateTime.Now.ToString();
+                    filePath = sfd.FileName;
+                    exam.Name = fileName;
+                    // On the window's thread, as in saveExam.
+                    bool saveFile = await ProcessEncryptAndSaveExam(fileName, true);
+                    pnLoading.Visible = false;
+                    return saveFile;
                 }
-                // Cancel keeps the exam's file and its saved state as they were.
-                return false;
+                else
+                {
+                    hadSaved = false;
+                    filePath = "";
+                }
+                return true;
             }
+            // Cancel keeps the exam's file and its saved state as they were.
+            return false;
         }
 
         #endregion
