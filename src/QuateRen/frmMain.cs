@@ -676,13 +676,9 @@ namespace QuateRen
                 exam.Id = Guid.NewGuid().ToString();
                 exam.MAC = OSInfo;
                 exam.SerialDisk = Helper.Get_OSInfo(OSInfo);
-                bool saveFile = false;
-                await Task.Run(async () =>
-                {
-                    saveFile = await ProcessEncryptAndSaveExam(exam.Name, false);
-
-                    pnLoading.Visible = false;
-                });
+                // On the window's thread: the save sets the tree, the title and the loading panel,
+                // and may show a message.
+                bool saveFile = await ProcessEncryptAndSaveExam(exam.Name, false);
                 pnLoading.Visible = false;
                 return saveFile;
             }
@@ -711,13 +707,8 @@ namespace QuateRen
                     exam.Modified = DateTime.Now.ToString();
                     filePath = sfd.FileName;
                     exam.Name = fileName;
-                    bool saveFile = false;
-                    await Task.Run(async () =>
-                    {
-                        saveFile = await ProcessEncryptAndSaveExam(fileName, true);
-
-                        pnLoading.Visible = false;
-                    });
+                    // On the window's thread, as in saveExam.
+                    bool saveFile = await ProcessEncryptAndSaveExam(fileName, true);
                     pnLoading.Visible = false;
                     return saveFile;
                 }
