@@ -1,5 +1,3 @@
-using System;
-
 namespace QuateRen_Core.Models
 {
     public class ConverterConfig
