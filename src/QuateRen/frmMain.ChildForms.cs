@@ -440,7 +440,7 @@ namespace QuateRen
             var rm = new ResourceManager("Designer.Languages.String", typeof(frmExam).Assembly);
             foreach (Control c in this.Controls)
             {
-                var resources = new System.ComponentModel.ComponentResourceManager(typeof(frmExam));
+                var resources = new ComponentResourceManager(typeof(frmExam));
                 resources.ApplyResources(c, c.Name, new CultureInfo(lang));
             }
         }

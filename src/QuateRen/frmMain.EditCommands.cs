@@ -22,7 +22,7 @@ namespace QuateRen
     {
         private void propertyGrid1_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
-            System.Windows.Forms.TreeNode sNode = treeView1.SelectedNode;
+            TreeNode sNode = treeView1.SelectedNode;
             int nodeIndex = sNode.Index;
             // This assumes the selected node is a question under a child-exam node. The parent's
             // index picks the child exam and the node's own index picks the question, so tree
@@ -249,7 +249,7 @@ namespace QuateRen
             // && binds tighter than ||. The test reads as (clipboard text and a text box is
             // focused) or (a node is held for pasting and the tree is focused). The rich text and
             // picture box checks below can override this result.
-            if (Clipboard.ContainsText() && (this.lastControl is TextBox || this.lastControl is AutoHeightTextBox) || listCopyNode.Count > 0 && this.lastControl is System.Windows.Forms.TreeView)
+            if (Clipboard.ContainsText() && (this.lastControl is TextBox || this.lastControl is AutoHeightTextBox) || listCopyNode.Count > 0 && this.lastControl is TreeView)
             {
                 this.pasteToolStripMenuItem.Enabled = true;
                 this.toolStripButton7.Enabled = true;
@@ -307,7 +307,7 @@ namespace QuateRen
                 copyToolStripMenuItem.Enabled = true;
                 deleteToolStripMenuItem.Enabled = true;
             }
-            else if (this.lastControl is System.Windows.Forms.TreeView && treeView1.SelectedNode != null)
+            else if (this.lastControl is TreeView && treeView1.SelectedNode != null)
             {
                 copyToolStripMenuItem.Enabled = true;
                 deleteToolStripMenuItem.Enabled = true;
@@ -484,7 +484,7 @@ namespace QuateRen
                 rtb.SelectedText = "";
                 rtb.SelectionStart = selectionBefore;
             }
-            else if (this.lastControl is System.Windows.Forms.TreeView)
+            else if (this.lastControl is TreeView)
             {
                 // Tree deletes act on every node in listSelectedNode, not only the focused one.
                 deleteNode(listSelectedNode);
@@ -542,7 +542,7 @@ namespace QuateRen
                 rtb.Copy();
                 return;
             }
-            if (this.lastControl is System.Windows.Forms.TreeView)
+            if (this.lastControl is TreeView)
             {
                 copyNode();
                 configButtonNode();
@@ -560,7 +560,7 @@ namespace QuateRen
             {
                 try
                 {
-                    System.Windows.Forms.TreeNode node = treeView1.SelectedNode;
+                    TreeNode node = treeView1.SelectedNode;
                     string label = Clipboard.GetText(TextDataFormat.Text);
                     if (label.IndexOfAny(new char[] { '/', '\\', ':', '*', '?', '\"', '<', '>', '|' }) == -1)
                     {
@@ -678,7 +678,7 @@ namespace QuateRen
                         }
                     }
                 }
-                else if (this.lastCopyControl is System.Windows.Forms.TreeView || this.lastControl is System.Windows.Forms.TreeView)
+                else if (this.lastCopyControl is TreeView || this.lastControl is TreeView)
                 {
                     pasteNode();
                 }
@@ -725,7 +725,7 @@ namespace QuateRen
         {
             if (Clipboard.ContainsFileDropList())
             {
-                System.Collections.Specialized.StringCollection files = Clipboard.GetFileDropList();
+                StringCollection files = Clipboard.GetFileDropList();
                 Bitmap image = null;
                 if (files.Count == 0)
                 {
@@ -838,7 +838,7 @@ namespace QuateRen
                 t.Text = t.Text.Remove(t.SelectionStart, t.SelectionLength);
                 cloneNode = null;
             }
-            else if (this.lastControl is System.Windows.Forms.TreeView)
+            else if (this.lastControl is TreeView)
             {
                 // Cutting in the tree defers to cutNode. The exam is marked unsaved in every case.
                 cutNode();
@@ -852,10 +852,10 @@ namespace QuateRen
         /// Each child's tree index must already match its position in the model list, because that
         /// index looks up the question type.
         /// </summary>
-        private void renameQuestionAfterDeleteAChild(System.Windows.Forms.TreeNode node)
+        private void renameQuestionAfterDeleteAChild(TreeNode node)
         {
             int count = 0;
-            foreach (System.Windows.Forms.TreeNode childNode in node.Nodes)
+            foreach (TreeNode childNode in node.Nodes)
             {
                 string questonType = exam.ChildExams[childNode.Parent.Index].Questions[childNode.Index].QuestionType.ToString();
                 string type = "Question " + (1 + count++) + generateName(questonType);

@@ -19,7 +19,7 @@ using System.Security.Policy;
 
 namespace QuateRen
 {
-    public partial class frmMain : System.Windows.Forms.Form
+    public partial class frmMain : Form
     {
         /// <summary>
         /// Moves to the next match of text. First it steps through the remaining matches in the
@@ -54,7 +54,7 @@ namespace QuateRen
                                 // recolorNode does can override them on the selected node.
                                 recolorNode();
                                 treeView1.Nodes[0].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].ForeColor = Color.White;
                             }
                             // Exam-level text belongs to no group or question, so both values go
                             // to -1. A later fresh search then starts from the top of the list.
@@ -72,7 +72,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].ForeColor = Color.White;
                             }
 
                             indexOfGroupSearch = searchContext.GroupExamIndex;
@@ -92,7 +92,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = Color.White;
                             }
 
                             indexOfGroupSearch = searchContext.GroupExamIndex;
@@ -106,7 +106,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = Color.White;
                             }
 
                             indexOfGroupSearch = searchContext.GroupExamIndex;
@@ -120,7 +120,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = Color.White;
                             }
                             indexOfGroupSearch = searchContext.GroupExamIndex;
                             indexOfQuestionSearch = searchContext.Index;
@@ -238,7 +238,7 @@ namespace QuateRen
                                     treeView1.SelectedNode = treeView1.Nodes[0];
                                     recolorNode();
                                     treeView1.Nodes[0].BackColor = SystemColors.Highlight;
-                                    treeView1.Nodes[0].ForeColor = System.Drawing.Color.White;
+                                    treeView1.Nodes[0].ForeColor = Color.White;
                                 }
                                 e1 = true;
                             }
@@ -268,7 +268,7 @@ namespace QuateRen
                                     treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex];
                                     recolorNode();
                                     treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].BackColor = SystemColors.Highlight;
-                                    treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].ForeColor = System.Drawing.Color.White;
+                                    treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].ForeColor = Color.White;
                                 }
 
                                 indexOfGroupSearch = item.GroupExamIndex;
@@ -303,7 +303,7 @@ namespace QuateRen
                                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                         recolorNode();
                                         treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
                                     }
 
                                     indexOfGroupSearch = item.GroupExamIndex;
@@ -357,7 +357,7 @@ namespace QuateRen
                                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                         recolorNode();
                                         treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
 
                                         indexOfGroupSearch = item.GroupExamIndex;
                                         indexOfQuestionSearch = item.Index;
@@ -396,7 +396,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
 
                                 indexOfGroupSearch = item.GroupExamIndex;
                                 indexOfQuestionSearch = item.Index;
@@ -429,7 +429,7 @@ namespace QuateRen
                                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                         recolorNode();
                                         treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
                                     }
 
                                     indexOfGroupSearch = item.GroupExamIndex;
@@ -465,7 +465,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
 
                                 indexOfGroupSearch = item.GroupExamIndex;
                                 indexOfQuestionSearch = item.Index;
@@ -496,7 +496,7 @@ namespace QuateRen
                                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                         recolorNode();
                                         treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
                                     }
 
                                     indexOfGroupSearch = item.GroupExamIndex;
@@ -532,7 +532,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
 
                                 indexOfGroupSearch = item.GroupExamIndex;
                                 indexOfQuestionSearch = item.Index;
@@ -597,14 +597,14 @@ namespace QuateRen
                             treeView1.SelectedNode = treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].Nodes[findBy_GroupExamIndex_And_Index.Index - 1];
                             recolorNode();
                             treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].Nodes[findBy_GroupExamIndex_And_Index.Index - 1].BackColor = SystemColors.Highlight;
-                            treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].Nodes[findBy_GroupExamIndex_And_Index.Index - 1].ForeColor = System.Drawing.Color.White;
+                            treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].Nodes[findBy_GroupExamIndex_And_Index.Index - 1].ForeColor = Color.White;
                         }
                         else
                         {
                             treeView1.SelectedNode = treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex];
                             recolorNode();
                             treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].BackColor = SystemColors.Highlight;
-                            treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].ForeColor = System.Drawing.Color.White;
+                            treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].ForeColor = Color.White;
                         }
                     }
                     else
@@ -613,7 +613,7 @@ namespace QuateRen
                         treeView1.SelectedNode = treeView1.Nodes[0];
                         recolorNode();
                         treeView1.Nodes[0].BackColor = SystemColors.Highlight;
-                        treeView1.Nodes[0].ForeColor = System.Drawing.Color.White;
+                        treeView1.Nodes[0].ForeColor = Color.White;
                     }
 
                     // When the find dialog is open, focus goes back to its text box after the

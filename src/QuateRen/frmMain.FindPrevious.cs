@@ -36,7 +36,7 @@ namespace QuateRen
                     searchContext.CurrentPosition = searchContext.ListIndex_AllFind[searchContext.Index_Detail];
                     switch (searchContext.Type)
                     {
-                        case Entity.SearchTypeEnum.Exam:
+                        case SearchTypeEnum.Exam:
                             if (formExam != null)
                                 formExam.Search(searchContext);
                             else
@@ -44,7 +44,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0];
                                 //Highlight tree node.
                                 recolorNode();
-                                treeView1.Nodes[0].BackColor = System.Drawing.SystemColors.Highlight;
+                                treeView1.Nodes[0].BackColor = SystemColors.Highlight;
                                 treeView1.Nodes[0].ForeColor = Color.White;
                             }
                             // An exam match clears the markers, so a later case-study or question
@@ -52,7 +52,7 @@ namespace QuateRen
                             indexOfGroupSearch = -1;
                             indexOfQuestionSearch = -1;
                             break;
-                        case Entity.SearchTypeEnum.CaseStudy:
+                        case SearchTypeEnum.CaseStudy:
                             // The open editor is reused only if it shows the same group and item
                             // as the last navigation. Otherwise the tree node is selected.
                             if (rtbCaseStudy != null && searchContext.GroupExamIndex == indexOfGroupSearch && searchContext.Index == indexOfQuestionSearch)
@@ -62,13 +62,13 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex];
                                 //Highlight tree node.
                                 recolorNode();
-                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].BackColor = System.Drawing.SystemColors.Highlight;
+                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].BackColor = SystemColors.Highlight;
                                 treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].ForeColor = Color.White;
                             }
                             indexOfGroupSearch = searchContext.GroupExamIndex;
                             indexOfQuestionSearch = searchContext.Index;
                             break;
-                        case Entity.SearchTypeEnum.MultipleChoice:
+                        case SearchTypeEnum.MultipleChoice:
                             if (formSearchMultipleChoice != null && searchContext.GroupExamIndex == indexOfGroupSearch && searchContext.Index == indexOfQuestionSearch)
                                 formSearchMultipleChoice.Search(searchContext);
                             else
@@ -78,13 +78,13 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1];
                                 //Highlight tree node.
                                 recolorNode();
-                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].BackColor = System.Drawing.SystemColors.Highlight;
+                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].BackColor = SystemColors.Highlight;
                                 treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = Color.White;
                             }
                             indexOfGroupSearch = searchContext.GroupExamIndex;
                             indexOfQuestionSearch = searchContext.Index;
                             break;
-                        case Entity.SearchTypeEnum.SelectAndPlace:
+                        case SearchTypeEnum.SelectAndPlace:
                             if (formSelectAndPlaceQuestion != null && searchContext.GroupExamIndex == indexOfGroupSearch && searchContext.Index == indexOfQuestionSearch)
                                 formSelectAndPlaceQuestion.Search(searchContext);
                             else
@@ -92,13 +92,13 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1];
                                 //Highlight tree node.
                                 recolorNode();
-                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].BackColor = System.Drawing.SystemColors.Highlight;
+                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].BackColor = SystemColors.Highlight;
                                 treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = Color.White;
                             }
                             indexOfGroupSearch = searchContext.GroupExamIndex;
                             indexOfQuestionSearch = searchContext.Index;
                             break;
-                        case Entity.SearchTypeEnum.HotArea:
+                        case SearchTypeEnum.HotArea:
                             if (formHotAreaQuestion != null && searchContext.GroupExamIndex == indexOfGroupSearch && searchContext.Index == indexOfQuestionSearch)
                                 formHotAreaQuestion.Search(searchContext);
                             else
@@ -106,7 +106,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1];
                                 //Highlight tree node.
                                 recolorNode();
-                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].BackColor = System.Drawing.SystemColors.Highlight;
+                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].BackColor = SystemColors.Highlight;
                                 treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = Color.White;
                             }
                             indexOfGroupSearch = searchContext.GroupExamIndex;
@@ -186,12 +186,12 @@ namespace QuateRen
                     // check Explain first, then (multiple choice only) the choices, then Content.
                     switch (current.Type)
                     {
-                        case Entity.SearchTypeEnum.Exam:
+                        case SearchTypeEnum.Exam:
                             {
                                 var resultTitle = Rtf2Html.AllIndexesOf(current.Content, text, rtbFindType); //Find title.
                                 if (resultTitle != null && resultTitle.Count > 0)
                                 {
-                                    searchContext.Type = Entity.SearchTypeEnum.Exam;
+                                    searchContext.Type = SearchTypeEnum.Exam;
                                     searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = current.GroupExamIndex;
                                     searchContext.Index = current.Index;
@@ -213,7 +213,7 @@ namespace QuateRen
                                     treeView1.SelectedNode = treeView1.Nodes[0];
                                     //Highlight tree node.
                                     recolorNode();
-                                    treeView1.Nodes[0].BackColor = System.Drawing.SystemColors.Highlight;
+                                    treeView1.Nodes[0].BackColor = SystemColors.Highlight;
                                     treeView1.Nodes[0].ForeColor = Color.White;
                                     indexOfGroupSearch = -1;
                                     indexOfQuestionSearch = -1;
@@ -221,12 +221,12 @@ namespace QuateRen
                                 }
                             }
                             break;
-                        case Entity.SearchTypeEnum.CaseStudy:
+                        case SearchTypeEnum.CaseStudy:
                             {
                                 var resultTitle = Rtf2Html.AllIndexesOf(current.Content, text, rtbFindType); //Find title.
                                 if (resultTitle != null && resultTitle.Count > 0)
                                 {
-                                    searchContext.Type = Entity.SearchTypeEnum.CaseStudy;
+                                    searchContext.Type = SearchTypeEnum.CaseStudy;
                                     searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = current.GroupExamIndex;
                                     searchContext.Index = current.Index;
@@ -247,7 +247,7 @@ namespace QuateRen
                                     treeView1.SelectedNode = treeView1.Nodes[0].Nodes[current.GroupExamIndex];
                                     //Highlight tree node.
                                     recolorNode();
-                                    treeView1.Nodes[0].Nodes[current.GroupExamIndex].BackColor = System.Drawing.SystemColors.Highlight;
+                                    treeView1.Nodes[0].Nodes[current.GroupExamIndex].BackColor = SystemColors.Highlight;
                                     treeView1.Nodes[0].Nodes[current.GroupExamIndex].ForeColor = Color.White;
                                     indexOfGroupSearch = current.GroupExamIndex;
                                     indexOfQuestionSearch = current.Index;
@@ -255,7 +255,7 @@ namespace QuateRen
                                 }
                             }
                             break;
-                        case Entity.SearchTypeEnum.MultipleChoice:
+                        case SearchTypeEnum.MultipleChoice:
                             {
                                 // TITLE means this entity has not been searched yet, so Explain is
                                 // checked first.
@@ -264,7 +264,7 @@ namespace QuateRen
                                     var result = Rtf2Html.AllIndexesOf(current.Explain, text, rtbFindType);
                                     if (result != null && result.Count > 0)
                                     {
-                                        searchContext.Type = Entity.SearchTypeEnum.MultipleChoice;
+                                        searchContext.Type = SearchTypeEnum.MultipleChoice;
                                         // EXPLAIN makes the next call rescan this entity past
                                         // Explain, starting with the choices.
                                         searchContext.FindDetail = FindDetailEnum.Explain;
@@ -283,7 +283,7 @@ namespace QuateRen
                                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1];
                                         //Highlight tree node.
                                         recolorNode();
-                                        treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = System.Drawing.SystemColors.Highlight;
+                                        treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = SystemColors.Highlight;
                                         treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].ForeColor = Color.White;
                                         indexOfGroupSearch = current.GroupExamIndex;
                                         indexOfQuestionSearch = current.Index;
@@ -333,7 +333,7 @@ namespace QuateRen
                                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1];
                                                 //Highlight tree node.
                                                 recolorNode();
-                                                treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = System.Drawing.SystemColors.Highlight;
+                                                treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = SystemColors.Highlight;
                                                 treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].ForeColor = Color.White;
                                                 indexOfGroupSearch = current.GroupExamIndex;
                                                 indexOfQuestionSearch = current.Index;
@@ -349,7 +349,7 @@ namespace QuateRen
                                 // entity.
                                 if (resultQuestion != null && resultQuestion.Count > 0)
                                 {
-                                    searchContext.Type = Entity.SearchTypeEnum.MultipleChoice;
+                                    searchContext.Type = SearchTypeEnum.MultipleChoice;
                                     searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = current.GroupExamIndex;
                                     searchContext.Index = current.Index;
@@ -371,7 +371,7 @@ namespace QuateRen
                                     treeView1.SelectedNode = treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1];
                                     //Highlight tree node.
                                     recolorNode();
-                                    treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = System.Drawing.SystemColors.Highlight;
+                                    treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = SystemColors.Highlight;
                                     treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].ForeColor = Color.White;
                                     indexOfGroupSearch = current.GroupExamIndex;
                                     indexOfQuestionSearch = current.Index;
@@ -387,14 +387,14 @@ namespace QuateRen
                                 }
                             }
                             break;
-                        case Entity.SearchTypeEnum.SelectAndPlace:
+                        case SearchTypeEnum.SelectAndPlace:
                             {
                                 if (searchContext.FindDetail == FindDetailEnum.None)
                                 {
                                     var result = Rtf2Html.AllIndexesOf(current.Explain, text, rtbFindType);
                                     if (result != null && result.Count > 0)
                                     {
-                                        searchContext.Type = Entity.SearchTypeEnum.SelectAndPlace;
+                                        searchContext.Type = SearchTypeEnum.SelectAndPlace;
                                         searchContext.FindDetail = FindDetailEnum.Explain;
                                         searchContext.GroupExamIndex = current.GroupExamIndex;
                                         searchContext.Index = current.Index;
@@ -411,7 +411,7 @@ namespace QuateRen
                                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1];
                                         //Highlight tree node.
                                         recolorNode();
-                                        treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = System.Drawing.SystemColors.Highlight;
+                                        treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = SystemColors.Highlight;
                                         treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].ForeColor = Color.White;
                                         indexOfGroupSearch = current.GroupExamIndex;
                                         indexOfQuestionSearch = current.Index;
@@ -422,7 +422,7 @@ namespace QuateRen
                                 var resultQuestion = Rtf2Html.AllIndexesOf(current.Content, text, rtbFindType);
                                 if (resultQuestion != null && resultQuestion.Count > 0)
                                 {
-                                    searchContext.Type = Entity.SearchTypeEnum.SelectAndPlace;
+                                    searchContext.Type = SearchTypeEnum.SelectAndPlace;
                                     searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = current.GroupExamIndex;
                                     searchContext.Index = current.Index;
@@ -443,7 +443,7 @@ namespace QuateRen
                                     treeView1.SelectedNode = treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1];
                                     //Highlight tree node.
                                     recolorNode();
-                                    treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = System.Drawing.SystemColors.Highlight;
+                                    treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = SystemColors.Highlight;
                                     treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].ForeColor = Color.White;
                                     indexOfGroupSearch = current.GroupExamIndex;
                                     indexOfQuestionSearch = current.Index;
@@ -456,14 +456,14 @@ namespace QuateRen
                                 }
                             }
                             break;
-                        case Entity.SearchTypeEnum.HotArea:
+                        case SearchTypeEnum.HotArea:
                             {
                                 if (searchContext.FindDetail == FindDetailEnum.None)
                                 {
                                     var result = Rtf2Html.AllIndexesOf(current.Explain, text, rtbFindType);
                                     if (result != null && result.Count > 0)
                                     {
-                                        searchContext.Type = Entity.SearchTypeEnum.HotArea;
+                                        searchContext.Type = SearchTypeEnum.HotArea;
                                         searchContext.FindDetail = FindDetailEnum.Explain;
                                         searchContext.GroupExamIndex = current.GroupExamIndex;
                                         searchContext.Index = current.Index;
@@ -480,7 +480,7 @@ namespace QuateRen
                                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1];
                                         //Highlight tree node.
                                         recolorNode();
-                                        treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = System.Drawing.SystemColors.Highlight;
+                                        treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = SystemColors.Highlight;
                                         treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].ForeColor = Color.White;
                                         indexOfGroupSearch = current.GroupExamIndex;
                                         indexOfQuestionSearch = current.Index;
@@ -491,7 +491,7 @@ namespace QuateRen
                                 var resultQuestion = Rtf2Html.AllIndexesOf(current.Content, text, rtbFindType);
                                 if (resultQuestion != null && resultQuestion.Count > 0)
                                 {
-                                    searchContext.Type = Entity.SearchTypeEnum.HotArea;
+                                    searchContext.Type = SearchTypeEnum.HotArea;
                                     searchContext.FindDetail = FindDetailEnum.Question;
                                     searchContext.GroupExamIndex = current.GroupExamIndex;
                                     searchContext.Index = current.Index;
@@ -512,7 +512,7 @@ namespace QuateRen
                                     treeView1.SelectedNode = treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1];
                                     //Highlight tree node.
                                     recolorNode();
-                                    treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = System.Drawing.SystemColors.Highlight;
+                                    treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].BackColor = SystemColors.Highlight;
                                     treeView1.Nodes[0].Nodes[current.GroupExamIndex].Nodes[current.Index - 1].ForeColor = Color.White;
                                     indexOfGroupSearch = current.GroupExamIndex;
                                     indexOfQuestionSearch = current.Index;
@@ -574,7 +574,7 @@ namespace QuateRen
                             treeView1.SelectedNode = treeView1.Nodes[0].Nodes[currentEntity.GroupExamIndex].Nodes[currentEntity.Index - 1];
                             //Highlight tree node.
                             recolorNode();
-                            treeView1.Nodes[0].Nodes[currentEntity.GroupExamIndex].Nodes[currentEntity.Index - 1].BackColor = System.Drawing.SystemColors.Highlight;
+                            treeView1.Nodes[0].Nodes[currentEntity.GroupExamIndex].Nodes[currentEntity.Index - 1].BackColor = SystemColors.Highlight;
                             treeView1.Nodes[0].Nodes[currentEntity.GroupExamIndex].Nodes[currentEntity.Index - 1].ForeColor = Color.White;
                         }
                         else
@@ -582,7 +582,7 @@ namespace QuateRen
                             treeView1.SelectedNode = treeView1.Nodes[0].Nodes[currentEntity.GroupExamIndex];
                             //Highlight tree node.
                             recolorNode();
-                            treeView1.Nodes[0].Nodes[currentEntity.GroupExamIndex].BackColor = System.Drawing.SystemColors.Highlight;
+                            treeView1.Nodes[0].Nodes[currentEntity.GroupExamIndex].BackColor = SystemColors.Highlight;
                             treeView1.Nodes[0].Nodes[currentEntity.GroupExamIndex].ForeColor = Color.White;
                         }
                     }
@@ -593,7 +593,7 @@ namespace QuateRen
                         treeView1.SelectedNode = treeView1.Nodes[0];
                         //Highlight tree node.
                         recolorNode();
-                        treeView1.Nodes[0].BackColor = System.Drawing.SystemColors.Highlight;
+                        treeView1.Nodes[0].BackColor = SystemColors.Highlight;
                         treeView1.Nodes[0].ForeColor = Color.White;
                     }
                     // Focus returns to the find box, so the user can change the text and search

@@ -452,7 +452,7 @@ namespace QuateRen
             {
                 // A non-empty oldGroupExamName is kept as is. Otherwise the name is "Exam " or
                 // "Case Study " followed by convertNumberToTextName of the next position.
-                var groupNameText = !string.IsNullOrEmpty(oldGroupExamName) ? oldGroupExamName : (examType == 0 ? "Exam " : "Case Study ") + QuateRen_Core.Utils.Utils.convertNumberToTextName(node.Nodes.Count + 1);
+                var groupNameText = !string.IsNullOrEmpty(oldGroupExamName) ? oldGroupExamName : (examType == 0 ? "Exam " : "Case Study ") + Utils.convertNumberToTextName(node.Nodes.Count + 1);
                 node.Nodes.Add(groupNameText);
                 node.Expand();
                 if (examType == 0)
@@ -868,7 +868,7 @@ namespace QuateRen
             {
                 mQuestion.Choices.RemoveAt(indexChoice);
                 mQuestion.NumberOfChoices = mQuestion.Choices.Count;
-                mQuestion.LastChoiceLetter = QuateRen_Core.Utils.Utils.convertNumberToTextName(mQuestion.NumberOfChoices);
+                mQuestion.LastChoiceLetter = Utils.convertNumberToTextName(mQuestion.NumberOfChoices);
                 // Pushes the new count and last letter to the property grid and the open question
                 // form, so all three agree.
                 ppt = (MultipleChoiceQuestion)propertyGrid1.SelectedObject;
@@ -903,7 +903,7 @@ namespace QuateRen
                 // index, in order.
                 foreach (var item in lstRemake)
                 {
-                    convertCorrectData += QuateRen_Core.Utils.Utils.convertNumberToTextName(item + 1);
+                    convertCorrectData += Utils.convertNumberToTextName(item + 1);
                 }
                 hadSaved = false;
                 return convertCorrectData;
@@ -920,7 +920,7 @@ namespace QuateRen
             // form as in deleteChoiceDelegate.
             mainQuestion.Choices.Add("");
             mainQuestion.NumberOfChoices = mainQuestion.Choices.Count;
-            mainQuestion.LastChoiceLetter = QuateRen_Core.Utils.Utils.convertNumberToTextName(mainQuestion.NumberOfChoices);
+            mainQuestion.LastChoiceLetter = Utils.convertNumberToTextName(mainQuestion.NumberOfChoices);
 
             ppt = (MultipleChoiceQuestion)propertyGrid1.SelectedObject;
             ppt.NumberOfChoices = mainQuestion.NumberOfChoices;

@@ -26,7 +26,7 @@ namespace QuateRen
         private void underLineStripButton_Click(object sender, EventArgs e)
         {
 
-            System.Drawing.Font currentFont = ((RichTextBox)lastControl).Font;
+            Font currentFont = ((RichTextBox)lastControl).Font;
             float newFontSize = currentFont.Size;
             try
             {
@@ -42,18 +42,18 @@ namespace QuateRen
 
                 if (((RichTextBox)lastControl).SelectedText == "")
                 {
-                    ((RichTextBox)lastControl).Font = new System.Drawing.Font(currentFont.FontFamily.Name, newFontSize, FontStyle.Regular);
+                    ((RichTextBox)lastControl).Font = new Font(currentFont.FontFamily.Name, newFontSize, FontStyle.Regular);
                 }
                 else
                 {
-                    System.Drawing.Font currentFontSelect = ((RichTextBox)lastControl).SelectionFont;
+                    Font currentFontSelect = ((RichTextBox)lastControl).SelectionFont;
 
                     if (currentFontSelect == null)
                     {
                         currentFontSelect = currentFont;
                     }
 
-                    ((RichTextBox)lastControl).SelectionFont = new System.Drawing.Font(currentFontSelect.FontFamily.Name, newFontSize, FontStyle.Regular);
+                    ((RichTextBox)lastControl).SelectionFont = new Font(currentFontSelect.FontFamily.Name, newFontSize, FontStyle.Regular);
                 }
             }
             else
@@ -66,18 +66,18 @@ namespace QuateRen
 
                 if (((RichTextBox)lastControl).SelectedText == "")
                 {
-                    ((RichTextBox)lastControl).Font = new System.Drawing.Font(currentFont.FontFamily.Name, newFontSize, FontStyle.Underline);
+                    ((RichTextBox)lastControl).Font = new Font(currentFont.FontFamily.Name, newFontSize, FontStyle.Underline);
                 }
                 else
                 {
-                    System.Drawing.Font currentFontSelect = ((RichTextBox)lastControl).SelectionFont;
+                    Font currentFontSelect = ((RichTextBox)lastControl).SelectionFont;
 
                     if (currentFontSelect == null)
                     {
                         currentFontSelect = currentFont;
                     }
 
-                    ((RichTextBox)lastControl).SelectionFont = new System.Drawing.Font(currentFontSelect.FontFamily.Name, newFontSize, FontStyle.Underline);
+                    ((RichTextBox)lastControl).SelectionFont = new Font(currentFontSelect.FontFamily.Name, newFontSize, FontStyle.Underline);
                 }
 
             }
@@ -90,7 +90,7 @@ namespace QuateRen
         private void quateRenOnTheWebToolStripMenuItem_Click(object sender, EventArgs e)
         {
             clickOutControl();
-            System.Diagnostics.Process.Start("https://www.examdesigner.example");
+            Process.Start("https://www.examdesigner.example");
         }
 
         private void licenseInformationToolStripMenuItem_Click(object sender, EventArgs e)
@@ -286,7 +286,7 @@ namespace QuateRen
                 rtb.AppendText("\n" + tmpNumber);
                 rtb.Select(rtb.TextLength - tmpNumberLength, tmpNumberLength);
                 rtb.SelectionAlignment = HorizontalAlignment.Right;
-                rtb.SelectionFont = new System.Drawing.Font(rtb.SelectionFont, System.Drawing.FontStyle.Underline);
+                rtb.SelectionFont = new Font(rtb.SelectionFont, FontStyle.Underline);
 
                 string tmpNumberA = ": " + exam.Number;
                 rtb.AppendText(tmpNumberA);
@@ -302,7 +302,7 @@ namespace QuateRen
                 rtb.AppendText("\n" + tmpPassingScore);
                 rtb.Select(rtb.TextLength - tmpPassingScoreLength, tmpPassingScoreLength);
                 rtb.SelectionAlignment = HorizontalAlignment.Right;
-                rtb.SelectionFont = new System.Drawing.Font(rtb.SelectionFont, System.Drawing.FontStyle.Underline);
+                rtb.SelectionFont = new Font(rtb.SelectionFont, FontStyle.Underline);
 
                 string tmpPassingScoreA = ": " + exam.PassingScore.ToString();
                 rtb.AppendText(tmpPassingScoreA);
@@ -318,7 +318,7 @@ namespace QuateRen
                 rtb.AppendText("\n" + tmpTimeLimit);
                 rtb.Select(rtb.TextLength - tmpTimeLimitLength, tmpTimeLimitLength);
                 rtb.SelectionAlignment = HorizontalAlignment.Right;
-                rtb.SelectionFont = new System.Drawing.Font(rtb.SelectionFont, System.Drawing.FontStyle.Underline);
+                rtb.SelectionFont = new Font(rtb.SelectionFont, FontStyle.Underline);
 
                 string tmpTimeLimitA = ": " + exam.TimeLimit.ToString();
                 rtb.AppendText(tmpTimeLimitA);
@@ -334,7 +334,7 @@ namespace QuateRen
                 rtb.AppendText("\n" + tmpFileVersion);
                 rtb.Select(rtb.TextLength - tmpFileVersionLength, tmpFileVersionLength);
                 rtb.SelectionAlignment = HorizontalAlignment.Right;
-                rtb.SelectionFont = new System.Drawing.Font(rtb.SelectionFont, System.Drawing.FontStyle.Underline);
+                rtb.SelectionFont = new Font(rtb.SelectionFont, FontStyle.Underline);
 
                 string tmpFileVersionA = ": " + exam.FileVersion;
                 rtb.AppendText(tmpFileVersionA);

@@ -431,7 +431,7 @@ namespace QuateRen
                     switch (x)
                     {
                         case SearchTypeEnum.Exam:
-                            var allIndexsExam = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsExam = Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsExam != null && allIndexsExam.Count > 0)
                             {
                                 // Matches are replaced from the last position back to the first,
@@ -452,7 +452,7 @@ namespace QuateRen
                             }
                             break;
                         case SearchTypeEnum.CaseStudy:
-                            var allIndexsCaseStudy = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsCaseStudy = Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsCaseStudy != null && allIndexsCaseStudy.Count > 0)
                             {
                                 for (int ii = allIndexsCaseStudy.Count - 1; ii >= 0; ii--)
@@ -463,7 +463,7 @@ namespace QuateRen
                             }
                             break;
                         case SearchTypeEnum.MultipleChoice:
-                            var allIndexsMultipleChoice = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsMultipleChoice = Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsMultipleChoice != null && allIndexsMultipleChoice.Count > 0)
                             {
                                 for (int ii = allIndexsMultipleChoice.Count - 1; ii >= 0; ii--)
@@ -483,7 +483,7 @@ namespace QuateRen
                             {
                                 for (int ic = 0; ic < entity.Choices.Count; ic++)
                                 {
-                                    var allIndexsChoice = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Choices[ic], text, rtbFindType);
+                                    var allIndexsChoice = Rtf2Html.AllIndexesOf(entity.Choices[ic], text, rtbFindType);
                                     if (allIndexsChoice != null && allIndexsChoice.Count > 0)
                                     {
                                         for (int ii = allIndexsChoice.Count - 1; ii >= 0; ii--)
@@ -495,7 +495,7 @@ namespace QuateRen
                                 }
                             }
                             #endregion
-                            var allIndexesExplain = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
+                            var allIndexesExplain = Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
                             if (allIndexesExplain != null && allIndexesExplain.Count > 0)
                             {
                                 for (int ii = allIndexesExplain.Count - 1; ii >= 0; ii--)
@@ -506,7 +506,7 @@ namespace QuateRen
                             }
                             break;
                         case SearchTypeEnum.SelectAndPlace:
-                            var allIndexsSelectAndPlace = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsSelectAndPlace = Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsSelectAndPlace != null && allIndexsSelectAndPlace.Count > 0)
                             {
                                 for (int ii = allIndexsSelectAndPlace.Count - 1; ii >= 0; ii--)
@@ -516,7 +516,7 @@ namespace QuateRen
                                 index_select = i;
                             }
 
-                            var allIndexesExplain_SuS = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
+                            var allIndexesExplain_SuS = Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
                             if (allIndexesExplain_SuS != null && allIndexesExplain_SuS.Count > 0)
                             {
                                 for (int ii = allIndexesExplain_SuS.Count - 1; ii >= 0; ii--)
@@ -527,7 +527,7 @@ namespace QuateRen
                             }
                             break;
                         case SearchTypeEnum.HotArea:
-                            var allIndexsHotArea = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsHotArea = Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsHotArea != null && allIndexsHotArea.Count > 0)
                             {
                                 for (int ii = allIndexsHotArea.Count - 1; ii >= 0; ii--)
@@ -537,7 +537,7 @@ namespace QuateRen
                                 index_select = i;
                             }
 
-                            var allIndexesExplain_HoA = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
+                            var allIndexesExplain_HoA = Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
                             if (allIndexesExplain_HoA != null && allIndexesExplain_HoA.Count > 0)
                             {
                                 for (int ii = allIndexesExplain_HoA.Count - 1; ii >= 0; ii--)
@@ -628,9 +628,9 @@ namespace QuateRen
                 findDown_ReplaceAll(text, replaceText, rtbFindType);
 
                 // A new topmost form as owner keeps the message box in front of other windows.
-                using (System.Windows.Forms.Form owner = new System.Windows.Forms.Form(){ TopMost = true })
+                using (Form owner = new Form(){ TopMost = true })
                 {
-                    System.Windows.Forms.MessageBox.Show(owner, "Replace All Success", Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(owner, "Replace All Success", Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
 
                 difference_text_length = 0;

@@ -79,7 +79,7 @@ namespace QuateRen {
                     // handler returns before the label and menu states are updated.
                     Exam examClone = exam.Clone() as Exam;
                     if (examClone == null) {
-                        MessageBox.Show("Memory is overloaded, please try again.", TaldenexGo_Libs.Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show("Memory is overloaded, please try again.", Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                     this.exam = examClone;

@@ -65,7 +65,7 @@ namespace QuateRen
         private bool hadSaved;
         private string configPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TaldenexGo\\converter\\config.txt");
         private ConverterConfig config = new ConverterConfig();
-        private int widthA4_A3 = width_A4 - (2 * (int)DevExpress.Office.Utils.Units.PixelsToDocumentsF(20, 96));
+        private int widthA4_A3 = width_A4 - (2 * (int)Units.PixelsToDocumentsF(20, 96));
         private string htmlAll = string.Empty;
         private string page_a4 = " body {width: " + width_A4 + "px;} ";
         private bool isNotFound = false;
