@@ -240,7 +240,7 @@ namespace QuateRen
             // Every block below uses this pattern to add content.
             rtbBuffer.Select(rtbBuffer.TextLength, 0);
             rtbBuffer.SelectedRtf = rtbBuffer2.Rtf;
-            all = rtbBuffer.Rtf.ToString();
+            all = rtbBuffer.Rtf;
             // Inserts a page break before the document's final closing brace, so the questions
             // always start on a new page after the description. Reassigning Rtf reloads the edited
             // document.
@@ -656,7 +656,7 @@ namespace QuateRen
                 // forward instead of creating a second.
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form.Name.ToString() == "frmFind")
+                    if (form.Name == "frmFind")
                     {
                         form.Activate();
                         return;

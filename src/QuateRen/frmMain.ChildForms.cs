@@ -643,11 +643,11 @@ namespace QuateRen
                 for (int i = fc.Count - 1; i >= 0; i--)
                 {
                     Form frm = fc[i];
-                    if (frm.Name.ToString() == "frmReplace")
+                    if (frm.Name == "frmReplace")
                     {
                         frm.Close();
                     }
-                    if (frm.Name.ToString() == "frmFind")
+                    if (frm.Name == "frmFind")
                     {
                         frm.Close();
                     }

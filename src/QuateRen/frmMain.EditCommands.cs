@@ -135,7 +135,7 @@ namespace QuateRen
                         ppt.LastChoiceLetter = QuateRen_Core.Utils.Utils.convertNumberToTextName(newValue);
                         // Reassigning the selected object makes the grid read ppt again, so both
                         // the count and the letter show the new value.
-                        propertyGrid1.SelectedObject = (object)ppt;
+                        propertyGrid1.SelectedObject = ppt;
                         // Mono ignores the same object set again; Refresh makes the grid read it.
                         propertyGrid1.Refresh();
                     }
@@ -184,7 +184,7 @@ namespace QuateRen
                             file = f.file;
                         }
                         hotAreaPpt.BackgroundImage = file == null ? "(Empty) " : "(Image) ";
-                        propertyGrid1.SelectedObject = (object)hotAreaPpt;
+                        propertyGrid1.SelectedObject = hotAreaPpt;
                     }
 
                 }
@@ -208,7 +208,7 @@ namespace QuateRen
                             file = f.file;
                         }
                         selectPpt.BackgroundImage = file == null ? "(Empty) " : "(Image) ";
-                        propertyGrid1.SelectedObject = (object)selectPpt;
+                        propertyGrid1.SelectedObject = selectPpt;
                     }
 
                 }
@@ -699,7 +699,7 @@ namespace QuateRen
                             ((frmHotAreaQuestion)f).setImage(image, true);
                             QuateRen_Core.Models.HotAreaQuestion spg = (QuateRen_Core.Models.HotAreaQuestion)propertyGrid1.SelectedObject;
                             spg.BackgroundImage = "(Image) ";
-                            propertyGrid1.SelectedObject = (object)spg;
+                            propertyGrid1.SelectedObject = spg;
                         }
                         if (f.Name == "frmSelectAndPlaceQuestion")
                         {
@@ -707,7 +707,7 @@ namespace QuateRen
                             ((frmSelectAndPlaceQuestion)f).setImage(image, true);
                             QuateRen_Core.Models.SelectAndPlaceQuestion spg = (QuateRen_Core.Models.SelectAndPlaceQuestion)propertyGrid1.SelectedObject;
                             spg.BackgroundImage = "(Image) ";
-                            propertyGrid1.SelectedObject = (object)spg;
+                            propertyGrid1.SelectedObject = spg;
                         }
 
                     }

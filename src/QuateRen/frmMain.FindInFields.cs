@@ -1190,7 +1190,7 @@ namespace QuateRen
             // of opening a second one.
             foreach (Form activeForm in Application.OpenForms)
             {
-                if (activeForm.Name.ToString() == "frmReplace")
+                if (activeForm.Name == "frmReplace")
                 {
                     activeForm.Activate();
                     return;

@@ -514,12 +514,12 @@ namespace QuateRen
                         // on first use.
                         if (exam.ChildExams[node.Index].Questions != null)
                         {
-                            exam.ChildExams[node.Index].Questions.Add((BaseQuestion)question_type_1);
+                            exam.ChildExams[node.Index].Questions.Add(question_type_1);
                         }
                         else
                         {
                             List<BaseQuestion> qts = new List<BaseQuestion>();
-                            qts.Add((BaseQuestion)question_type_1);
+                            qts.Add(question_type_1);
                             exam.ChildExams[node.Index].Questions = qts;
                         }
 
@@ -530,12 +530,12 @@ namespace QuateRen
                         question_type_4.Complexity = 5;
                         if (exam.ChildExams[node.Index].Questions != null)
                         {
-                            exam.ChildExams[node.Index].Questions.Add((BaseQuestion)question_type_4);
+                            exam.ChildExams[node.Index].Questions.Add(question_type_4);
                         }
                         else
                         {
                             List<BaseQuestion> qts = new List<BaseQuestion>();
-                            qts.Add((BaseQuestion)question_type_4);
+                            qts.Add(question_type_4);
                             exam.ChildExams[node.Index].Questions = qts;
                         }
                         break;
@@ -545,12 +545,12 @@ namespace QuateRen
                         question_type_10.Complexity = 5;
                         if (exam.ChildExams[node.Index].Questions != null)
                         {
-                            exam.ChildExams[node.Index].Questions.Add((BaseQuestion)question_type_10);
+                            exam.ChildExams[node.Index].Questions.Add(question_type_10);
                         }
                         else
                         {
                             List<BaseQuestion> qts = new List<BaseQuestion>();
-                            qts.Add((BaseQuestion)question_type_10);
+                            qts.Add(question_type_10);
                             exam.ChildExams[node.Index].Questions = qts;
                         }
                         break;

@@ -340,7 +340,7 @@ namespace QuateRen
                 case TaldenexGo_Libs.Entity.SearchTypeEnum.MultipleChoice:
                     {
                         // Index is 1-based here, while GroupExamIndex is used as 0-based.
-                        BaseQuestion model = (BaseQuestion)exam.ChildExams[_searchEntity.GroupExamIndex].Questions[_searchEntity.Index - 1];
+                        BaseQuestion model = exam.ChildExams[_searchEntity.GroupExamIndex].Questions[_searchEntity.Index - 1];
                         _searchEntity.Content = ConvertToText(model.Question);
                         _searchEntity.Explain = ConvertToText(model.ExplanationReference);
 
@@ -361,14 +361,14 @@ namespace QuateRen
                     break;
                 case TaldenexGo_Libs.Entity.SearchTypeEnum.SelectAndPlace:
                     {
-                        BaseQuestion model = (BaseQuestion)exam.ChildExams[_searchEntity.GroupExamIndex].Questions[_searchEntity.Index - 1];
+                        BaseQuestion model = exam.ChildExams[_searchEntity.GroupExamIndex].Questions[_searchEntity.Index - 1];
                         _searchEntity.Content = ConvertToText(model.Question);
                         _searchEntity.Explain = ConvertToText(model.ExplanationReference);
                     }
                     break;
                 case TaldenexGo_Libs.Entity.SearchTypeEnum.HotArea:
                     {
-                        BaseQuestion model = (BaseQuestion)exam.ChildExams[_searchEntity.GroupExamIndex].Questions[_searchEntity.Index - 1];
+                        BaseQuestion model = exam.ChildExams[_searchEntity.GroupExamIndex].Questions[_searchEntity.Index - 1];
                         _searchEntity.Content = ConvertToText(model.Question);
                         _searchEntity.Explain = ConvertToText(model.ExplanationReference);
                     }

@@ -138,7 +138,7 @@ namespace QuateRen {
                             selectPpt.DragType = selectAndPlaceQuestion.DragType;
                             // The grid shows only a placeholder word for the image, never the
                             // image data. The trailing space is part of the shown value.
-                            selectPpt.BackgroundImage = selectAndPlaceQuestion.BackgroundImage != null && !selectAndPlaceQuestion.BackgroundImage.ToString().Equals("") ? "(Image) " : "(Empty) ";
+                            selectPpt.BackgroundImage = selectAndPlaceQuestion.BackgroundImage != null && !selectAndPlaceQuestion.BackgroundImage.Equals("") ? "(Image) " : "(Empty) ";
                             this.propertyGrid1.SelectedObject = this.selectPpt;
 
                             if (f != null && f is frmSelectAndPlaceQuestion && splitContainer1.Panel2.Controls.Contains(f)) {
@@ -166,7 +166,7 @@ namespace QuateRen {
                             hotAreaPpt.Sections = lstSection;
                             hotAreaPpt.Section = hotAreaQuestion.Section;
                             hotAreaPpt.Complexity = hotAreaQuestion.Complexity;
-                            hotAreaPpt.BackgroundImage = hotAreaQuestion.BackgroundImage != null && !hotAreaQuestion.BackgroundImage.ToString().Equals("") ? "(Image) " : "(Empty) ";
+                            hotAreaPpt.BackgroundImage = hotAreaQuestion.BackgroundImage != null && !hotAreaQuestion.BackgroundImage.Equals("") ? "(Image) " : "(Empty) ";
                             this.propertyGrid1.SelectedObject = this.hotAreaPpt;
 
                             if (f != null && f is frmHotAreaQuestion && splitContainer1.Panel2.Controls.Contains(f)) {
