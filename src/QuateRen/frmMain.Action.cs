@@ -246,8 +246,7 @@ namespace QuateRen
             // document.
             int lastBrace = all.LastIndexOf("}");
             string insertStr = "\\page\\par\r\n";
-            string newStr = all.Insert(lastBrace, insertStr);
-            rtbBuffer.Rtf = newStr;
+            rtbBuffer.Rtf = all.Insert(lastBrace, insertStr);
             rtbBuffer.SelectAll();
 
             for (int i = 0; i < ex.ChildExams.Count; i++)

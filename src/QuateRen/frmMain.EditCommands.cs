@@ -858,8 +858,7 @@ namespace QuateRen
             foreach (TreeNode childNode in node.Nodes)
             {
                 string questonType = exam.ChildExams[childNode.Parent.Index].Questions[childNode.Index].QuestionType.ToString();
-                string type = "Question " + (1 + count++) + generateName(questonType);
-                childNode.Text = type;
+                childNode.Text = "Question " + (1 + count++) + generateName(questonType);
                 hadSaved = false;
             }
         }

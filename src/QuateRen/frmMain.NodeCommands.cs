@@ -402,8 +402,7 @@ namespace QuateRen
                         {
                             // For the second question of an exam that now holds six, the label
                             // ends in "Question 2/6".
-                            string text = exam.ChildExams[parIndex].Name + " - Question " + (selected.Index + 1) + "/" + exam.ChildExams[parIndex].Questions.Count;
-                            labelCurrentNode.Text = text;
+                            labelCurrentNode.Text = exam.ChildExams[parIndex].Name + " - Question " + (selected.Index + 1) + "/" + exam.ChildExams[parIndex].Questions.Count;
                         }
                     }
                 }

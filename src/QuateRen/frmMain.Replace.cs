@@ -166,10 +166,9 @@ namespace QuateRen
                 int count = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices.Count;
                 for (int j = 0; j < count; j++)
                 {
-                    int num2 = j;
                     if (num <= j)
                     {
-                        string text2 = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[num2];
+                        string text2 = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[j];
                         // Empty strings and RTF without visible text are skipped and stay
                         // unchanged.
                         if (!(text2 == ""))
@@ -178,14 +177,14 @@ namespace QuateRen
                             richTextBox.Rtf = text2;
                             if (richTextBox.Text.Length != 0)
                             {
-                                richTextBox.Rtf = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[num2];
+                                richTextBox.Rtf = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[j];
                                 if (richTextBox.Find(text) > -1)
                                 {
                                     lastExamFound = childExamIndex;
                                     lastQuestionFound = questionIndex;
                                 }
                                 richTextBox.Text = richTextBox.Text.Replace(text, replaceText);
-                                ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[num2] = richTextBox.Rtf;
+                                ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[j] = richTextBox.Rtf;
                             }
                             richTextBox.Dispose();
                         }
@@ -427,8 +426,7 @@ namespace QuateRen
                     // entity is passed by ref and may be reassigned, while listSearchEntiy[i]
                     // still holds the original object.
                     GetSearchEntity(ref entity);
-                    var x = entity.Type;
-                    switch (x)
+                    switch (entity.Type)
                     {
                         case SearchTypeEnum.Exam:
                             var allIndexsExam = Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
