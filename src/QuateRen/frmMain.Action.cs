@@ -270,7 +270,7 @@ namespace QuateRen
                 rtbBuffer.SelectedRtf = rtbBuffer2.Rtf;
 
                 // Only groups with Type 1 have their Description printed under the name.
-                if (cex.Type == 1)
+                if (cex.Type == Constants.ExamGroupType.Parent)
                 {
                     rtbBuffer2.Rtf = cex.Description;
                     rtbBuffer.Select(rtbBuffer.TextLength, 0);

@@ -428,7 +428,7 @@ namespace QuateRen
                             createNewExamNode(selectedNode, 0);
                             break;
                         case 1:
-                            createNewExamNode(selectedNode, 0, 1);
+                            createNewExamNode(selectedNode, 0, Constants.ExamGroupType.Parent);
                             break;
                     }
                     break;

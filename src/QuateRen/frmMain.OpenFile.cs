@@ -999,11 +999,11 @@ namespace QuateRen
                     break;
                 case 1:
                     TreeNode tree = selectedNode.Parent;
-                    createNewExamNode(tree, 0, 1, "");
+                    createNewExamNode(tree, 0, Constants.ExamGroupType.Parent, "");
                     break;
                 case 2:
                     TreeNode tree1 = selectedNode.Parent.Parent;
-                    createNewExamNode(tree1, 0, 1, "");
+                    createNewExamNode(tree1, 0, Constants.ExamGroupType.Parent, "");
                     break;
             }
         }

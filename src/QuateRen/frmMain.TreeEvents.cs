@@ -668,7 +668,7 @@ namespace QuateRen {
         private void changeExamGroupCallbackFn(int index, string description) {
             // Only groups whose Type is 1 take a description; the others are left unchanged. The
             // index must be within ChildExams.
-            if (exam != null && exam.ChildExams[index] != null && exam.ChildExams[index].Type == 1) {
+            if (exam != null && exam.ChildExams[index] != null && exam.ChildExams[index].Type == Constants.ExamGroupType.Parent) {
                 exam.ChildExams[index].Description = description;
             }
         }
