@@ -151,14 +151,14 @@ namespace QuateRen
                             // 0.
                             int reachedIndex = (selectedNode.Index - 1) < 0 ? 0 : selectedNode.Index - 1;
                             int reachedQuestionIndex = exam.ChildExams[reachedIndex].Questions.Count;
-                            getText(text, selectedNode.Index - 1, reachedQuestionIndex - 1, rtbFindType, isFindDown);
+                            findFromQuestion(text, selectedNode.Index - 1, reachedQuestionIndex - 1, rtbFindType, isFindDown);
                         }
                         else
                         {
                             // Backward from a question starts at the previous question, e.g.
                             // question 3 starts at question 2. Question 0 stays at 0.
                             int index = (selectedNode.Index - 1) < 0 ? 0 : selectedNode.Index - 1;
-                            getText(text, selectedNode.Parent.Index, index, rtbFindType, isFindDown);
+                            findFromQuestion(text, selectedNode.Parent.Index, index, rtbFindType, isFindDown);
                         }
                     }
                     else
@@ -207,7 +207,7 @@ namespace QuateRen
 
                             if (index < 0)
                             {
-                                getText(text, 0, 0, rtbFindType, isFindDown);
+                                findFromQuestion(text, 0, 0, rtbFindType, isFindDown);
                             }
                             else
                             {
@@ -226,13 +226,13 @@ namespace QuateRen
                                 isCreateNewQuestion = false;
                                 return;
                             }
-                            getText(text, selectedNode.Index, 0, rtbFindType, isFindDown);
+                            findFromQuestion(text, selectedNode.Index, 0, rtbFindType, isFindDown);
                         }
                         else
                         {
                             // The current question is passed, not the next one, because findDown
                             // starts past the current offset.
-                            getText(text, selectedNode.Parent.Index, selectedNode.Index, rtbFindType, isFindDown);
+                            findFromQuestion(text, selectedNode.Parent.Index, selectedNode.Index, rtbFindType, isFindDown);
                         }
                     }
                 }
@@ -294,7 +294,7 @@ namespace QuateRen
                         }
                         else if (selectedNode.Level == 2)
                         {
-                            getText(text, selectedNode.Parent.Index, selectedNode.Index, rtbFindType, isFindDown);
+                            findFromQuestion(text, selectedNode.Parent.Index, selectedNode.Index, rtbFindType, isFindDown);
                         }
                     }
                     else
@@ -322,7 +322,7 @@ namespace QuateRen
                             if (index < 0 || index == 0 && lastFindIndexTmp != 0 || (index + text.Length == lastFindIndexTmp))
                             {
                                 lastFindIndex = 0;
-                                getText(text, 0, 0, rtbFindType, isFindDown);
+                                findFromQuestion(text, 0, 0, rtbFindType, isFindDown);
                             }
                             else
                             {
@@ -337,7 +337,7 @@ namespace QuateRen
                         }
                         else if (selectedNode.Level == 2)
                         {
-                            getText(text, selectedNode.Parent.Index, selectedNode.Index, rtbFindType, isFindDown);
+                            findFromQuestion(text, selectedNode.Parent.Index, selectedNode.Index, rtbFindType, isFindDown);
                         }
                     }
 
@@ -353,7 +353,7 @@ namespace QuateRen
             
         }
 
-        private void getText(string text, int childExamIndex, int questionIndex, RichTextBoxFinds rtbFindType, bool isFindDown)
+        private void findFromQuestion(string text, int childExamIndex, int questionIndex, RichTextBoxFinds rtbFindType, bool isFindDown)
         {
             if (isFindDown)
             {

@@ -190,10 +190,10 @@ namespace QuateRen
                     };
                 }
 
-                // e1 is set only by hits that leave the loop with break. Choice and explanation
+                // isFound is set only by hits that leave the loop with break. Choice and explanation
                 // hits return from the method instead. So the not-found block runs only when no
                 // entry from the start position onward matched.
-                bool e1 = false;
+                bool isFound = false;
                 for (int k = _Start_IndexOfListSearchEntity; k < listSearchEntiy.Count; k++)
                 {
                     SearchEntity item = listSearchEntiy[k];
@@ -240,7 +240,7 @@ namespace QuateRen
                                     treeView1.Nodes[0].BackColor = SystemColors.Highlight;
                                     treeView1.Nodes[0].ForeColor = Color.White;
                                 }
-                                e1 = true;
+                                isFound = true;
                             }
                             else break;
                             break;
@@ -273,7 +273,7 @@ namespace QuateRen
 
                                 indexOfGroupSearch = item.GroupExamIndex;
                                 indexOfQuestionSearch = item.Index;
-                                e1 = true;
+                                isFound = true;
                             }
                             else break;
                             break;
@@ -308,7 +308,7 @@ namespace QuateRen
 
                                     indexOfGroupSearch = item.GroupExamIndex;
                                     indexOfQuestionSearch = item.Index;
-                                    e1 = true;
+                                    isFound = true;
                                     break;
                                 }
                             }
@@ -434,7 +434,7 @@ namespace QuateRen
 
                                     indexOfGroupSearch = item.GroupExamIndex;
                                     indexOfQuestionSearch = item.Index;
-                                    e1 = true;
+                                    isFound = true;
                                     break;
                                 }
                             }
@@ -501,7 +501,7 @@ namespace QuateRen
 
                                     indexOfGroupSearch = item.GroupExamIndex;
                                     indexOfQuestionSearch = item.Index;
-                                    e1 = true;
+                                    isFound = true;
                                     break;
                                 }
                             }
@@ -546,13 +546,13 @@ namespace QuateRen
                     }
                     // A content hit ends the loop here. A question with no hit falls through to
                     // the next entry, which gets a fresh context because oldIndex differs.
-                    if (e1) break;
+                    if (isFound) break;
                 }
 
                 // Nothing more matched from the start position onward. The context is re-anchored
                 // on the node now selected in the tree, so the next call searches again from that
                 // entry.
-                if (!e1)
+                if (!isFound)
                 {
                     showNotFoundMessage(text);
 

@@ -153,12 +153,12 @@ namespace QuateRen
             // Choices are left alone when the search started from the explanation.
             if (currentQuestion.QuestionType == BaseQuestion.QuestionTypeEnum.MultipleChoice && this.lastFindControl != "explain")
             {
-                int num = -1;
-                // An answer box named "txtAnswer-N" starts the choice scan at N. Otherwise num
-                // stays -1 and every choice is checked.
+                int previousChoice = -1;
+                // An answer box named "txtAnswer-N" starts the choice scan at N. Otherwise
+                // previousChoice stays -1 and every choice is checked.
                 if (this.rtbShift.Name.Contains("txtAnswer"))
                 {
-                    num = int.Parse(this.rtbShift.Name.Split(new char[]
+                    previousChoice = int.Parse(this.rtbShift.Name.Split(new char[]
                     {
                         '-'
                     })[1]);
@@ -166,15 +166,15 @@ namespace QuateRen
                 int count = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices.Count;
                 for (int j = 0; j < count; j++)
                 {
-                    if (num <= j)
+                    if (previousChoice <= j)
                     {
-                        string text2 = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[j];
+                        string choice = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[j];
                         // Empty strings and RTF without visible text are skipped and stay
                         // unchanged.
-                        if (!(text2 == ""))
+                        if (choice != "")
                         {
                             RichTextBox richTextBox = new RichTextBox();
-                            richTextBox.Rtf = text2;
+                            richTextBox.Rtf = choice;
                             if (richTextBox.Text.Length != 0)
                             {
                                 richTextBox.Rtf = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[j];

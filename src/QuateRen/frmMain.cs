@@ -415,16 +415,16 @@ namespace QuateRen
             {
                 this.clickOutControl();
                 //save before open exam
-                var a = "";
+                var fileName = "";
                 if (filePath != null && filePath != "")
                 {
-                    a = filePath;
+                    fileName = filePath;
                 }
                 else
                 {
-                    a = "Exam1.taldenex";
+                    fileName = "Exam1.taldenex";
                 }
-                var result = MessageBox.Show("Save changes to " + a + "?", Constants.DesignerTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
+                var result = MessageBox.Show("Save changes to " + fileName + "?", Constants.DesignerTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
                 if (result == DialogResult.Cancel)
                 {
                     return;
