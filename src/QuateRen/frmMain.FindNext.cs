@@ -130,9 +130,9 @@ namespace QuateRen
                 }
                 else
                 {
-                    // Exam text and case studies have a single searchable field, so OTHER sends
-                    // the next pass to the following entry. Question types keep CONTENT, CHOICE or
-                    // ANSWER here so the resume rule below can continue inside the same question.
+                    // Exam text and case studies have a single searchable field, so None sends
+                    // the next pass to the following entry. Question types keep Question, Choice or
+                    // Explain here so the resume rule below can continue inside the same question.
                     if (searchContext.Type == SearchTypeEnum.Exam || searchContext.Type == SearchTypeEnum.CaseStudy)
                         searchContext.FindDetail = FindDetailEnum.None;
                 }
@@ -171,8 +171,8 @@ namespace QuateRen
                 int _Start_IndexOfListSearchEntity = searchContext.IndexOfListSearchEntity + 1;
                 // When a question's content or one of its choices has just matched, the search
                 // resumes at that same entry. Its remaining choices and its explanation are then
-                // searched before the next entry. After an explanation hit (ANSWER) or with an
-                // OTHER context, the search moves on to the next entry with a fresh context.
+                // searched before the next entry. After an explanation hit (Explain) or with a
+                // None context, the search moves on to the next entry with a fresh context.
                 if (searchContext.IndexOfListSearchEntity >= 0 &&
                     (searchContext.FindDetail == FindDetailEnum.Question || searchContext.FindDetail == FindDetailEnum.Choice))
                 {
@@ -279,7 +279,7 @@ namespace QuateRen
                             break;
                         case SearchTypeEnum.MultipleChoice:
                             // Question content is searched only on a fresh entry. After a content
-                            // hit FindDetail is CONTENT, and the next call goes straight to the
+                            // hit FindDetail is Question, and the next call goes straight to the
                             // choices.
                             if (searchContext.FindDetail == FindDetailEnum.None)
                             {
@@ -312,7 +312,7 @@ namespace QuateRen
                                     break;
                                 }
                             }
-                            // With FindDetail CHOICE, choices are searched only while at least one
+                            // With FindDetail Choice, choices are searched only while at least one
                             // remains after Index_Choice. After the last choice, the search falls
                             // through to the explanation.
                             if (item.Choices != null && item.Choices.Count > 0 &&
@@ -365,7 +365,7 @@ namespace QuateRen
                                     }
                                 }
                             }
-                            // The explanation is searched last. Its hit sets ANSWER, which sends
+                            // The explanation is searched last. Its hit sets Explain, which sends
                             // the next call on to the following entry once these matches are used
                             // up.
                             List<int> allIndexesOf_Content_MP3 = Rtf2Html.AllIndexesOf(item.Explain, text, rtbFindType);
@@ -402,7 +402,7 @@ namespace QuateRen
                                 indexOfQuestionSearch = item.Index;
                                 return;
                             }
-                            // No field of this question matched. Returning to OTHER means the next
+                            // No field of this question matched. Returning to None means the next
                             // entry is searched from its content.
                             searchContext.FindDetail = FindDetailEnum.None;
                             break;
@@ -580,7 +580,7 @@ namespace QuateRen
                     if (findBy_GroupExamIndex_And_Index != null)
                     {
                         // Position minus one, so the following call starts at this entry itself,
-                        // with FindDetail OTHER so its content is searched first.
+                        // with FindDetail None so its content is searched first.
                         searchContext = new SearchContext
                         {
                             Type = findBy_GroupExamIndex_And_Index.Type,

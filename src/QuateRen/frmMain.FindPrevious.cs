@@ -146,7 +146,7 @@ namespace QuateRen
             {
                 // By default the scan resumes at the entity before the last match.
                 int stepFor = searchContext.IndexOfListSearchEntity - 1;
-                // After an EXPLAIN or CHOICE match the same entity is scanned again to reach its
+                // After an Explain or Choice match the same entity is scanned again to reach its
                 // remaining fields. A negative position goes to the else branch and gives
                 // stepFor < 0. The loop then never runs and the call reports not found.
                 if (searchContext.IndexOfListSearchEntity >= 0 && (searchContext.FindDetail == FindDetailEnum.Explain || searchContext.FindDetail == FindDetailEnum.Choice))
@@ -174,7 +174,7 @@ namespace QuateRen
                         GetSearchEntity(ref current);
                         oldIndex = j;
 
-                        // A new entity always starts from TITLE, so all its fields are searched.
+                        // A new entity always starts from None, so all its fields are searched.
                         searchContext = new SearchContext();
                         searchContext.FindDetail = FindDetailEnum.None;
                         searchContext.Index_Choice = -1;
@@ -257,7 +257,7 @@ namespace QuateRen
                             break;
                         case SearchTypeEnum.MultipleChoice:
                             {
-                                // TITLE means this entity has not been searched yet, so Explain is
+                                // None means this entity has not been searched yet, so Explain is
                                 // checked first.
                                 if (searchContext.FindDetail == FindDetailEnum.None)
                                 {
@@ -265,7 +265,7 @@ namespace QuateRen
                                     if (result != null && result.Count > 0)
                                     {
                                         searchContext.Type = SearchTypeEnum.MultipleChoice;
-                                        // EXPLAIN makes the next call rescan this entity past
+                                        // Explain makes the next call rescan this entity past
                                         // Explain, starting with the choices.
                                         searchContext.FindDetail = FindDetailEnum.Explain;
                                         searchContext.GroupExamIndex = current.GroupExamIndex;
@@ -345,7 +345,7 @@ namespace QuateRen
                                 //Search in question content.
                                 var resultQuestion = Rtf2Html.AllIndexesOf(current.Content, text, rtbFindType);
                                 // Content is the last field of a question. A match here sets
-                                // CONTENT, so the next call resets and moves to the previous
+                                // Question, so the next call resets and moves to the previous
                                 // entity.
                                 if (resultQuestion != null && resultQuestion.Count > 0)
                                 {
