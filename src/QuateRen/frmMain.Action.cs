@@ -240,14 +240,13 @@ namespace QuateRen
             // Every block below uses this pattern to add content.
             rtbBuffer.Select(rtbBuffer.TextLength, 0);
             rtbBuffer.SelectedRtf = rtbBuffer2.Rtf;
-            all = rtbBuffer.Rtf.ToString();
+            all = rtbBuffer.Rtf;
             // Inserts a page break before the document's final closing brace, so the questions
             // always start on a new page after the description. Reassigning Rtf reloads the edited
             // document.
             int lastBrace = all.LastIndexOf("}");
             string insertStr = "\\page\\par\r\n";
-            string newStr = all.Insert(lastBrace, insertStr);
-            rtbBuffer.Rtf = newStr;
+            rtbBuffer.Rtf = all.Insert(lastBrace, insertStr);
             rtbBuffer.SelectAll();
 
             for (int i = 0; i < ex.ChildExams.Count; i++)
@@ -271,7 +270,7 @@ namespace QuateRen
                 rtbBuffer.SelectedRtf = rtbBuffer2.Rtf;
 
                 // Only groups with Type 1 have their Description printed under the name.
-                if (cex.Type == 1)
+                if (cex.Type == Constants.ExamGroupType.Parent)
                 {
                     rtbBuffer2.Rtf = cex.Description;
                     rtbBuffer.Select(rtbBuffer.TextLength, 0);
@@ -656,7 +655,7 @@ namespace QuateRen
                 // forward instead of creating a second.
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form.Name.ToString() == "frmFind")
+                    if (form.Name == "frmFind")
                     {
                         form.Activate();
                         return;

@@ -440,7 +440,7 @@ namespace QuateRen
             var rm = new ResourceManager("Designer.Languages.String", typeof(frmExam).Assembly);
             foreach (Control c in this.Controls)
             {
-                var resources = new System.ComponentModel.ComponentResourceManager(typeof(frmExam));
+                var resources = new ComponentResourceManager(typeof(frmExam));
                 resources.ApplyResources(c, c.Name, new CultureInfo(lang));
             }
         }
@@ -643,11 +643,11 @@ namespace QuateRen
                 for (int i = fc.Count - 1; i >= 0; i--)
                 {
                     Form frm = fc[i];
-                    if (frm.Name.ToString() == "frmReplace")
+                    if (frm.Name == "frmReplace")
                     {
                         frm.Close();
                     }
-                    if (frm.Name.ToString() == "frmFind")
+                    if (frm.Name == "frmFind")
                     {
                         frm.Close();
                     }

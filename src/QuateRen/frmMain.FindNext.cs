@@ -19,7 +19,7 @@ using System.Security.Policy;
 
 namespace QuateRen
 {
-    public partial class frmMain : System.Windows.Forms.Form
+    public partial class frmMain : Form
     {
         /// <summary>
         /// Moves to the next match of text. First it steps through the remaining matches in the
@@ -54,7 +54,7 @@ namespace QuateRen
                                 // recolorNode does can override them on the selected node.
                                 recolorNode();
                                 treeView1.Nodes[0].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].ForeColor = Color.White;
                             }
                             // Exam-level text belongs to no group or question, so both values go
                             // to -1. A later fresh search then starts from the top of the list.
@@ -72,7 +72,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].ForeColor = Color.White;
                             }
 
                             indexOfGroupSearch = searchContext.GroupExamIndex;
@@ -92,7 +92,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = Color.White;
                             }
 
                             indexOfGroupSearch = searchContext.GroupExamIndex;
@@ -106,7 +106,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = Color.White;
                             }
 
                             indexOfGroupSearch = searchContext.GroupExamIndex;
@@ -120,7 +120,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].Nodes[searchContext.Index - 1].ForeColor = Color.White;
                             }
                             indexOfGroupSearch = searchContext.GroupExamIndex;
                             indexOfQuestionSearch = searchContext.Index;
@@ -130,9 +130,9 @@ namespace QuateRen
                 }
                 else
                 {
-                    // Exam text and case studies have a single searchable field, so OTHER sends
-                    // the next pass to the following entry. Question types keep CONTENT, CHOICE or
-                    // ANSWER here so the resume rule below can continue inside the same question.
+                    // Exam text and case studies have a single searchable field, so None sends
+                    // the next pass to the following entry. Question types keep Question, Choice or
+                    // Explain here so the resume rule below can continue inside the same question.
                     if (searchContext.Type == SearchTypeEnum.Exam || searchContext.Type == SearchTypeEnum.CaseStudy)
                         searchContext.FindDetail = FindDetailEnum.None;
                 }
@@ -171,8 +171,8 @@ namespace QuateRen
                 int _Start_IndexOfListSearchEntity = searchContext.IndexOfListSearchEntity + 1;
                 // When a question's content or one of its choices has just matched, the search
                 // resumes at that same entry. Its remaining choices and its explanation are then
-                // searched before the next entry. After an explanation hit (ANSWER) or with an
-                // OTHER context, the search moves on to the next entry with a fresh context.
+                // searched before the next entry. After an explanation hit (Explain) or with a
+                // None context, the search moves on to the next entry with a fresh context.
                 if (searchContext.IndexOfListSearchEntity >= 0 &&
                     (searchContext.FindDetail == FindDetailEnum.Question || searchContext.FindDetail == FindDetailEnum.Choice))
                 {
@@ -190,10 +190,10 @@ namespace QuateRen
                     };
                 }
 
-                // e1 is set only by hits that leave the loop with break. Choice and explanation
+                // isFound is set only by hits that leave the loop with break. Choice and explanation
                 // hits return from the method instead. So the not-found block runs only when no
                 // entry from the start position onward matched.
-                bool e1 = false;
+                bool isFound = false;
                 for (int k = _Start_IndexOfListSearchEntity; k < listSearchEntiy.Count; k++)
                 {
                     SearchEntity item = listSearchEntiy[k];
@@ -238,9 +238,9 @@ namespace QuateRen
                                     treeView1.SelectedNode = treeView1.Nodes[0];
                                     recolorNode();
                                     treeView1.Nodes[0].BackColor = SystemColors.Highlight;
-                                    treeView1.Nodes[0].ForeColor = System.Drawing.Color.White;
+                                    treeView1.Nodes[0].ForeColor = Color.White;
                                 }
-                                e1 = true;
+                                isFound = true;
                             }
                             else break;
                             break;
@@ -268,18 +268,18 @@ namespace QuateRen
                                     treeView1.SelectedNode = treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex];
                                     recolorNode();
                                     treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].BackColor = SystemColors.Highlight;
-                                    treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].ForeColor = System.Drawing.Color.White;
+                                    treeView1.Nodes[0].Nodes[searchContext.GroupExamIndex].ForeColor = Color.White;
                                 }
 
                                 indexOfGroupSearch = item.GroupExamIndex;
                                 indexOfQuestionSearch = item.Index;
-                                e1 = true;
+                                isFound = true;
                             }
                             else break;
                             break;
                         case SearchTypeEnum.MultipleChoice:
                             // Question content is searched only on a fresh entry. After a content
-                            // hit FindDetail is CONTENT, and the next call goes straight to the
+                            // hit FindDetail is Question, and the next call goes straight to the
                             // choices.
                             if (searchContext.FindDetail == FindDetailEnum.None)
                             {
@@ -303,16 +303,16 @@ namespace QuateRen
                                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                         recolorNode();
                                         treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
                                     }
 
                                     indexOfGroupSearch = item.GroupExamIndex;
                                     indexOfQuestionSearch = item.Index;
-                                    e1 = true;
+                                    isFound = true;
                                     break;
                                 }
                             }
-                            // With FindDetail CHOICE, choices are searched only while at least one
+                            // With FindDetail Choice, choices are searched only while at least one
                             // remains after Index_Choice. After the last choice, the search falls
                             // through to the explanation.
                             if (item.Choices != null && item.Choices.Count > 0 &&
@@ -357,7 +357,7 @@ namespace QuateRen
                                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                         recolorNode();
                                         treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
 
                                         indexOfGroupSearch = item.GroupExamIndex;
                                         indexOfQuestionSearch = item.Index;
@@ -365,7 +365,7 @@ namespace QuateRen
                                     }
                                 }
                             }
-                            // The explanation is searched last. Its hit sets ANSWER, which sends
+                            // The explanation is searched last. Its hit sets Explain, which sends
                             // the next call on to the following entry once these matches are used
                             // up.
                             List<int> allIndexesOf_Content_MP3 = Rtf2Html.AllIndexesOf(item.Explain, text, rtbFindType);
@@ -396,13 +396,13 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
 
                                 indexOfGroupSearch = item.GroupExamIndex;
                                 indexOfQuestionSearch = item.Index;
                                 return;
                             }
-                            // No field of this question matched. Returning to OTHER means the next
+                            // No field of this question matched. Returning to None means the next
                             // entry is searched from its content.
                             searchContext.FindDetail = FindDetailEnum.None;
                             break;
@@ -429,12 +429,12 @@ namespace QuateRen
                                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                         recolorNode();
                                         treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
                                     }
 
                                     indexOfGroupSearch = item.GroupExamIndex;
                                     indexOfQuestionSearch = item.Index;
-                                    e1 = true;
+                                    isFound = true;
                                     break;
                                 }
                             }
@@ -465,7 +465,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
 
                                 indexOfGroupSearch = item.GroupExamIndex;
                                 indexOfQuestionSearch = item.Index;
@@ -496,12 +496,12 @@ namespace QuateRen
                                         treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                         recolorNode();
                                         treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                        treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
                                     }
 
                                     indexOfGroupSearch = item.GroupExamIndex;
                                     indexOfQuestionSearch = item.Index;
-                                    e1 = true;
+                                    isFound = true;
                                     break;
                                 }
                             }
@@ -532,7 +532,7 @@ namespace QuateRen
                                 treeView1.SelectedNode = treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1];
                                 recolorNode();
                                 treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].BackColor = SystemColors.Highlight;
-                                treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = System.Drawing.Color.White;
+                                treeView1.Nodes[0].Nodes[item.GroupExamIndex].Nodes[item.Index - 1].ForeColor = Color.White;
 
                                 indexOfGroupSearch = item.GroupExamIndex;
                                 indexOfQuestionSearch = item.Index;
@@ -546,13 +546,13 @@ namespace QuateRen
                     }
                     // A content hit ends the loop here. A question with no hit falls through to
                     // the next entry, which gets a fresh context because oldIndex differs.
-                    if (e1) break;
+                    if (isFound) break;
                 }
 
                 // Nothing more matched from the start position onward. The context is re-anchored
                 // on the node now selected in the tree, so the next call searches again from that
                 // entry.
-                if (!e1)
+                if (!isFound)
                 {
                     showNotFoundMessage(text);
 
@@ -580,7 +580,7 @@ namespace QuateRen
                     if (findBy_GroupExamIndex_And_Index != null)
                     {
                         // Position minus one, so the following call starts at this entry itself,
-                        // with FindDetail OTHER so its content is searched first.
+                        // with FindDetail None so its content is searched first.
                         searchContext = new SearchContext
                         {
                             Type = findBy_GroupExamIndex_And_Index.Type,
@@ -597,14 +597,14 @@ namespace QuateRen
                             treeView1.SelectedNode = treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].Nodes[findBy_GroupExamIndex_And_Index.Index - 1];
                             recolorNode();
                             treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].Nodes[findBy_GroupExamIndex_And_Index.Index - 1].BackColor = SystemColors.Highlight;
-                            treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].Nodes[findBy_GroupExamIndex_And_Index.Index - 1].ForeColor = System.Drawing.Color.White;
+                            treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].Nodes[findBy_GroupExamIndex_And_Index.Index - 1].ForeColor = Color.White;
                         }
                         else
                         {
                             treeView1.SelectedNode = treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex];
                             recolorNode();
                             treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].BackColor = SystemColors.Highlight;
-                            treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].ForeColor = System.Drawing.Color.White;
+                            treeView1.Nodes[0].Nodes[findBy_GroupExamIndex_And_Index.GroupExamIndex].ForeColor = Color.White;
                         }
                     }
                     else
@@ -613,7 +613,7 @@ namespace QuateRen
                         treeView1.SelectedNode = treeView1.Nodes[0];
                         recolorNode();
                         treeView1.Nodes[0].BackColor = SystemColors.Highlight;
-                        treeView1.Nodes[0].ForeColor = System.Drawing.Color.White;
+                        treeView1.Nodes[0].ForeColor = Color.White;
                     }
 
                     // When the find dialog is open, focus goes back to its text box after the

@@ -153,12 +153,12 @@ namespace QuateRen
             // Choices are left alone when the search started from the explanation.
             if (currentQuestion.QuestionType == BaseQuestion.QuestionTypeEnum.MultipleChoice && this.lastFindControl != "explain")
             {
-                int num = -1;
-                // An answer box named "txtAnswer-N" starts the choice scan at N. Otherwise num
-                // stays -1 and every choice is checked.
+                int previousChoice = -1;
+                // An answer box named "txtAnswer-N" starts the choice scan at N. Otherwise
+                // previousChoice stays -1 and every choice is checked.
                 if (this.rtbShift.Name.Contains("txtAnswer"))
                 {
-                    num = int.Parse(this.rtbShift.Name.Split(new char[]
+                    previousChoice = int.Parse(this.rtbShift.Name.Split(new char[]
                     {
                         '-'
                     })[1]);
@@ -166,26 +166,25 @@ namespace QuateRen
                 int count = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices.Count;
                 for (int j = 0; j < count; j++)
                 {
-                    int num2 = j;
-                    if (num <= j)
+                    if (previousChoice <= j)
                     {
-                        string text2 = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[num2];
+                        string choice = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[j];
                         // Empty strings and RTF without visible text are skipped and stay
                         // unchanged.
-                        if (!(text2 == ""))
+                        if (choice != "")
                         {
                             RichTextBox richTextBox = new RichTextBox();
-                            richTextBox.Rtf = text2;
+                            richTextBox.Rtf = choice;
                             if (richTextBox.Text.Length != 0)
                             {
-                                richTextBox.Rtf = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[num2];
+                                richTextBox.Rtf = ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[j];
                                 if (richTextBox.Find(text) > -1)
                                 {
                                     lastExamFound = childExamIndex;
                                     lastQuestionFound = questionIndex;
                                 }
                                 richTextBox.Text = richTextBox.Text.Replace(text, replaceText);
-                                ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[num2] = richTextBox.Rtf;
+                                ((MultipleChoiceQuestion)exam.ChildExams[childExamIndex].Questions[questionIndex]).Choices[j] = richTextBox.Rtf;
                             }
                             richTextBox.Dispose();
                         }
@@ -427,11 +426,10 @@ namespace QuateRen
                     // entity is passed by ref and may be reassigned, while listSearchEntiy[i]
                     // still holds the original object.
                     GetSearchEntity(ref entity);
-                    var x = entity.Type;
-                    switch (x)
+                    switch (entity.Type)
                     {
                         case SearchTypeEnum.Exam:
-                            var allIndexsExam = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsExam = Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsExam != null && allIndexsExam.Count > 0)
                             {
                                 // Matches are replaced from the last position back to the first,
@@ -452,7 +450,7 @@ namespace QuateRen
                             }
                             break;
                         case SearchTypeEnum.CaseStudy:
-                            var allIndexsCaseStudy = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsCaseStudy = Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsCaseStudy != null && allIndexsCaseStudy.Count > 0)
                             {
                                 for (int ii = allIndexsCaseStudy.Count - 1; ii >= 0; ii--)
@@ -463,7 +461,7 @@ namespace QuateRen
                             }
                             break;
                         case SearchTypeEnum.MultipleChoice:
-                            var allIndexsMultipleChoice = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsMultipleChoice = Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsMultipleChoice != null && allIndexsMultipleChoice.Count > 0)
                             {
                                 for (int ii = allIndexsMultipleChoice.Count - 1; ii >= 0; ii--)
@@ -483,7 +481,7 @@ namespace QuateRen
                             {
                                 for (int ic = 0; ic < entity.Choices.Count; ic++)
                                 {
-                                    var allIndexsChoice = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Choices[ic], text, rtbFindType);
+                                    var allIndexsChoice = Rtf2Html.AllIndexesOf(entity.Choices[ic], text, rtbFindType);
                                     if (allIndexsChoice != null && allIndexsChoice.Count > 0)
                                     {
                                         for (int ii = allIndexsChoice.Count - 1; ii >= 0; ii--)
@@ -495,7 +493,7 @@ namespace QuateRen
                                 }
                             }
                             #endregion
-                            var allIndexesExplain = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
+                            var allIndexesExplain = Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
                             if (allIndexesExplain != null && allIndexesExplain.Count > 0)
                             {
                                 for (int ii = allIndexesExplain.Count - 1; ii >= 0; ii--)
@@ -506,7 +504,7 @@ namespace QuateRen
                             }
                             break;
                         case SearchTypeEnum.SelectAndPlace:
-                            var allIndexsSelectAndPlace = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsSelectAndPlace = Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsSelectAndPlace != null && allIndexsSelectAndPlace.Count > 0)
                             {
                                 for (int ii = allIndexsSelectAndPlace.Count - 1; ii >= 0; ii--)
@@ -516,7 +514,7 @@ namespace QuateRen
                                 index_select = i;
                             }
 
-                            var allIndexesExplain_SuS = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
+                            var allIndexesExplain_SuS = Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
                             if (allIndexesExplain_SuS != null && allIndexesExplain_SuS.Count > 0)
                             {
                                 for (int ii = allIndexesExplain_SuS.Count - 1; ii >= 0; ii--)
@@ -527,7 +525,7 @@ namespace QuateRen
                             }
                             break;
                         case SearchTypeEnum.HotArea:
-                            var allIndexsHotArea = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
+                            var allIndexsHotArea = Rtf2Html.AllIndexesOf(entity.Content, text, rtbFindType);
                             if (allIndexsHotArea != null && allIndexsHotArea.Count > 0)
                             {
                                 for (int ii = allIndexsHotArea.Count - 1; ii >= 0; ii--)
@@ -537,7 +535,7 @@ namespace QuateRen
                                 index_select = i;
                             }
 
-                            var allIndexesExplain_HoA = TaldenexGo_Libs.Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
+                            var allIndexesExplain_HoA = Rtf2Html.AllIndexesOf(entity.Explain, text, rtbFindType);
                             if (allIndexesExplain_HoA != null && allIndexesExplain_HoA.Count > 0)
                             {
                                 for (int ii = allIndexesExplain_HoA.Count - 1; ii >= 0; ii--)
@@ -628,9 +626,9 @@ namespace QuateRen
                 findDown_ReplaceAll(text, replaceText, rtbFindType);
 
                 // A new topmost form as owner keeps the message box in front of other windows.
-                using (System.Windows.Forms.Form owner = new System.Windows.Forms.Form(){ TopMost = true })
+                using (Form owner = new Form(){ TopMost = true })
                 {
-                    System.Windows.Forms.MessageBox.Show(owner, "Replace All Success", Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(owner, "Replace All Success", Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
 
                 difference_text_length = 0;

@@ -402,8 +402,7 @@ namespace QuateRen
                         {
                             // For the second question of an exam that now holds six, the label
                             // ends in "Question 2/6".
-                            string text = exam.ChildExams[parIndex].Name + " - Question " + (selected.Index + 1) + "/" + exam.ChildExams[parIndex].Questions.Count;
-                            labelCurrentNode.Text = text;
+                            labelCurrentNode.Text = exam.ChildExams[parIndex].Name + " - Question " + (selected.Index + 1) + "/" + exam.ChildExams[parIndex].Questions.Count;
                         }
                     }
                 }
@@ -429,7 +428,7 @@ namespace QuateRen
                             createNewExamNode(selectedNode, 0);
                             break;
                         case 1:
-                            createNewExamNode(selectedNode, 0, 1);
+                            createNewExamNode(selectedNode, 0, Constants.ExamGroupType.Parent);
                             break;
                     }
                     break;
@@ -452,7 +451,7 @@ namespace QuateRen
             {
                 // A non-empty oldGroupExamName is kept as is. Otherwise the name is "Exam " or
                 // "Case Study " followed by convertNumberToTextName of the next position.
-                var groupNameText = !string.IsNullOrEmpty(oldGroupExamName) ? oldGroupExamName : (examType == 0 ? "Exam " : "Case Study ") + QuateRen_Core.Utils.Utils.convertNumberToTextName(node.Nodes.Count + 1);
+                var groupNameText = !string.IsNullOrEmpty(oldGroupExamName) ? oldGroupExamName : (examType == 0 ? "Exam " : "Case Study ") + Utils.convertNumberToTextName(node.Nodes.Count + 1);
                 node.Nodes.Add(groupNameText);
                 node.Expand();
                 if (examType == 0)
@@ -514,12 +513,12 @@ namespace QuateRen
                         // on first use.
                         if (exam.ChildExams[node.Index].Questions != null)
                         {
-                            exam.ChildExams[node.Index].Questions.Add((BaseQuestion)question_type_1);
+                            exam.ChildExams[node.Index].Questions.Add(question_type_1);
                         }
                         else
                         {
                             List<BaseQuestion> qts = new List<BaseQuestion>();
-                            qts.Add((BaseQuestion)question_type_1);
+                            qts.Add(question_type_1);
                             exam.ChildExams[node.Index].Questions = qts;
                         }
 
@@ -530,12 +529,12 @@ namespace QuateRen
                         question_type_4.Complexity = 5;
                         if (exam.ChildExams[node.Index].Questions != null)
                         {
-                            exam.ChildExams[node.Index].Questions.Add((BaseQuestion)question_type_4);
+                            exam.ChildExams[node.Index].Questions.Add(question_type_4);
                         }
                         else
                         {
                             List<BaseQuestion> qts = new List<BaseQuestion>();
-                            qts.Add((BaseQuestion)question_type_4);
+                            qts.Add(question_type_4);
                             exam.ChildExams[node.Index].Questions = qts;
                         }
                         break;
@@ -545,12 +544,12 @@ namespace QuateRen
                         question_type_10.Complexity = 5;
                         if (exam.ChildExams[node.Index].Questions != null)
                         {
-                            exam.ChildExams[node.Index].Questions.Add((BaseQuestion)question_type_10);
+                            exam.ChildExams[node.Index].Questions.Add(question_type_10);
                         }
                         else
                         {
                             List<BaseQuestion> qts = new List<BaseQuestion>();
-                            qts.Add((BaseQuestion)question_type_10);
+                            qts.Add(question_type_10);
                             exam.ChildExams[node.Index].Questions = qts;
                         }
                         break;
@@ -868,7 +867,7 @@ namespace QuateRen
             {
                 mQuestion.Choices.RemoveAt(indexChoice);
                 mQuestion.NumberOfChoices = mQuestion.Choices.Count;
-                mQuestion.LastChoiceLetter = QuateRen_Core.Utils.Utils.convertNumberToTextName(mQuestion.NumberOfChoices);
+                mQuestion.LastChoiceLetter = Utils.convertNumberToTextName(mQuestion.NumberOfChoices);
                 // Pushes the new count and last letter to the property grid and the open question
                 // form, so all three agree.
                 ppt = (MultipleChoiceQuestion)propertyGrid1.SelectedObject;
@@ -903,7 +902,7 @@ namespace QuateRen
                 // index, in order.
                 foreach (var item in lstRemake)
                 {
-                    convertCorrectData += QuateRen_Core.Utils.Utils.convertNumberToTextName(item + 1);
+                    convertCorrectData += Utils.convertNumberToTextName(item + 1);
                 }
                 hadSaved = false;
                 return convertCorrectData;
@@ -920,7 +919,7 @@ namespace QuateRen
             // form as in deleteChoiceDelegate.
             mainQuestion.Choices.Add("");
             mainQuestion.NumberOfChoices = mainQuestion.Choices.Count;
-            mainQuestion.LastChoiceLetter = QuateRen_Core.Utils.Utils.convertNumberToTextName(mainQuestion.NumberOfChoices);
+            mainQuestion.LastChoiceLetter = Utils.convertNumberToTextName(mainQuestion.NumberOfChoices);
 
             ppt = (MultipleChoiceQuestion)propertyGrid1.SelectedObject;
             ppt.NumberOfChoices = mainQuestion.NumberOfChoices;

@@ -79,7 +79,7 @@ namespace QuateRen {
                     // handler returns before the label and menu states are updated.
                     Exam examClone = exam.Clone() as Exam;
                     if (examClone == null) {
-                        MessageBox.Show("Memory is overloaded, please try again.", TaldenexGo_Libs.Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show("Memory is overloaded, please try again.", Constants.DesignerTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                     this.exam = examClone;
@@ -138,7 +138,7 @@ namespace QuateRen {
                             selectPpt.DragType = selectAndPlaceQuestion.DragType;
                             // The grid shows only a placeholder word for the image, never the
                             // image data. The trailing space is part of the shown value.
-                            selectPpt.BackgroundImage = selectAndPlaceQuestion.BackgroundImage != null && !selectAndPlaceQuestion.BackgroundImage.ToString().Equals("") ? "(Image) " : "(Empty) ";
+                            selectPpt.BackgroundImage = selectAndPlaceQuestion.BackgroundImage != null && !selectAndPlaceQuestion.BackgroundImage.Equals("") ? "(Image) " : "(Empty) ";
                             this.propertyGrid1.SelectedObject = this.selectPpt;
 
                             if (f != null && f is frmSelectAndPlaceQuestion && splitContainer1.Panel2.Controls.Contains(f)) {
@@ -166,7 +166,7 @@ namespace QuateRen {
                             hotAreaPpt.Sections = lstSection;
                             hotAreaPpt.Section = hotAreaQuestion.Section;
                             hotAreaPpt.Complexity = hotAreaQuestion.Complexity;
-                            hotAreaPpt.BackgroundImage = hotAreaQuestion.BackgroundImage != null && !hotAreaQuestion.BackgroundImage.ToString().Equals("") ? "(Image) " : "(Empty) ";
+                            hotAreaPpt.BackgroundImage = hotAreaQuestion.BackgroundImage != null && !hotAreaQuestion.BackgroundImage.Equals("") ? "(Image) " : "(Empty) ";
                             this.propertyGrid1.SelectedObject = this.hotAreaPpt;
 
                             if (f != null && f is frmHotAreaQuestion && splitContainer1.Panel2.Controls.Contains(f)) {
@@ -668,7 +668,7 @@ namespace QuateRen {
         private void changeExamGroupCallbackFn(int index, string description) {
             // Only groups whose Type is 1 take a description; the others are left unchanged. The
             // index must be within ChildExams.
-            if (exam != null && exam.ChildExams[index] != null && exam.ChildExams[index].Type == 1) {
+            if (exam != null && exam.ChildExams[index] != null && exam.ChildExams[index].Type == Constants.ExamGroupType.Parent) {
                 exam.ChildExams[index].Description = description;
             }
         }
