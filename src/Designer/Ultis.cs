@@ -218,7 +218,7 @@ namespace Designer
                                     {
                                         // Choices are lettered from their index, 0 -> A, 1 -> B.
                                         // Letters run past Z for more than 26 choices.
-                                        stringBuilder.Append("<tr style='line-height:15px;'><td style='vertical-align: top; text-align: left;'><span>" + (char)(k + (int)'A') + ". </span></td>");
+                                        stringBuilder.Append("<tr style='line-height:15px;'><td style='vertical-align: top; text-align: left;'><span>" + (char)(k + 'A') + ". </span></td>");
                                         stringBuilder.Append("<td style='vertical-align: top; text-align: left;'>" + Rtf2Html.ToHtml(multipleChoiceQuestion.Choices[k]) + "</td>");
                                         stringBuilder.Append("</tr>");
                                     }
@@ -235,7 +235,7 @@ namespace Designer
                                     {
                                         // Correct answers hold zero-based choice indexes; for
                                         // example [0, 2] is shown as "A, C".
-                                        ans.Add((char)(multipleChoiceQuestion.CorrectAnswers[k] + (int)'A'));
+                                        ans.Add((char)(multipleChoiceQuestion.CorrectAnswers[k] + 'A'));
                                     }
                                 }
 
@@ -329,7 +329,7 @@ namespace Designer
                                                     using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmBackground))
                                                     {
                                                         System.Drawing.PointF pointTarget = new PointF(targets[t].X, targets[t].Y);
-                                                        System.Drawing.PointF pointSource = new PointF((float)sources[t].X, (float)sources[t].Y);
+                                                        System.Drawing.PointF pointSource = new PointF(sources[t].X, sources[t].Y);
 
                                                         // For DragType 0 the source area is first painted
                                                         // white, so the piece appears moved rather than
@@ -514,7 +514,7 @@ namespace Designer
             image.Dispose();
             if (newBitmap != null)
             {
-                int wi = (int)newBitmap.Width;
+                int wi = newBitmap.Width;
                 if (wi <= width)
                 {
                     newBitmap.Dispose();

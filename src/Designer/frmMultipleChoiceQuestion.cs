@@ -761,7 +761,7 @@ namespace Designer
             {
                 return false;
             }
-            if (listAnswerCurrent.Contains((int)answer))
+            if (listAnswerCurrent.Contains(answer))
             {
                 return true;
             }
@@ -1325,7 +1325,7 @@ namespace Designer
                                 index = ((AutoHeightRichTextBox)questionContent).Find(text, 0, startPosOption, option);
                                 if (index != -1)
                                 {
-                                    ((AutoHeightRichTextBox)questionContent).Focus();
+                                    questionContent.Focus();
                                     FocusOnControlCallback(true, (AutoHeightRichTextBox)questionContent, "QuestionChoice");
                                 }
                             }
