@@ -298,7 +298,7 @@ namespace Designer
                                         imageBackground.Dispose();
 
                                         List<RectangleInfo> listSources = new List<RectangleInfo>();
-                                        List<System.Drawing.Rectangle> listTargets = new List<System.Drawing.Rectangle>();
+                                        List<Rectangle> listTargets = new List<Rectangle>();
                                         if (listSources.Count > 0 && listTargets.Count > 0)
                                         {
                                             Rectangle[] targets = listTargets.ToArray();
@@ -318,18 +318,18 @@ namespace Designer
                                                 if (sources[t].Width > 1 && sources[t].Height > 1)
                                                 {
                                                     Bitmap bmpImageSrc = new Bitmap(sources[t].Width, sources[t].Height);
-                                                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmpImageSrc))
+                                                    using (Graphics g = Graphics.FromImage(bmpImageSrc))
                                                     {
-                                                        System.Drawing.Rectangle srcRectangeInside = new System.Drawing.Rectangle(0, 0, sources[t].Width, sources[t].Height);
-                                                        g.FillRectangle(System.Drawing.Brushes.White, srcRectangeInside);
+                                                        Rectangle srcRectangeInside = new Rectangle(0, 0, sources[t].Width, sources[t].Height);
+                                                        g.FillRectangle(Brushes.White, srcRectangeInside);
                                                     }
 
                                                     Rectangle copySource = new Rectangle(sources[t].X, sources[t].Y, sources[t].Width, sources[t].Height);
                                                     Image cloneImageSrc = bmBackground.Clone(copySource, bmBackground.PixelFormat);
-                                                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmBackground))
+                                                    using (Graphics g = Graphics.FromImage(bmBackground))
                                                     {
-                                                        System.Drawing.PointF pointTarget = new PointF(targets[t].X, targets[t].Y);
-                                                        System.Drawing.PointF pointSource = new PointF(sources[t].X, sources[t].Y);
+                                                        PointF pointTarget = new PointF(targets[t].X, targets[t].Y);
+                                                        PointF pointSource = new PointF(sources[t].X, sources[t].Y);
 
                                                         // For DragType 0 the source area is first painted
                                                         // white, so the piece appears moved rather than
@@ -346,7 +346,7 @@ namespace Designer
                                         var bmToBaseConverter = new ImageConverter();
                                         // ImageConverter writes the bitmap in its own format, yet
                                         // the data URI declares PNG.
-                                        string strBase = System.Convert.ToBase64String((byte[])bmToBaseConverter.ConvertTo(bmBackground, typeof(byte[])));
+                                        string strBase = Convert.ToBase64String((byte[])bmToBaseConverter.ConvertTo(bmBackground, typeof(byte[])));
                                         bmBackground.Dispose();
                                         stringBuilder.Append("<img id='base64ImageForDisplay' alt='Correct Answer' src='data:image/png;base64," + base64String_ResizeImage(strBase, widthA4_A3) + "' style='max-width:100%'>");
                                     }
@@ -412,28 +412,28 @@ namespace Designer
                                         Bitmap bmBackground = new Bitmap(imageBackground);
                                         imageBackground.Dispose();
 
-                                        List<System.Drawing.Rectangle> listWrongAnswer = new List<Rectangle>();
-                                        List<System.Drawing.Rectangle> listAnswer = new List<Rectangle>();
+                                        List<Rectangle> listWrongAnswer = new List<Rectangle>();
+                                        List<Rectangle> listAnswer = new List<Rectangle>();
 
                                         SolidBrush drawBrush = new SolidBrush(Color.FromArgb(100, 195, 195, 195));
                                         if (listWrongAnswer.Count > 0)
                                         {
-                                            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmBackground))
+                                            using (Graphics g = Graphics.FromImage(bmBackground))
                                             {
-                                                g.DrawRectangles(new System.Drawing.Pen(System.Drawing.SystemColors.ActiveBorder), listWrongAnswer.ToArray());
+                                                g.DrawRectangles(new Pen(SystemColors.ActiveBorder), listWrongAnswer.ToArray());
                                             }
                                         }
                                         if (listAnswer.Count > 0)
                                         {
-                                            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmBackground))
+                                            using (Graphics g = Graphics.FromImage(bmBackground))
                                             {
-                                                g.DrawRectangles(new System.Drawing.Pen(System.Drawing.SystemColors.ActiveBorder), listAnswer.ToArray());
+                                                g.DrawRectangles(new Pen(SystemColors.ActiveBorder), listAnswer.ToArray());
                                                 g.FillRectangles(drawBrush, listAnswer.ToArray());
                                             }
                                         }
 
                                         var bmToBaseConverter = new ImageConverter();
-                                        string strBase = System.Convert.ToBase64String((byte[])bmToBaseConverter.ConvertTo(bmBackground, typeof(byte[])));
+                                        string strBase = Convert.ToBase64String((byte[])bmToBaseConverter.ConvertTo(bmBackground, typeof(byte[])));
                                         bmBackground.Dispose();
                                         drawBrush.Dispose();
                                         stringBuilder.Append("<img id='base64ImageForDisplay' alt='Answer Arear' src='data:image/png;base64," + base64String_ResizeImage(strBase, widthA4_A3) + "' style='max-width:100%'>");
@@ -539,7 +539,7 @@ namespace Designer
                 }
                 newBitmap.Dispose();
                 var bmToBaseConverter = new ImageConverter();
-                string result = System.Convert.ToBase64String((byte[])bmToBaseConverter.ConvertTo(bitmapSource, typeof(byte[])));
+                string result = Convert.ToBase64String((byte[])bmToBaseConverter.ConvertTo(bitmapSource, typeof(byte[])));
                 bitmapSource.Dispose();
                 return result;
             }

@@ -243,7 +243,7 @@ namespace Designer
                 string title = "Confirm Question Delete";
                 MessageBoxButtons buttons = MessageBoxButtons.YesNo;
                 DialogResult result = MessageBox.Show(message, title, buttons);
-                if (result == System.Windows.Forms.DialogResult.Yes)
+                if (result == DialogResult.Yes)
                 {
                     List<int> listIndex = new List<int>();
                     for (int i = 0; i < n; i++)

@@ -37,7 +37,7 @@ namespace Designer
             frmMain.CheckedChangeDelegate CheckedChangeCallbackFn,
             frmMain.TextChangeDelegate TextChangeDelegateCallbackfn,
             frmMain.SelectionChangedDelegate SelectionChangedDelegateCallbackfn,
-            QuateRen_Core.Models.Exam sampleDBFromMain,
+            Exam sampleDBFromMain,
             int parentIndex,
             int nodeIndex, SearchContext _searchContext, frmMain.DeleteChoiceDelegate DeleteChoiceDelegateFn, frmMain.AddChoiceDelegate AddChoiceDelegateFn)
         {
