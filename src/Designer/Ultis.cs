@@ -163,9 +163,9 @@ namespace Designer
                     ChildExam childExam = clone_exam.ChildExams[i];
                     stringBuilder.Append("<br /><span style='font-weight:bold'>" + childExam.Name + "</span><br />");
 
-                    if (childExam.Type == 1)
+                    if (childExam.Type == Constants.ExamGroupType.Parent)
                     {
-                        // Only groups whose Type is 1 print their description.
+                        // Only case-study groups print their description.
                         stringBuilder.Append("<div style='margin-top:20px;'>" + Rtf2Html.ToHtml(childExam.Description) + "</div><div class='appendix'></div> ");
                     }
 
@@ -331,10 +331,10 @@ namespace Designer
                                                         PointF pointTarget = new PointF(targets[t].X, targets[t].Y);
                                                         PointF pointSource = new PointF(sources[t].X, sources[t].Y);
 
-                                                        // For DragType 0 the source area is first painted
+                                                        // For MoveOriginal the source area is first painted
                                                         // white, so the piece appears moved rather than
                                                         // copied.
-                                                        if (selectAndPlaceQuestion.DragType == 0)
+                                                        if (selectAndPlaceQuestion.DragType == SelectAndPlaceQuestion.DragTypeEnum.MoveOriginal)
                                                         {
                                                             g.DrawImage(bmpImageSrc, pointSource);
                                                         }
