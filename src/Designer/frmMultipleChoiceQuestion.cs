@@ -1265,7 +1265,6 @@ namespace Designer
         public int find(string text, int startPos, RichTextBoxFinds option, string type, int questionIndex)
         {
             int index = -1;
-            int startPosOption = startPos;
             if (option == RichTextBoxFinds.None)
             {
                 switch (type)
@@ -1322,7 +1321,7 @@ namespace Designer
                         {
                             if (questionContent.TabIndex == questionIndex && questionContent is AutoHeightRichTextBox)
                             {
-                                index = ((AutoHeightRichTextBox)questionContent).Find(text, 0, startPosOption, option);
+                                index = ((AutoHeightRichTextBox)questionContent).Find(text, 0, startPos, option);
                                 if (index != -1)
                                 {
                                     questionContent.Focus();
