@@ -343,8 +343,8 @@ namespace Designer
                     {
                         foreach (var tp2 in item.Controls)
                         {
-                            AutoHeightRichTextBox tp2AsPanel = (AutoHeightRichTextBox)tp2;
-                            tp2AsPanel.Rtf = senderType.Rtf;
+                            AutoHeightRichTextBox tp2AsRichTextBox = (AutoHeightRichTextBox)tp2;
+                            tp2AsRichTextBox.Rtf = senderType.Rtf;
                         }
 
                     }
@@ -377,8 +377,8 @@ namespace Designer
                     {
                         foreach (var tp2 in itemPanel.Controls)
                         {
-                            AutoHeightRichTextBox tp2AsPanel = (AutoHeightRichTextBox)tp2;
-                            tp2AsPanel.Rtf = thisSender.Rtf;
+                            AutoHeightRichTextBox tp2AsRichTextBox = (AutoHeightRichTextBox)tp2;
+                            tp2AsRichTextBox.Rtf = thisSender.Rtf;
                             item = itemPanel;
                         }
 
