@@ -948,7 +948,7 @@ namespace Designer
             // An empty editor gets a 10-point font, matching the question and explanation boxes.
             if (temp == "" || temp == string.Empty)
             {
-                autoSizeTextBox.Font = new Font(autoSizeTextBox.Font.FontFamily, 10); ;
+                autoSizeTextBox.Font = new Font(autoSizeTextBox.Font.FontFamily, 10);
             }
             autoSizeTextBox.Multiline = true;
             autoSizeTextBox.Parent = control;
