@@ -37,7 +37,7 @@ namespace Designer
             frmMain.CheckedChangeDelegate CheckedChangeCallbackFn,
             frmMain.TextChangeDelegate TextChangeDelegateCallbackfn,
             frmMain.SelectionChangedDelegate SelectionChangedDelegateCallbackfn,
-            QuateRen_Core.Models.Exam sampleDBFromMain,
+            Exam sampleDBFromMain,
             int parentIndex,
             int nodeIndex, SearchContext _searchContext, frmMain.DeleteChoiceDelegate DeleteChoiceDelegateFn, frmMain.AddChoiceDelegate AddChoiceDelegateFn)
         {
@@ -343,8 +343,8 @@ namespace Designer
                     {
                         foreach (var tp2 in item.Controls)
                         {
-                            AutoHeightRichTextBox tp2AsPanel = (AutoHeightRichTextBox)tp2;
-                            tp2AsPanel.Rtf = senderType.Rtf;
+                            AutoHeightRichTextBox tp2AsRichTextBox = (AutoHeightRichTextBox)tp2;
+                            tp2AsRichTextBox.Rtf = senderType.Rtf;
                         }
 
                     }
@@ -377,8 +377,8 @@ namespace Designer
                     {
                         foreach (var tp2 in itemPanel.Controls)
                         {
-                            AutoHeightRichTextBox tp2AsPanel = (AutoHeightRichTextBox)tp2;
-                            tp2AsPanel.Rtf = thisSender.Rtf;
+                            AutoHeightRichTextBox tp2AsRichTextBox = (AutoHeightRichTextBox)tp2;
+                            tp2AsRichTextBox.Rtf = thisSender.Rtf;
                             item = itemPanel;
                         }
 
@@ -761,7 +761,7 @@ namespace Designer
             {
                 return false;
             }
-            if (listAnswerCurrent.Contains((int)answer))
+            if (listAnswerCurrent.Contains(answer))
             {
                 return true;
             }
@@ -948,7 +948,7 @@ namespace Designer
             // An empty editor gets a 10-point font, matching the question and explanation boxes.
             if (temp == "" || temp == string.Empty)
             {
-                autoSizeTextBox.Font = new Font(autoSizeTextBox.Font.FontFamily, 10); ;
+                autoSizeTextBox.Font = new Font(autoSizeTextBox.Font.FontFamily, 10);
             }
             autoSizeTextBox.Multiline = true;
             autoSizeTextBox.Parent = control;
@@ -1265,7 +1265,6 @@ namespace Designer
         public int find(string text, int startPos, RichTextBoxFinds option, string type, int questionIndex)
         {
             int index = -1;
-            int startPosOption = startPos;
             if (option == RichTextBoxFinds.None)
             {
                 switch (type)
@@ -1322,10 +1321,10 @@ namespace Designer
                         {
                             if (questionContent.TabIndex == questionIndex && questionContent is AutoHeightRichTextBox)
                             {
-                                index = ((AutoHeightRichTextBox)questionContent).Find(text, 0, startPosOption, option);
+                                index = ((AutoHeightRichTextBox)questionContent).Find(text, 0, startPos, option);
                                 if (index != -1)
                                 {
-                                    ((AutoHeightRichTextBox)questionContent).Focus();
+                                    questionContent.Focus();
                                     FocusOnControlCallback(true, (AutoHeightRichTextBox)questionContent, "QuestionChoice");
                                 }
                             }
